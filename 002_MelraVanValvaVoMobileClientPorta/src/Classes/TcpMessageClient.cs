@@ -1,0 +1,54 @@
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using MelraVan.ValvaVo.Mobile.Client.Portable.Interfaces;
+
+namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
+{
+    public class TcpMessageClient : ITcpMessageClient
+    {
+        private TcpClient _tcpClient;
+
+        /// <summary>
+        /// Reconnecting drops any open connection first, so only one socket is held at a time.
+        /// </summary>
+        public async Task ConnectAsync(string host, int port)
+        {
+            if (_tcpClient != null && _tcpClient.Connected)
+            {
+                await DisconnectAsync();
+            }
+
+            _tcpClient = new TcpClient();
+            await _tcpClient.ConnectAsync(host, port);
+        }
+
+        public Task DisconnectAsync()
+        {
+            _tcpClient?.Close();
+            _tcpClient?.Dispose();
+
+            return Task.CompletedTask;
+        }
+
+        public async Task<string> SendAsync(string text)
+        {
+            // Each message is terminated by a newline; the reply has CR and LF stripped.
+            var buffer = Encoding.UTF8.GetBytes(text + "\n");
+            _tcpClient.GetStream().Write(buffer, 0, buffer.Length);
+
+            // A single read of at most 512 bytes is taken as the whole reply; longer or split
+            // replies are cut at whatever arrived.
+            var readedBytes = new byte[512];
+
+            var length = _tcpClient.GetStream().Read(readedBytes, 0, readedBytes.Length);
+            var response = Encoding.UTF8.GetString(readedBytes, 0, length)
+                .Replace("\n", "")
+                .Replace("\r", "");
+
+            await _tcpClient.GetStream().FlushAsync();
+
+            return response;
+        }
+    }
+}

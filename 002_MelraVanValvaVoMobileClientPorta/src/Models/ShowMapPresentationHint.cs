@@ -1,0 +1,8 @@
+using MvvmCross.Core.ViewModels;
+
+namespace MelraVan.ValvaVo.Mobile.Client.Portable.Models
+{
+    public class ShowMapPresentationHint : MvxPresentationHint
+    {
+    }
+}
