@@ -100,3 +100,57 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ChatService {
 }
 
 #pragma warning restore 1591
+
+namespace MelraVan.ValvaVo.Mobile.Client.Portable.ChatService {
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ChatMessage", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.Chat.DTO")]
+    public partial class ChatMessage {
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Guid Id { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Guid ChatId { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Guid AuthorId { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.DateTime CreateDate { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string Message { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string DriverFio { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string CarNumber { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public MelraVan.ValvaVo.Mobile.Client.Portable.ChatService.ChatMessageStatuses Status { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public MelraVan.ValvaVo.Mobile.Client.Portable.ChatService.ChatParticipants From { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="Chat", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.Chat.DTO")]
+    public partial class Chat {
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Guid Id { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string Brand { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string DisplayName { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string DriverFio { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string Number { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string IconFileName { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public MelraVan.ValvaVo.Mobile.Client.Portable.ChatService.ChatMessage LastMessage { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="GetMessagesResult", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.Chat.DTO")]
+    public partial class GetMessagesResult {
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Collections.ObjectModel.ObservableCollection<MelraVan.ValvaVo.Mobile.Client.Portable.ChatService.ChatMessage> Messages { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public int MoreMessagesCount { get; set; }
+    }
+    
+    /// <summary>
+    /// Shared shape of the generated *CompletedEventArgs: Result is the End* method's return value.
+    /// </summary>
+    public class ResultCompletedEventArgs<T> : System.ComponentModel.AsyncCompletedEventArgs {
+        private readonly object[] results;
+        public ResultCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public T Result { get { RaiseExceptionIfNecessary(); return (T)results[0]; } }
+    }
+    
+    public partial class GetNewMessagesCompletedEventArgs : ResultCompletedEventArgs<System.Collections.ObjectModel.ObservableCollection<ChatMessage>> { public GetNewMessagesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class SetDelivered2CompletedEventArgs : ResultCompletedEventArgs<bool> { public SetDelivered2CompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class SetRead2CompletedEventArgs : ResultCompletedEventArgs<bool> { public SetRead2CompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class SendMessageCompletedEventArgs : ResultCompletedEventArgs<ChatMessage> { public SendMessageCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class SendMessage2CompletedEventArgs : ResultCompletedEventArgs<ChatMessage> { public SendMessage2CompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetMessageByIdCompletedEventArgs : ResultCompletedEventArgs<ChatMessage> { public GetMessageByIdCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetMessageById2CompletedEventArgs : ResultCompletedEventArgs<ChatMessage> { public GetMessageById2CompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetMessagesBefore2CompletedEventArgs : ResultCompletedEventArgs<System.Collections.ObjectModel.ObservableCollection<ChatMessage>> { public GetMessagesBefore2CompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetMessagesBeforeCompletedEventArgs : ResultCompletedEventArgs<System.Collections.ObjectModel.ObservableCollection<ChatMessage>> { public GetMessagesBeforeCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetMessagesCompletedEventArgs : ResultCompletedEventArgs<GetMessagesResult> { public GetMessagesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetAvailableChatsCompletedEventArgs : ResultCompletedEventArgs<System.Collections.ObjectModel.ObservableCollection<Chat>> { public GetAvailableChatsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+}

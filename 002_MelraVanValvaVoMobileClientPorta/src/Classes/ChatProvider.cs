@@ -21,39 +21,39 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
 
         public Task<GetMessagesResult> GetMessagesAsync(Guid chatId, DateTime? dateFrom, DateTime? dateTo, int count)
         {
-            return _serviceClientContainer.ExecuteWithUserCredentialsAsync<GetMessagesResult, GetMessagesCompletedEventArgs>(nameof(ChatServiceClient.GetMessages), UserCredentialsMethodPosition.LastArguments, chatId, dateFrom, dateTo, count);
+            return _serviceClientContainer.ExecuteWithUserCredentialsAsync<GetMessagesResult, GetMessagesCompletedEventArgs>("GetMessages", UserCredentialsMethodPosition.LastArguments, chatId, dateFrom, dateTo, count);
         }
 
         public Task<ObservableCollection<ChatMessage>> GetUnreadMessagesAsync(Guid chatId, ChatParticipants to)
         {
-            return _serviceClientContainer.ExecuteWithUserCredentialsAsync<ObservableCollection<ChatMessage>, GetNewMessagesCompletedEventArgs>(nameof(ChatServiceClient.GetNewMessages), UserCredentialsMethodPosition.LastArguments, chatId, to);
+            return _serviceClientContainer.ExecuteWithUserCredentialsAsync<ObservableCollection<ChatMessage>, GetNewMessagesCompletedEventArgs>("GetNewMessages", UserCredentialsMethodPosition.LastArguments, chatId, to);
         }
 
         public Task SendMessageDeliveredAsync(Guid messageId)
         {
-            return _serviceClientContainer.ExecuteWithUserCredentialsAsync<Nothing, SetDelivered2CompletedEventArgs>(nameof(ChatServiceClient.SetDelivered2), UserCredentialsMethodPosition.LastArguments, messageId);
+            return _serviceClientContainer.ExecuteWithUserCredentialsAsync<Nothing, SetDelivered2CompletedEventArgs>("SetDelivered2", UserCredentialsMethodPosition.LastArguments, messageId);
         }
 
         public Task SendMessageReadAsync(Guid messageId)
         {
-            return _serviceClientContainer.ExecuteWithUserCredentialsAsync<Nothing, SetRead2CompletedEventArgs>(nameof(ChatServiceClient.SetRead2), UserCredentialsMethodPosition.LastArguments, messageId);
+            return _serviceClientContainer.ExecuteWithUserCredentialsAsync<Nothing, SetRead2CompletedEventArgs>("SetRead2", UserCredentialsMethodPosition.LastArguments, messageId);
         }
 
         public Task<ChatMessage> SendMessageAsync(Guid chatId, Guid messageId, string message)
         {
-            var from = _userCredentials.Role.Equals(UserRole.Dispatcher) ? ChatParticipants.Dispatcher : ChatParticipants.User;
-            var to = !_userCredentials.Role.Equals(UserRole.Dispatcher) ? ChatParticipants.Dispatcher : ChatParticipants.User;
-            return _serviceClientContainer.ExecuteWithUserCredentialsAsync<ChatMessage, SendMessage2CompletedEventArgs>(nameof(ChatServiceClient.SendMessage2), UserCredentialsMethodPosition.LastArguments, message, messageId, from, to, chatId);
+            var from = _userCredentials.Role.Equals(UserRole.Dispatcher) ? ChatParticipants.Dispatcher : ChatParticipants.MobileUser;
+            var to = !_userCredentials.Role.Equals(UserRole.Dispatcher) ? ChatParticipants.Dispatcher : ChatParticipants.MobileUser;
+            return _serviceClientContainer.ExecuteWithUserCredentialsAsync<ChatMessage, SendMessage2CompletedEventArgs>("SendMessage2", UserCredentialsMethodPosition.LastArguments, message, messageId, from, to, chatId);
         }
 
         public Task<ChatMessage> GetMessageByIdAsync(Guid messageId)
         {
-            return _serviceClientContainer.ExecuteWithUserCredentialsAsync<ChatMessage, GetMessageById2CompletedEventArgs>(nameof(ChatServiceClient.GetMessageById2), UserCredentialsMethodPosition.LastArguments, messageId);
+            return _serviceClientContainer.ExecuteWithUserCredentialsAsync<ChatMessage, GetMessageById2CompletedEventArgs>("GetMessageById2", UserCredentialsMethodPosition.LastArguments, messageId);
         }
 
         public Task<ObservableCollection<Chat>> GetAvailableChatsAsync()
         {
-            return _serviceClientContainer.ExecuteWithUserCredentialsAsync<ObservableCollection<Chat>, GetAvailableChatsCompletedEventArgs>(nameof(ChatServiceClient.GetAvailableChats), UserCredentialsMethodPosition.LastArguments);
+            return _serviceClientContainer.ExecuteWithUserCredentialsAsync<ObservableCollection<Chat>, GetAvailableChatsCompletedEventArgs>("GetAvailableChats", UserCredentialsMethodPosition.LastArguments);
         }
     }
 }

@@ -14,8 +14,8 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
         public void SendEmail(string title, string body)
         {
             MimeMessage message = new MimeMessage();
-            message.From.Add(new MailboxAddress("log.sender@mail.example"));
-            message.To.Add(new MailboxAddress("log.receiver@mail.example"));
+            message.From.Add(MailboxAddress.Parse("log.sender@mail.example"));
+            message.To.Add(MailboxAddress.Parse("log.receiver@mail.example"));
             message.Subject = title;
             message.Body = new TextPart(MimeKit.Text.TextFormat.Plain) { Text = body };
 

@@ -16,8 +16,15 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
         public const int Limit = 1000;
         private readonly ConcurrentQueue<string> _logQueue = new ConcurrentQueue<string>();
 
+        /// <summary>
+        /// Keeps the newest Limit lines; older ones are dropped.
+        /// </summary>
         public void Enqueue(string obj)
         {
+            _logQueue.Enqueue(obj);
+            while (_logQueue.Count > Limit && _logQueue.TryDequeue(out _))
+            {
+            }
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Interfaces
         /// hasMoreCount is nullable here, unlike IChatDbStorage.SaveMessages, where it is a plain
         /// int.
         /// </summary>
-        ChatModel FromApiModel(Chat chat, int? hasMoreCount);
+        ChatModel FromApiModel(Chat chat, int? hasMoreCount = null);
 
         ChatMessage ToApiModel(ChatMessageModel message);
 

@@ -8,15 +8,15 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Interfaces
     public interface INbUserInteraction : IUserInteraction
     {
         /// <summary>
-        /// Task-based twin of NumberInput; cancelButton defaults to a Russian label.
+        /// Task-based twin of NumberInput; cancelText defaults to a Russian label.
         /// </summary>
         Task<InputResponse> NumberInputAsync(
             string message,
             string placeholder = null,
             string title = null,
-            string okButton = "OK",
-            string cancelButton = "Отмена",
-            string initialText = null);
+            string okText = "OK",
+            string cancelText = "Отмена",
+            string text = null);
 
         /// <summary>
         /// Callback variant: answer gets a bool and the entered text instead of a returned Task.

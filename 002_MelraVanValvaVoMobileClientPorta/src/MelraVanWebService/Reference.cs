@@ -272,3 +272,289 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService {
         System.Collections.ObjectModel.ObservableCollection<MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.ExGeozone> EndGetGeozones(System.IAsyncResult result);
     }
 }
+
+namespace MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService {
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExAuthResult", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")]
+    public partial class ExAuthResult {
+        [System.Runtime.Serialization.DataMemberAttribute()] public bool IsAuthenticated { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public bool IsDispatcher { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExCustomer", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")]
+    public partial class ExCustomer {
+        [System.Runtime.Serialization.DataMemberAttribute()] public decimal Balance { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string Name { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExCarExt", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")]
+    public partial class ExCarExt {
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Guid Id { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string Brand { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string Number { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string Pin { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string Vin { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string DriverFio { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string IconFileName { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string Address { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string GroupsInfo { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<double> Lat { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<double> Lon { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<System.DateTime> CheckTime { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.ExCarStatuses Status { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<double> Speed { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Collections.ObjectModel.ObservableCollection<MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.ExSensorState> SensorsState { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExSensorState", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")]
+    public partial class ExSensorState {
+        [System.Runtime.Serialization.DataMemberAttribute()] public string SensorName { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string SensorValue { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExRoute", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model.Mobile")]
+    public partial class ExRoute {
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Guid Id { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.CarOnRouteStatuses Status { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string RouteName { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<System.DateTime> PlanStartTime { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<System.DateTime> PlanEndTime { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<int> PlanDuration { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<double> PlanDistance { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.ExRoutePoint StartPoint { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.ExRoutePoint EndPoint { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Collections.ObjectModel.ObservableCollection<MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.ExRoutePoint> RoutePoints { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public int WaypointBufferRadius { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExRoutePoint", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model.Mobile")]
+    public partial class ExRoutePoint {
+        [System.Runtime.Serialization.DataMemberAttribute()] public string WaypointName { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string Comment { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<System.DateTime> PlanArrivalTime { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<double> Lat { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<double> Lon { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public bool IsWayPoint { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Collections.ObjectModel.ObservableCollection<MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.ExRouteSensorCondition> SensorConditions { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExRouteSensorCondition", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model.Mobile")]
+    public partial class ExRouteSensorCondition {
+        [System.Runtime.Serialization.DataMemberAttribute()] public string SensorName { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string ConditionValue { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExDeviceSettings2", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model.Mobile")]
+    public partial class ExDeviceSettings2 {
+        [System.Runtime.Serialization.DataMemberAttribute()] public bool TrackerEnabled { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public bool AutostartEnabled { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public bool BatterySafeMode { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public bool TrackerBlackBoxEnabled { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public bool TrackerSendByChargerPluginEnabled { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public bool TrackerSendByAzimuthChangeEnabled { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public bool TrackerSendByDistanceEnabled { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public bool TrackerSendPeriodEnabled { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public bool IsDisableChangeSettingsOnDevice { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public int TrackerSendByAzimuthChangeValue { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public int TrackerSendByDistanceValue { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public int TrackerSendPeriod { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public int BatterySafeModeSendPeriod { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.ExSubscriptionInfo Subscription { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExSubscriptionInfo", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model.Mobile")]
+    public partial class ExSubscriptionInfo {
+        [System.Runtime.Serialization.DataMemberAttribute()] public MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.MobileSubscriptionTypes SubscriptionType { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<System.DateTime> StartDate { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<System.DateTime> EndDate { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="DetailReport", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")]
+    public partial class DetailReport {
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Collections.Generic.Dictionary<string, string> Statistic { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.ExFuelData FuelData { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Collections.ObjectModel.ObservableCollection<MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.ExChronology> Chronology { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Collections.ObjectModel.ObservableCollection<MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.ExMotoHours> MotoHours { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Collections.ObjectModel.ObservableCollection<MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.ExReportPark> Park { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Collections.ObjectModel.ObservableCollection<MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.ExTrackPoint> TrackPoints { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Collections.ObjectModel.ObservableCollection<MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.ExDigitalSensor> DigitalSensors { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Collections.ObjectModel.ObservableCollection<MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.ExAnalogSensor> AnalogSensors { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExFuelData", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")]
+    public partial class ExFuelData {
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Collections.ObjectModel.ObservableCollection<MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.FuelCharge> Charges { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Collections.ObjectModel.ObservableCollection<MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.FuelCharge> Discharges { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="FuelCharge", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")]
+    public partial class FuelCharge {
+        [System.Runtime.Serialization.DataMemberAttribute()] public int Number { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string DateTime { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string Fixed { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string InitFuel { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string LatLon { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string Liters { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string Location { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<double> Lat { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<double> Lon { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExChronology", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")]
+    public partial class ExChronology {
+        [System.Runtime.Serialization.DataMemberAttribute()] public int Number { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.DateTime DateStart { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.DateTime DateStop { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string Duration { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string KilometersGPS { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string KilometersCAN { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string LocationStart { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string LocationStop { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExMotoHours", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")]
+    public partial class ExMotoHours {
+        [System.Runtime.Serialization.DataMemberAttribute()] public int Number { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string DateStart { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string DateStop { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string LocationStart { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string LocationStop { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string MotoHours { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExReportPark", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")]
+    public partial class ExReportPark {
+        [System.Runtime.Serialization.DataMemberAttribute()] public int Number { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string DateStart { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string DateStop { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string Location { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string Duration { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<double> Lat { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<double> Lon { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExTrackPoint", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")]
+    public partial class ExTrackPoint {
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<double> Lat { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Nullable<double> Lon { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExDigitalSensor", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")]
+    public partial class ExDigitalSensor {
+        [System.Runtime.Serialization.DataMemberAttribute()] public string Name { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Collections.ObjectModel.ObservableCollection<MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.DigitalSensorData> Data { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="DigitalSensorData", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")]
+    public partial class DigitalSensorData {
+        [System.Runtime.Serialization.DataMemberAttribute()] public int Number { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string DateStart { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string DateStop { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string Kilometers { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string Duration { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string LocationStart { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string LocationStop { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExAnalogSensor", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")]
+    public partial class ExAnalogSensor {
+        [System.Runtime.Serialization.DataMemberAttribute()] public string Name { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public string Unit { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Collections.ObjectModel.ObservableCollection<MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.ExAnalogSensorData> Data { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExAnalogSensorData", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")]
+    public partial class ExAnalogSensorData {
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.DateTime Date { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public double Value { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="FuelReport", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")]
+    public partial class FuelReport {
+        [System.Runtime.Serialization.DataMemberAttribute()] public MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.ExFuelReportData FuelData { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExFuelReportData", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")]
+    public partial class ExFuelReportData {
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Collections.ObjectModel.ObservableCollection<MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.ExFuelTimeDataItem> FuelTimeDataItems { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.Collections.ObjectModel.ObservableCollection<MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService.ExFuelRaceDataItem> FuelRaceDataItems { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExFuelTimeDataItem", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")]
+    public partial class ExFuelTimeDataItem {
+        [System.Runtime.Serialization.DataMemberAttribute()] public System.DateTime Date { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public double Value { get; set; }
+    }
+    
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExFuelRaceDataItem", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")]
+    public partial class ExFuelRaceDataItem {
+        [System.Runtime.Serialization.DataMemberAttribute()] public double Race { get; set; }
+        [System.Runtime.Serialization.DataMemberAttribute()] public double Value { get; set; }
+    }
+    
+    // Named only by the generated client and contract; no member of these is read or written.
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExCar", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")] public partial class ExCar { }
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExGroup", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")] public partial class ExGroup { }
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExSensor", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")] public partial class ExSensor { }
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExSensorData", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")] public partial class ExSensorData { }
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExSensorType", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")] public partial class ExSensorType { }
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExGeozone", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")] public partial class ExGeozone { }
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExDeviceSettings", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model.Mobile")] public partial class ExDeviceSettings { }
+    [System.Runtime.Serialization.DataContractAttribute(Name="TechReport", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")] public partial class TechReport { }
+    [System.Runtime.Serialization.DataContractAttribute(Name="ParkReport", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")] public partial class ParkReport { }
+    [System.Runtime.Serialization.DataContractAttribute(Name="RacesReport", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")] public partial class RacesReport { }
+    [System.Runtime.Serialization.DataContractAttribute(Name="GeozonesReport", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")] public partial class GeozonesReport { }
+    [System.Runtime.Serialization.DataContractAttribute(Name="TOReport", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")] public partial class TOReport { }
+    [System.Runtime.Serialization.DataContractAttribute(Name="SpeedReport", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")] public partial class SpeedReport { }
+    [System.Runtime.Serialization.DataContractAttribute(Name="DriveReport", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.OneS.Model")] public partial class DriveReport { }
+    
+    /// <summary>
+    /// Shared shape of the generated *CompletedEventArgs: Result is the End* method's return value.
+    /// </summary>
+    public class ResultCompletedEventArgs<T> : System.ComponentModel.AsyncCompletedEventArgs {
+        private readonly object[] results;
+        public ResultCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
+        public T Result { get { RaiseExceptionIfNecessary(); return (T)results[0]; } }
+    }
+    
+    public partial class IsAuthenticateCompletedEventArgs : ResultCompletedEventArgs<bool> { public IsAuthenticateCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class IsAuthenticate2CompletedEventArgs : ResultCompletedEventArgs<ExAuthResult> { public IsAuthenticate2CompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetCarsWithStatusCompletedEventArgs : ResultCompletedEventArgs<System.Collections.ObjectModel.ObservableCollection<ExCarExt>> { public GetCarsWithStatusCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetCarsExtByFilterCompletedEventArgs : ResultCompletedEventArgs<System.Collections.ObjectModel.ObservableCollection<ExCarExt>> { public GetCarsExtByFilterCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetCarsWithFullInfoCompletedEventArgs : ResultCompletedEventArgs<System.Collections.ObjectModel.ObservableCollection<ExCarExt>> { public GetCarsWithFullInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetCarByIdCompletedEventArgs : ResultCompletedEventArgs<ExCarExt> { public GetCarByIdCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetCarsCompletedEventArgs : ResultCompletedEventArgs<System.Collections.ObjectModel.ObservableCollection<ExCar>> { public GetCarsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetCarsByGroupCompletedEventArgs : ResultCompletedEventArgs<System.Collections.ObjectModel.ObservableCollection<ExCar>> { public GetCarsByGroupCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetGroupsCompletedEventArgs : ResultCompletedEventArgs<System.Collections.ObjectModel.ObservableCollection<ExGroup>> { public GetGroupsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetCarByPinCompletedEventArgs : ResultCompletedEventArgs<ExCar> { public GetCarByPinCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetSensorsByCarCompletedEventArgs : ResultCompletedEventArgs<System.Collections.ObjectModel.ObservableCollection<ExSensor>> { public GetSensorsByCarCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetSensorValueCompletedEventArgs : ResultCompletedEventArgs<System.Collections.ObjectModel.ObservableCollection<ExSensorData>> { public GetSensorValueCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetDetailReportCompletedEventArgs : ResultCompletedEventArgs<DetailReport> { public GetDetailReportCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetFuelReportCompletedEventArgs : ResultCompletedEventArgs<FuelReport> { public GetFuelReportCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetTechReportCompletedEventArgs : ResultCompletedEventArgs<TechReport> { public GetTechReportCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetParkReportCompletedEventArgs : ResultCompletedEventArgs<ParkReport> { public GetParkReportCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetRacesReportCompletedEventArgs : ResultCompletedEventArgs<RacesReport> { public GetRacesReportCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetGeozonesReportCompletedEventArgs : ResultCompletedEventArgs<GeozonesReport> { public GetGeozonesReportCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetTOReportCompletedEventArgs : ResultCompletedEventArgs<TOReport> { public GetTOReportCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetSpeedReportCompletedEventArgs : ResultCompletedEventArgs<SpeedReport> { public GetSpeedReportCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetDriveReportCompletedEventArgs : ResultCompletedEventArgs<DriveReport> { public GetDriveReportCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetAddressByLatLonCompletedEventArgs : ResultCompletedEventArgs<string> { public GetAddressByLatLonCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class IsDisableChangeSettingsOnDeviceCompletedEventArgs : ResultCompletedEventArgs<bool> { public IsDisableChangeSettingsOnDeviceCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetMobileDeviceSettingsCompletedEventArgs : ResultCompletedEventArgs<ExDeviceSettings> { public GetMobileDeviceSettingsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class SaveMobileDeviceSettingsCompletedEventArgs : ResultCompletedEventArgs<bool> { public SaveMobileDeviceSettingsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetSensorTypesCompletedEventArgs : ResultCompletedEventArgs<System.Collections.ObjectModel.ObservableCollection<ExSensorType>> { public GetSensorTypesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class SaveGcmRegistrationIdCompletedEventArgs : ResultCompletedEventArgs<bool> { public SaveGcmRegistrationIdCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetCustomerCompletedEventArgs : ResultCompletedEventArgs<ExCustomer> { public GetCustomerCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class SetTrackerServiceEnabledCompletedEventArgs : ResultCompletedEventArgs<bool> { public SetTrackerServiceEnabledCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class SetTrackerServiceDisabledCompletedEventArgs : ResultCompletedEventArgs<bool> { public SetTrackerServiceDisabledCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetSubscriptionInfoCompletedEventArgs : ResultCompletedEventArgs<ExSubscriptionInfo> { public GetSubscriptionInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetMobileDeviceSettings2CompletedEventArgs : ResultCompletedEventArgs<ExDeviceSettings2> { public GetMobileDeviceSettings2CompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class SaveMobileDeviceSettings2CompletedEventArgs : ResultCompletedEventArgs<bool> { public SaveMobileDeviceSettings2CompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetRoutesCompletedEventArgs : ResultCompletedEventArgs<System.Collections.ObjectModel.ObservableCollection<ExRoute>> { public GetRoutesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetRouteByIdCompletedEventArgs : ResultCompletedEventArgs<ExRoute> { public GetRouteByIdCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetActualRouteCompletedEventArgs : ResultCompletedEventArgs<ExRoute> { public GetActualRouteCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class DeclineRouteCompletedEventArgs : ResultCompletedEventArgs<bool> { public DeclineRouteCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class StartRouteCompletedEventArgs : ResultCompletedEventArgs<bool> { public StartRouteCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class EndRouteCompletedEventArgs : ResultCompletedEventArgs<bool> { public EndRouteCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+    public partial class GetGeozonesCompletedEventArgs : ResultCompletedEventArgs<System.Collections.ObjectModel.ObservableCollection<ExGeozone>> { public GetGeozonesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }
+}

@@ -90,7 +90,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Migrations
             #region BillingSettings
 
             _keyValueStorage.Set("BillingSettings.IsPremiumAccount", false);
-            _keyValueStorage.Set("BillingSettings.Balance", 0);
+            _keyValueStorage.Set("BillingSettings.Balance", 0m);
             _keyValueStorage.Set("BillingSettings.SubscriptionType", MobileSubscriptionTypes.None);
 
             #endregion BillingSettings
@@ -201,8 +201,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Migrations
             _fileStore.DeleteFile("blackbox");
 
             // ChatMessage db
-            _keyValueStorage.Remove("ChatMessageDbStorage.DatabaseName");
-            _fileStore.DeleteFile("chat");
+            _keyValueStorage.Remove("ChatDbStorage.DatabaseName");
 
             // DeviceInfo.DeviceId is removed here even though Apply never sets it.
             _keyValueStorage.Remove("DeviceInfo.DeviceId");

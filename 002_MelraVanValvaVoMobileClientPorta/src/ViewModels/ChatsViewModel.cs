@@ -203,7 +203,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
             // If no vehicle has the chat's Id, SelectedVehicle is set to null before navigating.
             var vehicle = _carsContainer.Vehicles.FirstOrDefault(x => x.Id == obj.Id);
             _carsContainer.SelectedVehicle = vehicle;
-            ShowViewModel<VehicleDetailsViewModel>(new { showChat = true });
+            ShowViewModel<VehicleDetailsViewModel>(new { isChatOpened = true });
         }
 
         private void EnsureFiltered()

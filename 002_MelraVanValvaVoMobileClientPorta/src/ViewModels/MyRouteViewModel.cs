@@ -300,7 +300,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
                     {
                         return;
                     }
-                    if (Status == CarOnRouteStatuses.New)
+                    if (Status == CarOnRouteStatuses.NotStartedRoute)
                     {
                         await ShowNewRouteDialogAsync();
                     }

@@ -39,9 +39,8 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
                 // Must be set before navigating, because the details screen reads the selection
                 // from the shared container.
                 _carsContainer.SelectedVehicle = vehicle;
-                // IsFirstRun false marks this as a choice from the menu rather than the first
-                // start.
-                ShowViewModel<VehicleDetailsViewModel>(new { IsFirstRun = false });
+                // A choice from the menu opens the details on the report tab, not the chat.
+                ShowViewModel<VehicleDetailsViewModel>(new { isChatOpened = false });
             }
             catch (Exception ex)
             {

@@ -1,0 +1,530 @@
+// Stand-in for MvvmCross 5's core library (MvvmCross.Core): view models with their lifecycle and state
+// bundles, commands, navigation requests handed to the platform's view dispatcher, the application
+// and its start object. Written from the calls this app makes; not the real library.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Globalization;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using MvvmCross.Core.Platform;
+using MvvmCross.Core.Views;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Core;
+
+namespace MvvmCross.Core.ViewModels
+{
+    public interface IMvxViewModel
+    {
+        void Init(IMvxBundle parameters);
+
+        void ReloadState(IMvxBundle state);
+
+        void Start();
+
+        void SaveState(IMvxBundle state);
+
+        void ViewCreated();
+
+        void ViewAppearing();
+
+        void ViewAppeared();
+
+        void ViewDisappearing();
+
+        void ViewDisappeared();
+
+        void ViewDestroy();
+    }
+
+    public abstract class MvxMainThreadDispatchingObject
+    {
+        /// <summary>
+        /// Runs on the platform's main thread; with no platform registered, it runs here.
+        /// </summary>
+        protected void InvokeOnMainThread(Action action)
+        {
+            if (Mvx.TryResolve(out IMvxMainThreadDispatcher dispatcher))
+            {
+                dispatcher.RequestMainThreadAction(action);
+            }
+            else
+            {
+                action();
+            }
+        }
+    }
+
+    public abstract class MvxNotifyPropertyChanged : MvxMainThreadDispatchingObject, INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected void RaisePropertyChanged<T>(Expression<Func<T>> property)
+            => RaisePropertyChanged(((MemberExpression)property.Body).Member.Name);
+
+        protected void RaisePropertyChanged(string whichProperty)
+            => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(whichProperty));
+
+        /// <summary>
+        /// An empty property name tells listeners that every property may have changed.
+        /// </summary>
+        protected void RaiseAllPropertiesChanged() => RaisePropertyChanged(string.Empty);
+    }
+
+    public abstract class MvxNavigatingObject : MvxNotifyPropertyChanged
+    {
+        /// <summary>
+        /// The parameter object's simple properties become the request's parameters, which the
+        /// loader hands to the new view model's Init by parameter name.
+        /// </summary>
+        protected bool ShowViewModel<TViewModel>(object parameterValuesObject = null, IMvxBundle presentationBundle = null)
+            where TViewModel : IMvxViewModel
+            => Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(typeof(TViewModel),
+                parameterValuesObject?.ToSimplePropertyDictionary(), presentationBundle?.Data));
+    }
+
+    public abstract class MvxViewModel : MvxNavigatingObject, IMvxViewModel
+    {
+        public void Init(IMvxBundle parameters) => this.CallBundleMethods("Init", parameters);
+
+        public void ReloadState(IMvxBundle state)
+        {
+            ReloadFromBundle(state);
+            this.CallBundleMethods("ReloadState", state);
+        }
+
+        public virtual void Start()
+        {
+        }
+
+        public void SaveState(IMvxBundle state) => SaveStateToBundle(state);
+
+        protected virtual void ReloadFromBundle(IMvxBundle state)
+        {
+        }
+
+        protected virtual void SaveStateToBundle(IMvxBundle bundle)
+        {
+        }
+
+        public virtual void ViewCreated()
+        {
+        }
+
+        public virtual void ViewAppearing()
+        {
+        }
+
+        public virtual void ViewAppeared()
+        {
+        }
+
+        public virtual void ViewDisappearing()
+        {
+        }
+
+        public virtual void ViewDisappeared()
+        {
+        }
+
+        public virtual void ViewDestroy()
+        {
+        }
+    }
+
+    public static class MvxViewModelExtensions
+    {
+        public static IMvxBundle SaveStateBundle(this IMvxViewModel viewModel)
+        {
+            var bundle = new MvxBundle();
+            viewModel.SaveState(bundle);
+            return bundle;
+        }
+
+        /// <summary>
+        /// Calls each public method of that name except the bundle overload itself, filling its
+        /// parameters by name from the bundle (a complex parameter is read whole from it).
+        /// </summary>
+        public static void CallBundleMethods(this IMvxViewModel viewModel, string methodName, IMvxBundle bundle)
+        {
+            var methods = viewModel.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
+                .Where(m => m.Name == methodName && !m.GetParameters().Any(p => p.ParameterType == typeof(IMvxBundle)));
+            foreach (var method in methods)
+            {
+                method.Invoke(viewModel, method.GetParameters()
+                    .Select(p => (bundle ?? new MvxBundle()).ReadParameter(p)).ToArray());
+            }
+        }
+    }
+
+    public interface IMvxBundle
+    {
+        IDictionary<string, string> Data { get; }
+
+        void Write(object toStore);
+
+        T Read<T>() where T : new();
+
+        object ReadParameter(ParameterInfo parameter);
+    }
+
+    /// <summary>
+    /// Named string values, written from and read into objects' simple properties.
+    /// </summary>
+    public class MvxBundle : IMvxBundle
+    {
+        public MvxBundle(IDictionary<string, string> data = null)
+        {
+            Data = new Dictionary<string, string>(data ?? new Dictionary<string, string>());
+        }
+
+        public IDictionary<string, string> Data { get; }
+
+        public void Write(object toStore)
+        {
+            foreach (var pair in toStore.ToSimplePropertyDictionary())
+            {
+                Data[pair.Key] = pair.Value;
+            }
+        }
+
+        public T Read<T>() where T : new() => (T)Read(typeof(T));
+
+        public object ReadParameter(ParameterInfo parameter)
+        {
+            if (!MvxSimplePropertyDictionaryExtensionMethods.IsSimple(parameter.ParameterType))
+            {
+                return Read(parameter.ParameterType);
+            }
+            if (Data.TryGetValue(parameter.Name, out var text))
+            {
+                return MvxSimplePropertyDictionaryExtensionMethods.Parse(text, parameter.ParameterType);
+            }
+            if (parameter.HasDefaultValue)
+            {
+                return parameter.DefaultValue;
+            }
+            return parameter.ParameterType.IsValueType ? Activator.CreateInstance(parameter.ParameterType) : null;
+        }
+
+        private object Read(Type type)
+        {
+            var result = Activator.CreateInstance(type, true);
+            foreach (var property in type.GetProperties().Where(p => p.CanWrite && Data.ContainsKey(p.Name)))
+            {
+                property.SetValue(result, MvxSimplePropertyDictionaryExtensionMethods.Parse(Data[property.Name], property.PropertyType));
+            }
+            return result;
+        }
+    }
+
+    /// <summary>
+    /// What the platform needs to show a view model: its type and the values for its Init.
+    /// </summary>
+    public class MvxViewModelRequest
+    {
+        public MvxViewModelRequest(Type viewModelType, IDictionary<string, string> parameterValues = null,
+            IDictionary<string, string> presentationValues = null)
+        {
+            ViewModelType = viewModelType;
+            ParameterValues = parameterValues ?? new Dictionary<string, string>();
+            PresentationValues = presentationValues ?? new Dictionary<string, string>();
+        }
+
+        public Type ViewModelType { get; }
+
+        public IDictionary<string, string> ParameterValues { get; }
+
+        public IDictionary<string, string> PresentationValues { get; }
+
+        public static MvxViewModelRequest GetDefaultRequest(Type viewModelType) => new MvxViewModelRequest(viewModelType);
+    }
+
+    public interface IMvxViewModelLoader
+    {
+        IMvxViewModel LoadViewModel(MvxViewModelRequest request, IMvxBundle savedState);
+    }
+
+    /// <summary>
+    /// Builds the view model through the container, then runs Init with the request's values,
+    /// ReloadState with any saved state, and Start.
+    /// </summary>
+    public class MvxViewModelLoader : IMvxViewModelLoader
+    {
+        public IMvxViewModel LoadViewModel(MvxViewModelRequest request, IMvxBundle savedState)
+        {
+            var viewModel = (IMvxViewModel)Mvx.IocConstruct(request.ViewModelType);
+            viewModel.Init(new MvxBundle(request.ParameterValues));
+            if (savedState != null)
+            {
+                viewModel.ReloadState(savedState);
+            }
+            viewModel.Start();
+            return viewModel;
+        }
+    }
+
+    public interface IMvxApplication
+    {
+        void Initialize();
+    }
+
+    public interface IMvxAppStart
+    {
+        void Start(object hint = null);
+    }
+
+    public abstract class MvxApplication : IMvxApplication
+    {
+        public virtual void Initialize()
+        {
+        }
+
+        /// <summary>
+        /// The platform's splash screen resolves this start object and starts it.
+        /// </summary>
+        protected void RegisterAppStart(IMvxAppStart appStart) => Mvx.RegisterSingleton(appStart);
+    }
+
+    public abstract class MvxPresentationHint
+    {
+    }
+
+    public class MvxCommand : ICommand
+    {
+        private readonly Action _execute;
+        private readonly Func<bool> _canExecute;
+
+        public MvxCommand(Action execute, Func<bool> canExecute = null)
+        {
+            _execute = execute;
+            _canExecute = canExecute;
+        }
+
+        public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute(object parameter = null) => _canExecute?.Invoke() ?? true;
+
+        public void Execute(object parameter = null)
+        {
+            if (CanExecute(parameter))
+            {
+                _execute();
+            }
+        }
+
+        public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+    }
+
+    public class MvxCommand<T> : ICommand
+    {
+        private readonly Action<T> _execute;
+        private readonly Func<T, bool> _canExecute;
+
+        public MvxCommand(Action<T> execute, Func<T, bool> canExecute = null)
+        {
+            _execute = execute;
+            _canExecute = canExecute;
+        }
+
+        public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute(object parameter) => _canExecute?.Invoke(Cast(parameter)) ?? true;
+
+        public void Execute(object parameter)
+        {
+            if (CanExecute(parameter))
+            {
+                _execute(Cast(parameter));
+            }
+        }
+
+        public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+
+        private static T Cast(object parameter)
+            => parameter is string text && typeof(T) != typeof(string)
+                ? (T)MvxSimplePropertyDictionaryExtensionMethods.Parse(text, typeof(T))
+                : parameter == null ? default(T) : (T)parameter;
+    }
+
+    /// <summary>
+    /// A command whose work is a task; it cannot run again while that task runs.
+    /// </summary>
+    public class MvxAsyncCommand : ICommand
+    {
+        private readonly Func<Task> _execute;
+        private readonly Func<bool> _canExecute;
+        private int _running;
+
+        public MvxAsyncCommand(Func<Task> execute, Func<bool> canExecute = null)
+        {
+            _execute = execute;
+            _canExecute = canExecute;
+        }
+
+        public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute(object parameter = null) => _running == 0 && (_canExecute?.Invoke() ?? true);
+
+        public async void Execute(object parameter = null) => await ExecuteAsync(parameter);
+
+        public async Task ExecuteAsync(object parameter = null)
+        {
+            if (!CanExecute(parameter))
+            {
+                return;
+            }
+            _running++;
+            RaiseCanExecuteChanged();
+            try
+            {
+                await _execute();
+            }
+            finally
+            {
+                _running--;
+                RaiseCanExecuteChanged();
+            }
+        }
+
+        public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+    }
+}
+
+namespace MvvmCross.Core.Navigation
+{
+    using MvvmCross.Core.ViewModels;
+
+    public interface IMvxNavigationService
+    {
+        Task Navigate(Type viewModelType, IMvxBundle presentationBundle = null);
+
+        Task Navigate<TViewModel>(IMvxBundle presentationBundle = null) where TViewModel : IMvxViewModel;
+    }
+
+    /// <summary>
+    /// Hands a request for the view model to the platform's view dispatcher.
+    /// </summary>
+    public class MvxNavigationService : IMvxNavigationService
+    {
+        public Task Navigate(Type viewModelType, IMvxBundle presentationBundle = null)
+        {
+            Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(viewModelType, null, presentationBundle?.Data));
+            return Task.CompletedTask;
+        }
+
+        public Task Navigate<TViewModel>(IMvxBundle presentationBundle = null) where TViewModel : IMvxViewModel
+            => Navigate(typeof(TViewModel), presentationBundle);
+    }
+}
+
+namespace MvvmCross.Core.Views
+{
+    using MvvmCross.Core.ViewModels;
+
+    public interface IMvxViewsContainer
+    {
+        void Add(Type viewModelType, Type viewType);
+
+        void AddAll(IDictionary<Type, Type> viewModelViewLookup);
+
+        Type GetViewType(Type viewModelType);
+    }
+
+    public class MvxViewsContainer : IMvxViewsContainer
+    {
+        private readonly Dictionary<Type, Type> _views = new Dictionary<Type, Type>();
+
+        public void Add(Type viewModelType, Type viewType) => _views[viewModelType] = viewType;
+
+        public void AddAll(IDictionary<Type, Type> viewModelViewLookup)
+        {
+            foreach (var pair in viewModelViewLookup)
+            {
+                Add(pair.Key, pair.Value);
+            }
+        }
+
+        public Type GetViewType(Type viewModelType)
+            => _views.TryGetValue(viewModelType, out var viewType)
+                ? viewType
+                : throw new KeyNotFoundException($"No view registered for {viewModelType.Name}");
+    }
+
+    /// <summary>
+    /// The platform shows requested view models and runs actions on its main thread.
+    /// </summary>
+    public interface IMvxViewDispatcher : IMvxMainThreadDispatcher
+    {
+        bool ShowViewModel(MvxViewModelRequest request);
+
+        bool ChangePresentation(MvxPresentationHint hint);
+    }
+
+    public interface IMvxViewPresenter
+    {
+        void Show(MvxViewModelRequest request);
+
+        void ChangePresentation(MvxPresentationHint hint);
+    }
+}
+
+namespace MvvmCross.Core.Platform
+{
+    public static class MvxSimplePropertyDictionaryExtensionMethods
+    {
+        /// <summary>
+        /// The object's readable simple properties (strings, numbers, enums, dates, Guids and their
+        /// nullable forms) as invariant text, in declaration order; other properties are skipped.
+        /// </summary>
+        public static IDictionary<string, string> ToSimplePropertyDictionary(this object input)
+        {
+            var result = new Dictionary<string, string>();
+            foreach (var property in input.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public)
+                         .Where(p => p.CanRead && p.GetIndexParameters().Length == 0 && IsSimple(p.PropertyType)))
+            {
+                var value = property.GetValue(input);
+                result[property.Name] = value is DateTime date ? date.ToString("o", CultureInfo.InvariantCulture)
+                    : value is IFormattable formattable ? formattable.ToString(null, CultureInfo.InvariantCulture)
+                    : value?.ToString();
+            }
+            return result;
+        }
+
+        public static bool IsSimple(Type type)
+        {
+            type = Nullable.GetUnderlyingType(type) ?? type;
+            return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal)
+                || type == typeof(DateTime) || type == typeof(TimeSpan) || type == typeof(Guid);
+        }
+
+        public static object Parse(string text, Type type)
+        {
+            var target = Nullable.GetUnderlyingType(type) ?? type;
+            if (text == null || (text.Length == 0 && target != typeof(string)))
+            {
+                return type.IsValueType && target == type ? Activator.CreateInstance(type) : null;
+            }
+            if (target.IsEnum)
+            {
+                return Enum.Parse(target, text);
+            }
+            if (target == typeof(Guid))
+            {
+                return Guid.Parse(text);
+            }
+            if (target == typeof(DateTime))
+            {
+                return DateTime.Parse(text, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
+            }
+            if (target == typeof(TimeSpan))
+            {
+                return TimeSpan.Parse(text, CultureInfo.InvariantCulture);
+            }
+            return Convert.ChangeType(text, target, CultureInfo.InvariantCulture);
+        }
+    }
+}
