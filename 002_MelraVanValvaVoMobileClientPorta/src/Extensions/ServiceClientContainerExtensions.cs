@@ -34,9 +34,10 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Extensions
             // be told apart.
             var method = clientType.GetMethods().FirstOrDefault(m => m.Name == asyncName && m.GetParameters().Length == args.Length + 1);
             var completedEvent = clientType.GetEvent(methodName + ServiceClientConstants.CompletedEventSuffix);
-            if (method == null || completedEvent == null)
+            if (method == null || completedEvent?.EventHandlerType != typeof(EventHandler<TEventArgs>))
             {
-                throw new ServiceClientException($"{clientType.Name} has no {asyncName} with {args.Length} arguments and a Completed event", null);
+                throw new ServiceClientException(
+                    $"{clientType.Name} has no {asyncName} with {args.Length} arguments and {methodName}{ServiceClientConstants.CompletedEventSuffix} of {typeof(TEventArgs).Name}", null);
             }
 
             var userState = new object();
