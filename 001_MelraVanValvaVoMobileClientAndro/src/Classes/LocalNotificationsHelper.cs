@@ -56,9 +56,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
                 {
                     // This key is built from type and property names, so renaming either one
                     // changes which stored role is read.
-                    const string unreadCountKey = nameof(Portable.Storage.UserCredentials) +
+                    const string unreadCountKey = nameof(Portable.Classes.UserCredentials) +
                                                   "." +
-                                                  nameof(Portable.Storage.UserCredentials.Role);
+                                                  nameof(Portable.Classes.UserCredentials.Role);
               
                     var activityType = typeof(Views.DriverDashboardActivity);
               

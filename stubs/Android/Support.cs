@@ -1,0 +1,387 @@
+// Stand-in for the Android Support libraries (v4 fragments, pager, drawer and notifications; v7
+// AppCompat and RecyclerView; Design tabs): fragments run their lifecycle in step with the host
+// activity, a pager creates its pages and tells the current one it is visible.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.App;
+using Android.Content;
+using Android.Device;
+using Android.Graphics;
+using Android.OS;
+using Android.Support.V4.App;
+using Android.Util;
+using Android.Views;
+using Java.Lang;
+
+namespace Android.Support.V4.App
+{
+    public class FragmentActivity : Activity
+    {
+        private FragmentManager _fragmentManager;
+        public FragmentManager SupportFragmentManager => _fragmentManager = _fragmentManager ?? new FragmentManager(this);
+        internal override void MoveFragments(int state) => _fragmentManager?.MoveTo(state);
+    }
+
+    /// <summary>A part of a screen; its lifecycle follows the activity it is added to.</summary>
+    public class Fragment : Java.Lang.Object
+    {
+        internal int State;
+
+        public int Id { get; internal set; }
+        public FragmentActivity Activity { get; internal set; }
+        public FragmentManager FragmentManager { get; internal set; }
+        public Android.Views.View View { get; private set; }
+        public bool IsResumed => State == Android.App.Activity.Resumed;
+        public bool RetainInstance { get; set; }
+        public virtual bool UserVisibleHint { get; set; } = true;
+        public virtual void OnAttach(Context context) { }
+        public virtual void OnCreate(Bundle savedInstanceState) { }
+        public virtual Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
+        public virtual void OnActivityCreated(Bundle savedInstanceState) { }
+        public virtual void OnStart() { }
+        public virtual void OnResume() { }
+        public virtual void OnPause() { }
+        public virtual void OnStop() { }
+        public virtual void OnDestroyView() { }
+        public virtual void OnDestroy() { }
+        public virtual void OnDetach() { }
+        public virtual void OnSaveInstanceState(Bundle outState) { }
+
+        /// <summary>Steps the lifecycle to <paramref name="target"/> (0 detached ... 3 resumed); the state changes before each callback.</summary>
+        internal void MoveTo(int target)
+        {
+            while (State < target)
+            {
+                State++;
+                if (State == Android.App.Activity.Started)
+                    OnStart();
+                else if (State == Android.App.Activity.Resumed)
+                    OnResume();
+                else
+                {
+                    OnAttach(Activity);
+                    OnCreate(null);
+                    View = OnCreateView(new LayoutInflater(Activity), Id == 0 ? null : Activity.FindViewById<ViewGroup>(Id), null);
+                    OnActivityCreated(null);
+                }
+            }
+            while (State > target)
+            {
+                State--;
+                if (State == Android.App.Activity.Started)
+                    OnPause();
+                else if (State == Android.App.Activity.Created)
+                    OnStop();
+                else
+                {
+                    OnDestroyView();
+                    View = null;
+                    OnDestroy();
+                    OnDetach();
+                }
+            }
+        }
+    }
+
+    public class FragmentManager : Java.Lang.Object
+    {
+        private readonly FragmentActivity _host;
+        private readonly List<Fragment> _added = new List<Fragment>();
+        private int _state;
+        internal FragmentManager(FragmentActivity host) => _host = host;
+        public IList<Fragment> Fragments => _added.ToList();
+        public virtual FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
+
+        internal void MoveTo(int state)
+        {
+            _state = state;
+            _added.ToList().ForEach(f => f.MoveTo(state));
+        }
+
+        internal void Add(int containerViewId, Fragment fragment)
+        {
+            fragment.Id = containerViewId;
+            fragment.Activity = _host;
+            fragment.FragmentManager = this;
+            _added.Add(fragment);
+            fragment.MoveTo(_state);
+        }
+
+        internal void Remove(Fragment fragment)
+        {
+            if (_added.Remove(fragment))
+                fragment.MoveTo(0);
+        }
+
+        internal void Replace(int containerViewId, Fragment fragment)
+        {
+            _added.Where(f => f.Id == containerViewId).ToList().ForEach(Remove);
+            Add(containerViewId, fragment);
+        }
+    }
+
+    /// <summary>Adds, replaces and removes fragments on commit (on the main thread, after the current work).</summary>
+    public class FragmentTransaction : Java.Lang.Object
+    {
+        private readonly FragmentManager _manager;
+        private readonly List<Action> _operations = new List<Action>();
+        internal FragmentTransaction(FragmentManager manager) => _manager = manager;
+        public virtual FragmentTransaction Add(int containerViewId, Fragment fragment) => Do(() => _manager.Add(containerViewId, fragment));
+        public virtual FragmentTransaction Replace(int containerViewId, Fragment fragment) => Do(() => _manager.Replace(containerViewId, fragment));
+        public virtual FragmentTransaction Remove(Fragment fragment) => Do(() => _manager.Remove(fragment));
+
+        public virtual int Commit()
+        {
+            Phone.Post(CommitNow);
+            return 0;
+        }
+
+        public virtual void CommitNow() => _operations.ForEach(o => o());
+
+        private FragmentTransaction Do(Action operation)
+        {
+            _operations.Add(operation);
+            return this;
+        }
+    }
+
+    /// <summary>Pages of fragments for a ViewPager; a page left out of the pager's range is removed and made again when needed.</summary>
+    public abstract class FragmentPagerAdapter : Android.Support.V4.View.PagerAdapter
+    {
+        private readonly FragmentManager _manager;
+        private readonly Dictionary<int, Fragment> _pages = new Dictionary<int, Fragment>();
+        private FragmentTransaction _transaction;
+        private Fragment _primary;
+        protected FragmentPagerAdapter(FragmentManager fm) => _manager = fm;
+
+        /// <summary>Whether a removed page is kept to be shown again (true) or made anew (state adapter).</summary>
+        internal virtual bool KeepsPages => true;
+        public abstract Fragment GetItem(int position);
+
+        public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
+        {
+            if (!_pages.TryGetValue(position, out var fragment) || !KeepsPages)
+                _pages[position] = fragment = GetItem(position);
+            if (fragment != _primary)
+                fragment.UserVisibleHint = false;
+            _transaction = _transaction ?? _manager.BeginTransaction();
+            _transaction.Add(container.Id, fragment);
+            return fragment;
+        }
+
+        public override void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object)
+        {
+            _transaction = _transaction ?? _manager.BeginTransaction();
+            _transaction.Remove((Fragment)@object);
+        }
+
+        public override void SetPrimaryItem(ViewGroup container, int position, Java.Lang.Object @object)
+        {
+            var fragment = (Fragment)@object;
+            if (fragment != _primary)
+            {
+                if (_primary != null)
+                    _primary.UserVisibleHint = false;
+                fragment.UserVisibleHint = true;
+                _primary = fragment;
+            }
+        }
+
+        public override void FinishUpdate(ViewGroup container)
+        {
+            _transaction?.CommitNow();
+            _transaction = null;
+        }
+    }
+
+    public abstract class FragmentStatePagerAdapter : FragmentPagerAdapter
+    {
+        protected FragmentStatePagerAdapter(FragmentManager fm) : base(fm) { }
+        internal override bool KeepsPages => false;
+    }
+
+    public class NotificationCompat : Java.Lang.Object
+    {
+        public const int PriorityMax = 2;
+
+        public class Builder : Java.Lang.Object
+        {
+            private readonly Notification _notification;
+            public Builder(Context context, string channelId) => _notification = new Notification { ChannelId = channelId };
+            public Builder SetContentTitle(string title) => Set(() => _notification.Title = title);
+            public Builder SetContentText(string text) => Set(() => _notification.Text = text);
+            public Builder SetContentIntent(PendingIntent intent) => Set(() => _notification.ContentIntent = intent);
+            public Builder SetAutoCancel(bool autoCancel) => this;
+            public Builder SetDefaults(int defaults) => this;
+            public Builder SetLargeIcon(Bitmap icon) => this;
+            public Builder SetPriority(int pri) => this;
+            public Builder SetSmallIcon(int icon) => this;
+            public Notification Build() => _notification;
+
+            private Builder Set(Action set)
+            {
+                set();
+                return this;
+            }
+        }
+    }
+
+    public class NotificationManagerCompat : Java.Lang.Object
+    {
+        public static NotificationManagerCompat From(Context context) => new NotificationManagerCompat();
+        public void Notify(int id, Notification notification) => Phone.Notify(id, notification);
+    }
+}
+
+namespace Android.Support.V4.Content
+{
+    internal static class NamespaceMarker { }
+}
+
+namespace Android.Support.V4.View
+{
+    /// <summary>Pages of a ViewPager.</summary>
+    public abstract class PagerAdapter : Java.Lang.Object
+    {
+        public abstract int Count { get; }
+
+        public virtual Java.Lang.Object InstantiateItem(ViewGroup container, int position) => null;
+        public virtual void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object) { }
+        public virtual void SetPrimaryItem(ViewGroup container, int position, Java.Lang.Object @object) { }
+        public virtual void StartUpdate(ViewGroup container) { }
+        public virtual void FinishUpdate(ViewGroup container) { }
+        public virtual ICharSequence GetPageTitleFormatted(int position) => null;
+    }
+
+    /// <summary>Keeps the pages within OffscreenPageLimit of the current one; the current one is the adapter's primary item.</summary>
+    public class ViewPager : ViewGroup
+    {
+        private readonly Dictionary<int, Java.Lang.Object> _pages = new Dictionary<int, Java.Lang.Object>();
+        private PagerAdapter _adapter;
+        private int _current;
+        public int OffscreenPageLimit { get; set; } = 1;
+
+        public PagerAdapter Adapter
+        {
+            get => _adapter;
+            set
+            {
+                _adapter = value;
+                Populate();
+            }
+        }
+
+        public int CurrentItem
+        {
+            get => _current;
+            set => SetCurrentItem(value, true);
+        }
+
+        public void SetCurrentItem(int item, bool smoothScroll)
+        {
+            _current = item;
+            Populate();
+        }
+
+        private void Populate()
+        {
+            if (_adapter == null)
+                return;
+            _adapter.StartUpdate(this);
+            for (var i = 0; i < _adapter.Count; i++)
+            {
+                var near = System.Math.Abs(i - _current) <= OffscreenPageLimit;
+                if (near && !_pages.ContainsKey(i))
+                    _pages[i] = _adapter.InstantiateItem(this, i);
+                else if (!near && _pages.Remove(i, out var page))
+                    _adapter.DestroyItem(this, i, page);
+            }
+            if (_pages.TryGetValue(_current, out var current))
+                _adapter.SetPrimaryItem(this, _current, current);
+            _adapter.FinishUpdate(this);
+        }
+    }
+
+    public static class GravityCompat
+    {
+        public const int Start = 8388611;
+    }
+}
+
+namespace Android.Support.V4.Widget
+{
+    public class DrawerLayout : ViewGroup
+    {
+        private bool _open;
+        public bool IsDrawerOpen(int drawerGravity) => _open;
+        public void OpenDrawer(int gravity) => _open = true;
+        public void CloseDrawer(int gravity) => _open = false;
+    }
+}
+
+namespace Android.Support.Design.Widget
+{
+    using Android.Support.V4.View;
+
+    /// <summary>One tab per page of the pager it is set up with; selecting a tab turns the pager.</summary>
+    public class TabLayout : ViewGroup
+    {
+        private ViewPager _pager;
+        public int TabCount => _pager?.Adapter?.Count ?? 0;
+        public void SetupWithViewPager(ViewPager viewPager) => _pager = viewPager;
+        public Tab GetTabAt(int index) => index < TabCount ? new Tab(_pager, index) : null;
+
+        public class Tab : Java.Lang.Object
+        {
+            private readonly ViewPager _pager;
+
+            internal Tab(ViewPager pager, int position)
+            {
+                _pager = pager;
+                Position = position;
+            }
+
+            public int Position { get; }
+            public string Text => _pager.Adapter.GetPageTitleFormatted(Position)?.ToString();
+            public void Select() => _pager.CurrentItem = Position;
+        }
+    }
+}
+
+namespace Android.Support.V7.App
+{
+    public class AppCompatActivity : FragmentActivity { }
+}
+
+namespace Android.Support.V7.Widget
+{
+    public class RecyclerView : ViewGroup
+    {
+        private LayoutManager _layoutManager;
+        public RecyclerView() { }
+        public RecyclerView(Context context, IAttributeSet attrs) : base(context) { }
+        public virtual LayoutManager GetLayoutManager() => _layoutManager;
+        public virtual void SetLayoutManager(LayoutManager layout) => _layoutManager = layout;
+        public virtual void SmoothScrollToPosition(int position) => (_layoutManager as LinearLayoutManager)?.ScrolledTo(position);
+        public abstract class LayoutManager : Java.Lang.Object { }
+
+        public abstract class Adapter : Java.Lang.Object
+        {
+            protected Adapter() { }
+            protected Adapter(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) { }
+
+
+            public virtual int GetItemViewType(int position) => 0;
+        }
+    }
+
+    /// <summary>Its last visible item is the one last scrolled to (-1 before any scroll).</summary>
+    public class LinearLayoutManager : RecyclerView.LayoutManager
+    {
+        private int _last = -1;
+        public LinearLayoutManager(Context context) { }
+        public virtual int FindLastVisibleItemPosition() => _last;
+        internal void ScrolledTo(int position) => _last = position;
+    }
+}
