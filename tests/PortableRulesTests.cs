@@ -5,6 +5,7 @@ using MelraVan.ValvaVo.Mobile.Client.Portable;
 using MelraVan.ValvaVo.Mobile.Client.Portable.Classes;
 using MelraVan.ValvaVo.Mobile.Client.Portable.Exceptions;
 using MelraVan.ValvaVo.Mobile.Client.Portable.Interfaces;
+using MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService;
 using MelraVan.ValvaVo.Mobile.Client.Portable.Models;
 using MelraVan.ValvaVo.Mobile.Client.Portable.Models.Enums;
 using MvvmCross.Core.Navigation;
@@ -42,6 +43,39 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             Assert.Equal(DataCollectionReason.Heading, policy.ShouldCollectData(previous, Point(10, 55.002, 30), PowerMode.Normal));
             Assert.Equal(DataCollectionReason.None, policy.ShouldCollectData(previous, Point(10, 55.002, 29), PowerMode.Normal));
             Assert.Throws<InvalidPowerModeException>(() => policy.ShouldCollectData(previous, Point(10), PowerMode.None));
+        }
+    }
+
+    public class SubscriptionRuleTests
+    {
+        [Fact]
+        public void ASubscriptionIsActiveFromItsStartThroughItsWholeEndDayAndOnlyForItsType()
+        {
+            var billing = new BillingSettings(new InMemoryKeyValueStorage(), null);
+            Assert.False(billing.IsSubscriptionActive);
+
+            billing.SubscriptionType = MobileSubscriptionTypes.Tracker;
+            billing.SubscriptionStartDate = DateTime.Now.AddDays(-10);
+            billing.SubscriptionEndDate = DateTime.Today;
+            Assert.True(billing.IsSubscriptionActive);
+            Assert.True(billing.IsPremiumTracker);
+            Assert.False(billing.IsPremiumDriver);
+
+            billing.SubscriptionType = MobileSubscriptionTypes.Driver;
+            Assert.True(billing.IsPremiumDriver);
+
+            billing.SubscriptionEndDate = DateTime.Today.AddDays(-1);
+            Assert.False(billing.IsSubscriptionActive);
+            Assert.False(billing.IsPremiumDriver);
+
+            billing.SubscriptionEndDate = DateTime.Today.AddDays(30);
+            billing.SubscriptionStartDate = DateTime.Now.AddDays(1);
+            Assert.False(billing.IsSubscriptionActive);
+
+            billing.SubscriptionStartDate = DateTime.MinValue;
+            Assert.True(billing.IsSubscriptionActive);
+            billing.SubscriptionType = MobileSubscriptionTypes.None;
+            Assert.False(billing.IsSubscriptionActive);
         }
     }
 
