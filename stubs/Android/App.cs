@@ -262,8 +262,15 @@ namespace Android.App
 
         public bool IsShowing { get; private set; }
 
+        protected string Title { get; private set; }
+
         /// <summary>What the phone shows of it.</summary>
         public virtual string Text => GetType().Name;
+
+        /// <summary>Raised when the user cancels the dialog (Back).</summary>
+        public event EventHandler CancelEvent;
+
+        public void SetTitle(string title) => Title = title;
 
         public virtual void Show()
         {
@@ -281,7 +288,67 @@ namespace Android.App
         }
 
         /// <summary>The user's answer (null: cancelled), on the main thread after the dialog is dismissed.</summary>
-        protected internal virtual void OnAnswer(string answer) { }
+        protected internal virtual void OnAnswer(string answer)
+        {
+            if (answer == null)
+                CancelEvent?.Invoke(this, EventArgs.Empty);
+        }
+    }
+
+    /// <summary>A message with up to three buttons and an optional input view; answered by a button's text, or by an input's text (then OK).</summary>
+    public class AlertDialog : Dialog
+    {
+        private readonly List<(string Text, EventHandler<DialogClickEventArgs> Handler, int Which)> _buttons = new List<(string, EventHandler<DialogClickEventArgs>, int)>();
+        private string _message;
+        private View _view;
+        protected AlertDialog(Context context) : base(context) { }
+
+        public override string Text => $"{Title}: {_message}" + (_view is Android.Widget.EditText input ? $" [{input.Text}]" : "")
+            + $" ({string.Join(" | ", _buttons.Select(b => b.Text))})";
+
+        public void SetMessage(string message) => _message = message;
+
+        protected internal override void OnAnswer(string answer)
+        {
+            var button = _buttons.FirstOrDefault(b => b.Text == answer);
+            if (button.Handler == null && answer != null && _view is Android.Widget.EditText input)
+            {
+                input.Text = answer;
+                button = _buttons.FirstOrDefault(b => b.Which == (int)DialogButtonType.Positive);
+            }
+            if (button.Handler != null)
+                button.Handler(this, new DialogClickEventArgs(button.Which));
+            else
+                base.OnAnswer(null);
+        }
+
+        public class Builder : Java.Lang.Object
+        {
+            private readonly AlertDialog _dialog;
+            public Builder(Context context) => _dialog = new AlertDialog(context);
+            public Builder SetTitle(string title) => Set(() => _dialog.SetTitle(title));
+            public Builder SetMessage(string message) => Set(() => _dialog.SetMessage(message));
+            public Builder SetView(View view) => Set(() => _dialog._view = view);
+            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(text, handler, DialogButtonType.Positive);
+            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(text, handler, DialogButtonType.Negative);
+            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(text, handler, DialogButtonType.Neutral);
+            public AlertDialog Create() => _dialog;
+
+            private Builder Button(string text, EventHandler<DialogClickEventArgs> handler, DialogButtonType which)
+                => Set(() => _dialog._buttons.Add((text, handler, (int)which)));
+
+            private Builder Set(Action set)
+            {
+                set();
+                return this;
+            }
+        }
+    }
+
+    /// <summary>A spinner with a title and a message.</summary>
+    public class ProgressDialog : AlertDialog
+    {
+        public ProgressDialog(Context context) : base(context) { }
     }
 
     public class DatePickerDialog : Dialog
@@ -386,6 +453,15 @@ namespace Android.Content
 
         public string ClassName { get; }
     }
+
+    public class DialogClickEventArgs : EventArgs
+    {
+        internal DialogClickEventArgs(int which) => Which = which;
+
+        public int Which { get; }
+    }
+
+    public enum DialogButtonType { Positive = -1, Negative = -2, Neutral = -3 }
 
     [Flags]
     public enum ActivityFlags { ClearTask = 32768, ClearTop = 67108864, NewTask = 268435456 }

@@ -53,6 +53,13 @@ namespace Java.Lang
     }
 
     public interface ICharSequence : IJavaObject { }
+
+    public sealed class String : Object, ICharSequence
+    {
+        private readonly string _text;
+        public String(string text) => _text = text;
+        public override string ToString() => _text;
+    }
 }
 
 namespace Java.Util

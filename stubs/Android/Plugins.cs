@@ -154,6 +154,9 @@ namespace Plugin.LocalNotifications
 {
     public class LocalNotificationsImplementation : ILocalNotifications
     {
+        /// <summary>The small icon of the notifications.</summary>
+        public static int NotificationIconId { get; set; }
+
         public void Show(string title, string body, int id = 0) => Phone.Show("[notification]", $"{title}: {body}");
         public void Show(string title, string body, int id, DateTime notifyTime) => Phone.Show("[notification]", $"{title}: {body} (at {notifyTime:yyyy-MM-dd HH:mm})");
         public void Cancel(int id) { }

@@ -132,6 +132,11 @@ namespace Android.Gms.Maps
         public List<Marker> Markers { get; } = new List<Marker>();
         public List<Polyline> Polylines { get; } = new List<Polyline>();
         public CameraUpdate Camera { get; private set; }
+        public UiSettings UiSettings { get; } = new UiSettings();
+        public event EventHandler<MarkerClickEventArgs> MarkerClick;
+
+        /// <summary>The user taps <paramref name="marker"/>.</summary>
+        public void ClickMarker(Marker marker) => MarkerClick?.Invoke(this, new MarkerClickEventArgs(marker));
 
         public Marker AddMarker(MarkerOptions options)
         {
@@ -155,6 +160,18 @@ namespace Android.Gms.Maps
             Markers.Clear();
             Polylines.Clear();
         }
+
+        public class MarkerClickEventArgs : EventArgs
+        {
+            internal MarkerClickEventArgs(Marker marker) => Marker = marker;
+
+            public Marker Marker { get; }
+        }
+    }
+
+    public class UiSettings : Java.Lang.Object
+    {
+        public bool ZoomControlsEnabled { get; set; }
     }
 
     public class SupportMapFragment : Android.Support.V4.App.Fragment

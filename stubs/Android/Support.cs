@@ -27,10 +27,13 @@ namespace Android.Support.V4.App
     public class Fragment : Java.Lang.Object
     {
         internal int State;
+        private FragmentManager _children;
 
         public int Id { get; internal set; }
         public FragmentActivity Activity { get; internal set; }
         public FragmentManager FragmentManager { get; internal set; }
+        /// <summary>The fragments inside this one; they follow its lifecycle.</summary>
+        public FragmentManager ChildFragmentManager => _children = _children ?? new FragmentManager(Activity);
         public Android.Views.View View { get; private set; }
         public bool IsResumed => State == Android.App.Activity.Resumed;
         public bool RetainInstance { get; set; }
@@ -65,10 +68,12 @@ namespace Android.Support.V4.App
                     View = OnCreateView(new LayoutInflater(Activity), Id == 0 ? null : Activity.FindViewById<ViewGroup>(Id), null);
                     OnActivityCreated(null);
                 }
+                _children?.MoveTo(State);
             }
             while (State > target)
             {
                 State--;
+                _children?.MoveTo(State);
                 if (State == Android.App.Activity.Started)
                     OnPause();
                 else if (State == Android.App.Activity.Created)
@@ -351,7 +356,17 @@ namespace Android.Support.Design.Widget
 
 namespace Android.Support.V7.App
 {
-    public class AppCompatActivity : FragmentActivity { }
+    public class AppCompatActivity : FragmentActivity
+    {
+        public ActionBar SupportActionBar { get; } = new ActionBar();
+    }
+
+    /// <summary>The bar atop a screen.</summary>
+    public class ActionBar : Java.Lang.Object
+    {
+        public string Title { get; set; }
+        public string Subtitle { get; set; }
+    }
 }
 
 namespace Android.Support.V7.Widget

@@ -127,7 +127,12 @@ namespace Android.Widget
 
     public class TextView : View
     {
+        public TextView() { }
+        public TextView(Context context) : base(context) { }
+
         public ICharSequence TextFormatted { get; set; }
+        public string Hint { get; set; }
+        public Android.Text.InputTypes InputType { get; set; }
         public string Text
         {
             get => TextFormatted?.ToString();
@@ -135,7 +140,12 @@ namespace Android.Widget
         }
     }
 
-    public class EditText : TextView { }
+    public class EditText : TextView
+    {
+        public EditText() { }
+        public EditText(Context context) : base(context) { }
+    }
+
     public class Button : TextView { }
 
     public class CompoundButton : Button
@@ -234,6 +244,9 @@ namespace Android.Text
     }
 
     public enum SpanTypes { ExclusiveExclusive = 33 }
+
+    [Flags]
+    public enum InputTypes { ClassText = 1, ClassNumber = 2 }
 }
 
 namespace Android.Text.Style

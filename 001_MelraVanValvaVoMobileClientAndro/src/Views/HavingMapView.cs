@@ -1,0 +1,72 @@
+using Android.Gms.Maps;
+using Android.OS;
+using Android.Views;
+using MvvmCross.Binding.Droid.BindingContext;
+using MelraVan.ValvaVo.Mobile.Client.Android.Classes;
+using MelraVan.ValvaVo.Mobile.Client.Portable.Interfaces;
+using MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels;
+
+namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
+{
+    /// <summary>
+    /// A fragment with a Google map: it inflates LayoutId, puts a map into the MapResourceId
+    /// container, and once the map is ready builds MapBoundsBuilder and calls OnMapInitialized.
+    /// By default the layout is the map alone.
+    /// </summary>
+    public abstract class HavingMapView<TViewModel> : ViewPagerFragment<TViewModel>
+        where TViewModel : BaseViewModel
+    {
+        protected virtual int LayoutId => Resource.Layout.view_map;
+
+        protected virtual int MapResourceId => Resource.Id.MapContainer;
+
+        /// <summary>
+        /// Whether the map shows its zoom buttons.
+        /// </summary>
+        protected virtual bool HasButtons => true;
+
+        protected GoogleMap Map { get; private set; }
+
+        /// <summary>
+        /// Null until OnMapInitialized.
+        /// </summary>
+        protected NbAndroidMapBoundsBuilder MapBoundsBuilder { get; private set; }
+
+        /// <summary>
+        /// Returns the inflated layout, so subclasses can look up their own views in it.
+        /// </summary>
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            base.OnCreateView(inflater, container, savedInstanceState);
+
+            var view = this.BindingInflate(LayoutId, null);
+            var mapFragment = new SupportMapFragment();
+            ChildFragmentManager.BeginTransaction()
+                .Replace(MapResourceId, mapFragment)
+                .Commit();
+            InitializeMap(mapFragment);
+
+            return view;
+        }
+
+        private async void InitializeMap(SupportMapFragment mapFragment)
+        {
+            Map = await new GoogleMapProvider().GetMapAsync(mapFragment);
+            Map.UiSettings.ZoomControlsEnabled = HasButtons;
+            MapBoundsBuilder = new NbAndroidMapBoundsBuilder(Map);
+            OnMapInitialized();
+        }
+
+        protected virtual void OnMapInitialized()
+        {
+        }
+
+        /// <summary>
+        /// Whether the point has both coordinates, so it can be put on the map.
+        /// </summary>
+        protected static bool HasLocation(IMapPoint point)
+        {
+            return point?.Location?.Latitude != null && point.Location.Longitude != null;
+        }
+    }
+}
