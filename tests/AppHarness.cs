@@ -1,41 +1,90 @@
 using System;
+using System.Diagnostics;
 using System.IO;
-using Stubs.Device;
+using System.Text;
 using Stubs.Servers;
 
 namespace MelraVan.ValvaVo.Mobile.Client.Tests
 {
     /// <summary>
-    /// The replacement servers (data.json) and a phone with the app on a fresh data folder, as the
-    /// start script runs them; disposing stops both.
+    /// The replacement servers (data.json) in this process and the phone with the app as its own
+    /// process on a fresh data folder, as the start script runs them; disposing stops both.
     /// </summary>
     public sealed class AppHarness : IDisposable
     {
-        private readonly string _dataDir = Path.Combine(Path.GetTempPath(), "valvavo-" + Guid.NewGuid().ToString("N"));
+        private const string EndOfOutput = "\u0004";
+        private readonly string _dataDir = Directory.CreateTempSubdirectory("valvavo-").FullName;
+        private readonly string _deviceId;
+        private Process _phone;
 
         public AppHarness(string deviceId = "359881234567890")
         {
+            _deviceId = deviceId;
             Servers = ServerHost.StartAsync(Path.Combine(AppContext.BaseDirectory, "data.json")).GetAwaiter().GetResult();
-            try
-            {
-                Device = DeviceSession.Start(_dataDir, Path.Combine(AppContext.BaseDirectory, "settings.json"), deviceId, TextWriter.Null);
-            }
-            catch
-            {
-                Servers.StopAsync().GetAwaiter().GetResult();
-                throw;
-            }
+            StartPhone();
         }
 
         public ServerHost Servers { get; }
 
-        public DeviceSession Device { get; }
+        /// <summary>What the phone showed while the app started.</summary>
+        public string StartOutput { get; private set; }
+
+        /// <summary>Runs one device command and returns what the phone printed meanwhile.</summary>
+        public string Execute(string commandLine)
+        {
+            _phone.StandardInput.WriteLine(commandLine);
+            return ReadOutput();
+        }
+
+        /// <summary>Switches the phone off and on: a new process on the same data folder starts the app again.</summary>
+        public void Restart()
+        {
+            StopPhone();
+            StartPhone();
+        }
 
         public void Dispose()
         {
-            Device.Stop();
+            StopPhone();
             Servers.StopAsync().GetAwaiter().GetResult();
             Directory.Delete(_dataDir, true);
+        }
+
+        private void StartPhone()
+        {
+            var root = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "MelraVan.ValvaVo.Mobile.Client.sln")))
+            {
+                root = Path.GetDirectoryName(root.TrimEnd('/'));
+            }
+            var device = Path.Combine(root, "stubs/Device/bin", Path.GetFileName(Path.GetDirectoryName(AppContext.BaseDirectory.TrimEnd('/'))), "net10.0/Stubs.Device.dll");
+            var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 };
+            start.ArgumentList.Add(device);
+            start.ArgumentList.Add(_dataDir);
+            start.ArgumentList.Add(_deviceId);
+            start.Environment["DEVICE_END_OF_OUTPUT"] = EndOfOutput;
+            _phone = Process.Start(start);
+            StartOutput = ReadOutput();
+        }
+
+        private void StopPhone()
+        {
+            _phone.StandardInput.WriteLine("quit");
+            if (!_phone.WaitForExit(30000))
+            {
+                _phone.Kill(true);
+            }
+            _phone.Dispose();
+        }
+
+        private string ReadOutput()
+        {
+            var output = new StringBuilder();
+            for (var line = _phone.StandardOutput.ReadLine(); line != EndOfOutput; line = _phone.StandardOutput.ReadLine())
+            {
+                output.AppendLine(line ?? throw new InvalidOperationException("The phone stopped:\n" + output));
+            }
+            return output.ToString();
         }
     }
 }

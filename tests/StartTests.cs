@@ -10,7 +10,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
         {
             using var app = new AppHarness();
 
-            var screen = app.Device.Execute("screen");
+            var screen = app.Execute("screen");
 
             Assert.StartsWith("LoginActivity (LoginViewModel)", screen);
             Assert.Contains("Host = 127.0.0.1", screen);
@@ -21,11 +21,11 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
         public void DispatcherLoginOpensTheDashboardWithItsTabs()
         {
             using var app = new AppHarness();
-            app.Device.Execute("set UserName dispatcher");
-            app.Device.Execute("set Password dispatcher-pass");
+            app.Execute("set UserName dispatcher");
+            app.Execute("set Password dispatcher-pass");
 
-            var login = app.Device.Execute("run LoginAsDispatcherCommand");
-            var screen = app.Device.Execute("screen");
+            var login = app.Execute("run LoginAsDispatcherCommand");
+            var screen = app.Execute("screen");
 
             Assert.Contains("[screen] DispatcherDashboardActivity", login);
             Assert.Contains("\n  Settings (SettingsViewModel):", screen);
