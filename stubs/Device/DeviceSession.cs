@@ -40,6 +40,7 @@ namespace Stubs.Device
         public const string Help = @"screen [path]               the top screen: tabs, view-model properties and commands; or one object in full
 set <path> <value>          type into a field, e.g. set UserName dispatcher
 run <path> [arg]            tap a command; arg: a path (Vehicles.FilteredCars[0]) or a value
+click <Fragment>.<view id>  tap a view of a fragment, e.g. click VehiclesView.ToggleButton
 tab <index>                 turn the tab pager to a page
 answer [text]               answer the open dialog (button text, input, yyyy-MM-dd, HH:mm); none cancels
 back                        press Back
@@ -47,6 +48,7 @@ gps <lat> <lon> [speed m/s] [heading] | gps on | gps off
 battery <level> [charger|battery]
 push <action> [argument|-] [title|body]   a push message
 boot                        the phone restarted (boot broadcast)
+token <value>               Firebase hands the app a new push token
 wait <seconds>              let time pass (timers run)
 quit";
 
@@ -139,11 +141,18 @@ quit";
                     Phone.Invoke(() =>
                     {
                         var (owner, property) = Member(target);
-                        property.SetValue(owner, MvxSimplePropertyDictionaryExtensionMethods.Parse(text, property.PropertyType));
+                        // A choice from a list (a spinner's item) is given by its path.
+                        property.SetValue(owner, MvxSimplePropertyDictionaryExtensionMethods.IsSimple(property.PropertyType)
+                            ? MvxSimplePropertyDictionaryExtensionMethods.Parse(text, property.PropertyType) : Resolve(text));
                     });
                     break;
                 case "run":
                     RunCommand(args[0], args.Length > 1 ? rest.Substring(args[0].Length).Trim() : null);
+                    break;
+                case "click":
+                    var (fragmentName, viewId) = (args[0].Split('.')[0], args[0].Split('.')[1]);
+                    Phone.Invoke(() => Fragments().First(f => f.GetType().Name == fragmentName).View
+                        .FindViewById<Android.Views.View>((int)typeof(Resource.Id).GetField(viewId).GetValue(null)).PerformClick());
                     break;
                 case "tab":
                     Phone.Invoke(() => (Pager() ?? throw new InvalidOperationException("no tabs on this screen")).CurrentItem = int.Parse(args[0]));
@@ -174,6 +183,9 @@ quit";
                     break;
                 case "boot":
                     Phone.SendBroadcast(new Intent(Intent.ActionBootCompleted));
+                    break;
+                case "token":
+                    Phone.NewToken(args[0]);
                     break;
                 case "wait":
                     Thread.Sleep(TimeSpan.FromSeconds(double.Parse(args[0], CultureInfo.InvariantCulture)));
@@ -331,6 +343,12 @@ quit";
             {
                 text.Append($"{fragment.GetType().Name} ({ViewModelOf(fragment).GetType().Name})\n");
                 Properties(text, ViewModelOf(fragment), "  ", shown, 0);
+            }
+            foreach (var fragment in Fragments())
+            {
+                if (fragment.GetType().GetProperty("Map", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(fragment) is Android.Gms.Maps.GoogleMap map)
+                    text.Append($"{fragment.GetType().Name} map: {map.Markers.Count} markers [{string.Join("; ", map.Markers.Select(m =>
+                        $"{Short(m.Title)} {Short(m.Position.Latitude)},{Short(m.Position.Longitude)}"))}], {map.Polylines.Count} lines\n");
             }
             return text.ToString().TrimEnd();
         }

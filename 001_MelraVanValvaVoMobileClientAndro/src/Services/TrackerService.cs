@@ -72,7 +72,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Services
                 try
                 {
                     _log.Info(this, $"{nameof(EnsureStarted)}: Starting.");
-                    _tracker.TryStart(nameof(EnsureStarted));
+                    // As after a settings sync, the tracker starts only with an active subscription.
+                    if (MvvmCross.Platform.Mvx.Resolve<IBillingSettings>().IsSubscriptionActive)
+                        _tracker.TryStart(nameof(EnsureStarted));
                     _log.Info(this, $"{nameof(EnsureStarted)}: Started.");
 
                     IsStarted = true;

@@ -107,13 +107,16 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
 		{
 			using (var connection = GetConnection())
 			{
-				// Messages are written before the chat row. Get throws if chatId has no stored
-				// chat, and the messages written so far stay saved.
+				// Messages are written before the chat row; a chat not stored yet (the chat list not
+				// synchronised, e.g. opened from the vehicle list) has no row to update.
 				connection.InsertOrReplaceAllWithChildren(messages);
 
-				var chatModel = connection.Get<ChatModel>(chatId);
-				chatModel.HasMoreCount = hasMoreCount;
-				connection.Update(chatModel);
+				var chatModel = connection.Find<ChatModel>(chatId);
+				if (chatModel != null)
+				{
+					chatModel.HasMoreCount = hasMoreCount;
+					connection.Update(chatModel);
+				}
 			}
 
 			OnChatUpdated(chatId);

@@ -18,7 +18,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
 	public class DataCollector: IDataCollector
 	{
 	    private Position _lastKnownPosition;
-	    protected bool IsStarted { get; set; }
+	    public bool IsStarted { get; protected set; }
 
 	    private PowerMode _powerMode;
 	    private NbData _previousCollectedData;

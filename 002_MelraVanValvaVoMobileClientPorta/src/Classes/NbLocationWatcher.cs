@@ -94,7 +94,8 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
 
         private async Task StartPowerSaveListeningAsync()
         {
-            _powerSaveTimer.Start(_collectDataPolicy.PowerSaveModeInterval, TimeSpan.Zero);
+            // The request below takes the first fix, so the timer's first tick is one interval later.
+            _powerSaveTimer.Start(_collectDataPolicy.PowerSaveModeInterval, _collectDataPolicy.PowerSaveModeInterval);
             await RequestSingleLocationAsync(PowerSaveModeRequestTimeout).ConfigureAwait(false);
         }
 

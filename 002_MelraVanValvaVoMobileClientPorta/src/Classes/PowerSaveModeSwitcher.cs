@@ -31,9 +31,15 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
             {
                 if (value != UsePowerSaveMode)
                 {
+                    // Only a running collector is restarted in the new mode: a stopped one (tracker
+                    // off or no subscription) stays stopped.
+                    var isStarted = _dataCollector.IsStarted;
                     _dataCollector.Stop();
                     _dataCollector.CollectMode = value ? DataCollectMode.PowerSave : DataCollectMode.Normal;
-                    _dataCollector.Start();
+                    if (isStarted)
+                    {
+                        _dataCollector.Start();
+                    }
                     _keyValueStorage.SetField(this, value);
                 }
             }
@@ -49,6 +55,11 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
             _keyValueStorage = keyValueStorage;
             _battery = battery;
             _subscribedOnBatteryChanged = false;
+            // A flag stored before the app restarted is listened to again.
+            if (IsAutoPowerSaveModeEnabled)
+            {
+                SubscribeOnBatteryChanged();
+            }
         }
 
         #endregion Constructors
@@ -100,7 +111,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
                 else
                     UnsubscribeOnBatteryChanged();
 
-                _keyValueStorage.SetField(this, value);
+                _keyValueStorage.SetField(this, nameof(IsAutoPowerSaveModeEnabled), value);
                 TrySwitchPowerSaveMode(_battery.PowerSource);
             }
         }

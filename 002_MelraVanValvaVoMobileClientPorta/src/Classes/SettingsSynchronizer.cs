@@ -78,9 +78,10 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
 
                 await _settingsProvider.SendSettingsAsync(deviceId, model).ConfigureAwait(false);
 
-                // Local state changes only after the server accepted the settings; if sending
+                // Local state changes only after the server accepted the settings, and to the
+                // server's copy, so a subscription it did not grant is not applied; if sending
                 // throws, nothing is applied.
-                ApplySettings(model);
+                await SynchronizeSettingsFromServerAsync().ConfigureAwait(false);
             }
             catch (Exception ex)
             {

@@ -11,6 +11,11 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Interfaces
 
         bool IsAutoRun { get; set; }
 
+        /// <summary>
+        /// True from Start until Stop.
+        /// </summary>
+        bool IsStarted { get; }
+
         void Start();
 
         void Stop();

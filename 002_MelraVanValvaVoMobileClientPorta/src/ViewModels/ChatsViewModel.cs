@@ -198,8 +198,12 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
             OpenMainMenuEvent?.Invoke(null, EventArgs.Empty);
         }
 
-        private void ShowVehicleChat(ChatItemViewModel obj)
+        private async void ShowVehicleChat(ChatItemViewModel obj)
         {
+            // The vehicles tab loads the vehicle list; a chat opened before that tab has loaded it
+            // loads the list here first.
+            if (!_carsContainer.Vehicles.Any())
+                await _carsContainer.ForceRefreshVehiclesAsync().ConfigureAwait(true);
             // If no vehicle has the chat's Id, SelectedVehicle is set to null before navigating.
             var vehicle = _carsContainer.Vehicles.FirstOrDefault(x => x.Id == obj.Id);
             _carsContainer.SelectedVehicle = vehicle;
