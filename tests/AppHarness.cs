@@ -13,7 +13,6 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
     public sealed class AppHarness : IDisposable
     {
         private const string EndOfOutput = "\u0004";
-        private readonly string _dataDir = Directory.CreateTempSubdirectory("valvavo-").FullName;
         private readonly string _deviceId;
         private Process _phone;
 
@@ -26,6 +25,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
 
         public ServerHost Servers { get; }
 
+        /// <summary>The phone's data folder.</summary>
+        public string DataDir { get; } = Directory.CreateTempSubdirectory("valvavo-").FullName;
+
         /// <summary>What the phone showed while the app started.</summary>
         public string StartOutput { get; private set; }
 
@@ -34,6 +36,23 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
         {
             _phone.StandardInput.WriteLine(commandLine);
             return ReadOutput();
+        }
+
+        /// <summary>Runs <paramref name="use"/> on the servers' state under its lock and returns its result.</summary>
+        public T Locked<T>(Func<ServerState, T> use)
+        {
+            lock (Servers.State.Lock)
+            {
+                return use(Servers.State);
+            }
+        }
+
+        /// <summary>Logs the dispatcher in on the login screen and returns what the phone showed.</summary>
+        public string LoginAsDispatcher()
+        {
+            Execute("set UserName dispatcher");
+            Execute("set Password dispatcher-pass");
+            return Execute("run LoginAsDispatcherCommand");
         }
 
         /// <summary>Switches the phone off and on: a new process on the same data folder starts the app again.</summary>
@@ -47,7 +66,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
         {
             StopPhone();
             Servers.StopAsync().GetAwaiter().GetResult();
-            Directory.Delete(_dataDir, true);
+            Directory.Delete(DataDir, true);
         }
 
         private void StartPhone()
@@ -60,7 +79,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             var device = Path.Combine(root, "stubs/Device/bin", Path.GetFileName(Path.GetDirectoryName(AppContext.BaseDirectory.TrimEnd('/'))), "net10.0/Stubs.Device.dll");
             var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 };
             start.ArgumentList.Add(device);
-            start.ArgumentList.Add(_dataDir);
+            start.ArgumentList.Add(DataDir);
             start.ArgumentList.Add(_deviceId);
             start.Environment["DEVICE_END_OF_OUTPUT"] = EndOfOutput;
             _phone = Process.Start(start);

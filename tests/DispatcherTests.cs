@@ -209,21 +209,14 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             using var app = LoggedIn(a => DriverWrites(a, "Я на складе"));
             app.Execute("run Vehicles.SelectCarCommand Vehicles.FilteredCars[0]");
             app.Execute("tab 2");
-            var dispatcher = app.Servers.State.Data.Dispatcher;
-            lock (app.Servers.State.Lock)
-            {
-                dispatcher.Password = "changed";
-            }
+            app.Locked(s => s.Data.Dispatcher.Password = "changed");
             app.Execute("set Chat.NewMessageBody Езжайте в магазин");
             app.Execute("run Chat.SendMessageCommand");
             var queuedId = Guid.Parse(Regex.Match(app.Execute("screen Chat.Messages[1]"), @"(?m)^\s*Id = (\S+)").Groups[1].Value);
             var unsent = Message(app, queuedId);
             var meanwhile = DriverWrites(app, "Выехал");
 
-            lock (app.Servers.State.Lock)
-            {
-                dispatcher.Password = "dispatcher-pass";
-            }
+            app.Locked(s => s.Data.Dispatcher.Password = "dispatcher-pass");
             app.Execute("wait 11");
             var messages = app.Execute("screen Chat.Messages");
 
@@ -243,9 +236,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
         {
             var app = new AppHarness("356938035643809");
             before?.Invoke(app);
-            app.Execute("set UserName dispatcher");
-            app.Execute("set Password dispatcher-pass");
-            app.Execute("run LoginAsDispatcherCommand");
+            app.LoginAsDispatcher();
             app.Execute("tab " + tab);
             return app;
         }
@@ -265,12 +256,6 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
                 ChatParticipants.Dispatcher, vehicle.Id, vehicle.DeviceId, vehicle.DeviceId).Id;
         }
 
-        private static ChatMessage Message(AppHarness app, Guid id)
-        {
-            lock (app.Servers.State.Lock)
-            {
-                return app.Servers.State.Messages.FirstOrDefault(m => m.Id == id);
-            }
-        }
+        private static ChatMessage Message(AppHarness app, Guid id) => app.Locked(s => s.Messages.FirstOrDefault(m => m.Id == id));
     }
 }

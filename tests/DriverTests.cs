@@ -96,9 +96,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
         public void Job22_ADispatcherAppliesASubscriptionAndTheServerGrantsNone()
         {
             using var app = new AppHarness(Device);
-            app.Execute("set UserName dispatcher");
-            app.Execute("set Password dispatcher-pass");
-            app.Execute("run LoginAsDispatcherCommand");
+            app.LoginAsDispatcher();
 
             app.Execute("set Settings.SelectedSubscription Settings.Subscriptions[1]");
             app.Execute("set Settings.SubscriptionEndDate 2030-01-01");
@@ -106,10 +104,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             app.Execute("wait 2");
 
             Assert.NotNull(SavedSettings(app));
-            lock (app.Servers.State.Lock)
-            {
-                Assert.Empty(app.Servers.State.Subscriptions);
-            }
+            Assert.Empty(app.Locked(s => s.Subscriptions.ToList()));
             Assert.Contains("Description = Без подписки", app.Execute("screen Settings.SelectedSubscription"));
             Assert.Contains("IsSubscriptionActive = False", app.Execute("screen Settings.BillingSettings"));
         }
@@ -271,18 +266,16 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
                 Id = Guid.NewGuid(), ChatId = state.Data.Vehicles[0].Id, AuthorId = state.Data.Dispatcher.Id, CreateDate = DateTime.UtcNow,
                 Message = "Заберите груз", Status = ChatMessageStatuses.New, From = ChatParticipants.Dispatcher,
             };
-            lock (state.Lock)
+            app.Locked(s =>
             {
-                state.Messages.Add(message);
-            }
+                s.Messages.Add(message);
+                return message;
+            });
 
             app.Execute($"push NewChatMessage [\"{message.Id}\"]");
 
             Assert.Contains("Заберите груз", app.Execute("screen Chat.Messages"));
-            lock (state.Lock)
-            {
-                Assert.NotEqual(ChatMessageStatuses.New, message.Status);
-            }
+            Assert.NotEqual(ChatMessageStatuses.New, app.Locked(s => message.Status));
         }
 
         [Fact]
@@ -353,38 +346,21 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
         /// <summary>The back office changes the phone's settings from data.json's defaults.</summary>
         private static void ServerSettings(AppHarness app, Action<ExDeviceSettings2> change)
         {
-            var state = app.Servers.State;
-            lock (state.Lock)
-            {
-                var settings = ServerState.Clone(state.Data.DeviceSettings);
-                change(settings);
-                state.Settings[Device] = settings;
-            }
+            var settings = app.Locked(s => ServerState.Clone(s.Data.DeviceSettings));
+            change(settings);
+            app.Locked(s => s.Settings[Device] = settings);
         }
 
         /// <summary>The back office drops or restores the phone's vehicle: the Wialon receiver refuses an unknown device's login.</summary>
-        private static void ReceiverKnowsDevice(AppHarness app, bool known)
-        {
-            lock (app.Servers.State.Lock)
-            {
-                app.Servers.State.Data.Vehicles[0].DeviceId = known ? Device : "dropped";
-            }
-        }
+        private static void ReceiverKnowsDevice(AppHarness app, bool known) =>
+            app.Locked(s => s.Data.Vehicles[0].DeviceId = known ? Device : "dropped");
 
-        private static T Read<T>(AppHarness app, Func<ServerState, T> read)
-        {
-            lock (app.Servers.State.Lock)
-            {
-                return read(app.Servers.State);
-            }
-        }
+        private static ExDeviceSettings2 SavedSettings(AppHarness app) => app.Locked(s => s.Settings.GetValueOrDefault(Device));
 
-        private static ExDeviceSettings2 SavedSettings(AppHarness app) => Read(app, s => s.Settings.GetValueOrDefault(Device));
+        private static Route Route(AppHarness app) => app.Locked(s => s.Data.Routes.Single(r => r.DeviceId == Device));
 
-        private static Route Route(AppHarness app) => Read(app, s => s.Data.Routes.Single(r => r.DeviceId == Device));
+        private static string PushToken(AppHarness app) => app.Locked(s => s.PushTokens.GetValueOrDefault(Device));
 
-        private static string PushToken(AppHarness app) => Read(app, s => s.PushTokens.GetValueOrDefault(Device));
-
-        private static List<TrackPoint> Points(AppHarness app) => Read(app, s => s.Points.GetValueOrDefault(Device)?.ToList() ?? new List<TrackPoint>());
+        private static List<TrackPoint> Points(AppHarness app) => app.Locked(s => s.Points.GetValueOrDefault(Device)?.ToList() ?? new List<TrackPoint>());
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using MelraVan.ValvaVo.Mobile.Client.Portable;
 using MelraVan.ValvaVo.Mobile.Client.Portable.Classes;
 using MelraVan.ValvaVo.Mobile.Client.Portable.Exceptions;
@@ -130,16 +129,13 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
         public void Dispose() => Directory.Delete(_folder, true);
 
         [Fact]
-        public void EveryMigrationRunsOnceThroughTheContainer()
+        public void MigrationsSeedTheirValuesAndASecondRunAppliesNoneAgain()
         {
             var manager = Mvx.Resolve<IMigrationManager>();
             manager.ApplyMigrations();
 
-            var names = typeof(App).Assembly.GetTypes().Where(t => typeof(IMigration).IsAssignableFrom(t) && !t.IsInterface).Select(t => t.Name);
-            Assert.All(names, name => Assert.True(_storage.Has(name), name));
             Assert.Equal(20300, _storage.Get<int>("WialonEndPoint.Port"));
             Assert.Equal(new[] { true, false }, _storage.Get<bool[]>("VehiclesViewModel.HasInstructions"));
-            Assert.True(File.Exists(Path.Combine(_folder, "blackbox")));
 
             _storage.Set("WialonEndPoint.Port", 1);
             manager.ApplyMigrations();

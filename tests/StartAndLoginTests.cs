@@ -2,8 +2,8 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text.Json;
-using System.Text.RegularExpressions;
 using System.Threading;
 using MelraVan.ValvaVo.Mobile.Client.Portable;
 using MelraVan.ValvaVo.Mobile.Client.Portable.Interfaces;
@@ -23,7 +23,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             using var app = new AppHarness();
             Assert.EndsWith("[screen] LoginActivity\n", app.StartOutput);
 
-            LoginAsDispatcher(app);
+            app.LoginAsDispatcher();
             app.Restart();
             Assert.EndsWith("[screen] DispatcherDashboardActivity\n", app.StartOutput);
 
@@ -45,7 +45,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             var stored = Stored(app);
             var names = typeof(App).Assembly.GetTypes().Where(t => typeof(IMigration).IsAssignableFrom(t) && !t.IsInterface).Select(t => t.Name);
             Assert.All(names, name => Assert.True(stored.TryGetProperty(name, out var done) && done.GetBoolean(), name));
-            Assert.True(File.Exists(Path.Combine(DataDir(app), "files", "blackbox")));
+            Assert.True(File.Exists(Path.Combine(app.DataDir, "files", "blackbox")));
         }
 
         /// <summary>Job 3: a screen appearing asks for the permissions and resolves the telematics host by DNS (again after login flags it).</summary>
@@ -58,7 +58,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
                 .GetProperty("WialonEndPoint.HostResolvedFromDnsAt").GetString();
             Assert.InRange(DateTime.ParseExact(resolvedAt, "dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture), DateTime.Now.AddMinutes(-2), DateTime.Now);
 
-            LoginAsDispatcher(app);
+            app.LoginAsDispatcher();
 
             var stored = Stored(app, s => !s.GetProperty("WialonEndPoint.NeedToResolveHost").GetBoolean());
             Assert.False(stored.GetProperty("WialonEndPoint.NeedToResolveHost").GetBoolean());
@@ -70,16 +70,13 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
         public void Job04_ErrorsReachTheUserAsAnAlert()
         {
             using var app = new AppHarness();
-            app.Execute("set Host example.org");
+            app.Execute("set Host unknown.invalid");
             Assert.Contains("[dialog] : Неверный адрес сервера. (SA1)", app.Execute("run LoginAsDriverCommand"));
             app.Execute("answer OK");
             app.Execute("set Host 127.0.0.1");
-            LoginAsDispatcher(app);
+            app.LoginAsDispatcher();
 
-            lock (app.Servers.State.Lock)
-            {
-                app.Servers.State.Data.Dispatcher.Password = "changed-in-the-office";
-            }
+            app.Locked(s => s.Data.Dispatcher.Password = "changed-in-the-office");
             app.Restart();
 
             Assert.Contains("[dialog] : Не удалось связаться с сервером. Проверьте соединение с интернетом. (SA1)", app.StartOutput);
@@ -90,10 +87,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
         public void Job06_Job10_DriverLogsInWithTheDeviceIdAndGetsTheDashboard()
         {
             using var app = new AppHarness("a0b1c2d3e4f5");
-            lock (app.Servers.State.Lock)
-            {
-                app.Servers.State.Data.DeviceSettings.TrackerSendPeriod = 120;
-            }
+            app.Locked(s => s.Data.DeviceSettings.TrackerSendPeriod = 120);
 
             var login = app.Execute("run LoginAsDriverCommand");
             var screen = app.Execute("screen");
@@ -122,7 +116,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             app.Execute("answer OK");
             Assert.Contains("Password = null\n", app.Execute("screen"));
 
-            var login = LoginAsDispatcher(app);
+            var login = app.LoginAsDispatcher();
             var screen = app.Execute("screen");
 
             Assert.Contains("[screen] DispatcherDashboardActivity", login);
@@ -148,7 +142,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
         public void Job24_GotItHidesAHintForGood()
         {
             using var app = new AppHarness();
-            LoginAsDispatcher(app);
+            app.LoginAsDispatcher();
             Assert.Contains("HasInstructions = 2 [True; True]", app.Execute("screen Settings.UserInstructor"));
 
             app.Execute("run Settings.UserInstructor.GotItCommand 0");
@@ -163,7 +157,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
         public void Job25_Job26_MainMenuLogsOutAndMailsTheReport()
         {
             using var app = new AppHarness();
-            LoginAsDispatcher(app);
+            app.LoginAsDispatcher();
             var menu = app.Execute("screen MainMenuView");
             Assert.Contains("Login = dispatcher\n  AppVersion = 1.0.0\n", menu);
             Assert.Contains("Balance = 1520.75\n", menu);
@@ -174,7 +168,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             Assert.Equal("", stored.GetProperty("UserCredentials.Password").GetString());
             Assert.False(stored.GetProperty("UserCredentials.IsLoggedIn").GetBoolean());
 
-            LoginAsDispatcher(app);
+            app.LoginAsDispatcher();
+            Assert.True(Dns.GetHostAddresses("smtp.gmail.com").All(IPAddress.IsLoopback),
+                "smtp.gmail.com must resolve to loopback only: run stubs/Servers/map-smtp-host.sh as root");
             var before = Directory.Exists(SmtpReceiver.Folder) ? Directory.GetFiles(SmtpReceiver.Folder) : new string[0];
             app.Execute("run MainMenuView.SendReportCommand");
 
@@ -187,20 +183,10 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             File.Delete(file);
         }
 
-        private static string LoginAsDispatcher(AppHarness app)
-        {
-            app.Execute("set UserName dispatcher");
-            app.Execute("set Password dispatcher-pass");
-            return app.Execute("run LoginAsDispatcherCommand");
-        }
-
-        /// <summary>The phone's data folder, as it printed it at its start.</summary>
-        private static string DataDir(AppHarness app) => Regex.Match(app.StartOutput, @"data in (.+); type help").Groups[1].Value;
-
         /// <summary>The app's stored settings (shared preferences), once <paramref name="ready"/> holds of them or ten seconds passed.</summary>
         private static JsonElement Stored(AppHarness app, Func<JsonElement, bool> ready = null)
         {
-            var file = Path.Combine(DataDir(app), "shared_prefs", "com.valvavo.mobile_preferences.json");
+            var file = Path.Combine(app.DataDir, "shared_prefs", "com.valvavo.mobile_preferences.json");
             var stored = default(JsonElement);
             WaitUntil(() =>
             {

@@ -203,7 +203,6 @@ namespace Android.App
         public string Text { get; internal set; }
         public string ChannelId { get; internal set; }
         public PendingIntent ContentIntent { get; internal set; }
-        public bool Ongoing { get; internal set; }
 
         public class Builder : Java.Lang.Object
         {
@@ -211,7 +210,7 @@ namespace Android.App
             public Builder(Context context, string channelId) => _notification = new Notification { ChannelId = channelId };
             public Builder SetContentTitle(string title) => Set(() => _notification.Title = title);
             public Builder SetContentText(string text) => Set(() => _notification.Text = text);
-            public Builder SetOngoing(bool ongoing) => Set(() => _notification.Ongoing = ongoing);
+            public Builder SetOngoing(bool ongoing) => this;
             public Notification Build() => _notification;
 
             private Builder Set(Action set)
@@ -260,8 +259,6 @@ namespace Android.App
 
         public Context Context { get; }
 
-        public bool IsShowing { get; private set; }
-
         protected string Title { get; private set; }
 
         /// <summary>What the phone shows of it.</summary>
@@ -274,7 +271,6 @@ namespace Android.App
 
         public virtual void Show()
         {
-            IsShowing = true;
             lock (Phone.OpenDialogs)
                 Phone.OpenDialogs.Add(this);
             Phone.Show("[dialog]", Text);
@@ -282,7 +278,6 @@ namespace Android.App
 
         public virtual void Dismiss()
         {
-            IsShowing = false;
             lock (Phone.OpenDialogs)
                 Phone.OpenDialogs.Remove(this);
         }
@@ -441,18 +436,7 @@ namespace Android.Content
         public virtual void StartActivity(Intent intent) => Phone.Post(() => Phone.Open(intent));
     }
 
-    public class ComponentName : Java.Lang.Object
-    {
-        public ComponentName(string pkg, string cls)
-        {
-            PackageName = pkg;
-            ClassName = cls;
-        }
-
-        public string PackageName { get; }
-
-        public string ClassName { get; }
-    }
+    public class ComponentName : Java.Lang.Object { }
 
     public class DialogClickEventArgs : EventArgs
     {
@@ -648,7 +632,7 @@ namespace Android.Content.Res
 
         public virtual string GetString(int id)
         {
-            var name = Phone.FindApp().GetTypes().Single(t => t.FullName.EndsWith(".Resource+String")).GetFields()
+            var name = Phone.AppAssembly.GetTypes().Single(t => t.FullName.EndsWith(".Resource+String")).GetFields()
                 .FirstOrDefault(f => f.IsLiteral && (int)f.GetRawConstantValue() == id)?.Name;
             return GetString(name ?? throw new KeyNotFoundException($"String resource 0x{id:x}"));
         }
@@ -707,31 +691,14 @@ namespace Android.OS
 
     public class PowerManager : Java.Lang.Object
     {
-        private readonly List<WakeLock> _locks = new List<WakeLock>();
         internal PowerManager() { }
 
-        internal int Held
-        {
-            get
-            {
-                lock (_locks)
-                    return _locks.Count(l => l.IsHeld);
-            }
-        }
-
-        public WakeLock NewWakeLock(WakeLockFlags levelAndFlags, string tag)
-        {
-            var wakeLock = new WakeLock();
-            lock (_locks)
-                _locks.Add(wakeLock);
-            return wakeLock;
-        }
+        public WakeLock NewWakeLock(WakeLockFlags levelAndFlags, string tag) => new WakeLock();
 
         /// <summary>Reference counted: held while acquired more often than released.</summary>
         public class WakeLock : Java.Lang.Object
         {
             private int _count;
-            public bool IsHeld => _count > 0;
             public void Acquire() => Interlocked.Increment(ref _count);
 
             public void Release()

@@ -33,7 +33,6 @@ namespace Android.Device
         internal static Application App;
         private static readonly Dictionary<string, Java.Lang.Object> _systemServices = new Dictionary<string, Java.Lang.Object>();
         private static readonly Dictionary<string, ISharedPreferences> _preferences = new Dictionary<string, ISharedPreferences>();
-        private static readonly List<Exception> _crashes = new List<Exception>();
         private static System.Diagnostics.Stopwatch _uptime = System.Diagnostics.Stopwatch.StartNew();
         private static MainThread _main;
 
@@ -53,7 +52,7 @@ namespace Android.Device
         public static string PackageName { get; set; } = "com.valvavo.mobile";
         /// <summary>The Android version the phone runs.</summary>
         public static BuildVersionCodes SdkInt { get; set; } = BuildVersionCodes.P;
-        /// <summary>The app; when not set, the loaded assembly with a MainLauncher activity.</summary>
+        /// <summary>The app (the driver sets it before Launch).</summary>
         public static Assembly AppAssembly { get; set; }
         /// <summary>The screen: toasts, notifications, dialogs, shares, browser pages, permissions, crashes.</summary>
         public static TextWriter Out { get; set; } = Console.Out;
@@ -76,16 +75,6 @@ namespace Android.Device
         public static Activity Top => Copy(Stack, s => s.LastOrDefault());
         /// <summary>The open dialogs, the top one last.</summary>
         public static IReadOnlyList<Dialog> Dialogs => Copy(OpenDialogs, d => d.ToList());
-        /// <summary>The notifications in the status bar, by id.</summary>
-        public static IReadOnlyDictionary<int, Notification> Notifications => Copy(Shown, n => new Dictionary<int, Notification>(n));
-        /// <summary>The running services.</summary>
-        public static IReadOnlyList<Service> Services => Copy(Running, s => s.Values.ToList());
-        /// <summary>The receivers the app registered at run time.</summary>
-        public static IReadOnlyList<BroadcastReceiver> RegisteredReceivers => Copy(Receivers, r => r.Select(x => x.Receiver).ToList());
-        /// <summary>Wake locks held.</summary>
-        public static int WakeLocksHeld => ((PowerManager)SystemService(Context.PowerService)).Held;
-        /// <summary>Exceptions that escaped the app's code on the main thread (each shown as [crash]).</summary>
-        public static IReadOnlyList<Exception> Crashes => Copy(_crashes, c => c.ToList());
         /// <summary>Whether the caller runs on the main thread.</summary>
         public static bool IsMainThread => _main?.IsCurrent == true;
         internal static long Uptime => _uptime.ElapsedMilliseconds;
@@ -103,7 +92,6 @@ namespace Android.Device
             Lifecycle = null;
             Located = null;
             MvxSingleton.ClearAllSingletons();
-            lock (_crashes) _crashes.Clear();
             _uptime = System.Diagnostics.Stopwatch.StartNew();
             App = new Application();
             _main = new MainThread();
@@ -172,13 +160,9 @@ namespace Android.Device
         /// <summary>Waits until the main queue is empty and no async-void work is in flight; false on timeout.</summary>
         public static bool WaitIdle(TimeSpan timeout) => Main.WaitIdle(timeout);
 
-        /// <summary>Starts <paramref name="activityType"/>, or the app's MainLauncher activity, as the launcher does.</summary>
-        public static void Launch(Type activityType = null)
-        {
-            activityType = activityType ?? FindApp()?.GetTypes().First(IsLauncher) ?? throw new InvalidOperationException("No launcher activity");
-            AppAssembly = AppAssembly ?? activityType.Assembly;
-            App.StartActivity(new Intent(App, activityType).SetAction(Intent.ActionMain));
-        }
+        /// <summary>Starts the app's MainLauncher activity, as the launcher does.</summary>
+        public static void Launch() => App.StartActivity(new Intent(App, AppAssembly.GetTypes()
+            .First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)).SetAction(Intent.ActionMain));
 
         /// <summary>Presses Back: cancels the top dialog, or else the top activity handles it.</summary>
         public static void Back() => Post(() =>
@@ -208,7 +192,7 @@ namespace Android.Device
         public static void SendBroadcast(Intent intent) => Post(() =>
         {
             var targets = Copy(Receivers, r => r.Where(x => x.Filter.Actions.Contains(intent.Action)).Select(x => x.Receiver).ToList());
-            targets.AddRange((FindApp()?.GetTypes() ?? Type.EmptyTypes)
+            targets.AddRange(AppAssembly.GetTypes()
                 .Where(t => t.IsSubclassOf(typeof(BroadcastReceiver)) && t.IsDefined(typeof(BroadcastReceiverAttribute))
                     && t.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions.Contains(intent.Action)))
                 .Select(t => (BroadcastReceiver)Activator.CreateInstance(t)));
@@ -232,7 +216,7 @@ namespace Android.Device
         /// <summary>A new GPS fix; location listeners get it while location is on.</summary>
         public static void SetLocation(double latitude, double longitude, double altitude = 0, float speed = 0, float bearing = 0, float accuracy = 5)
         {
-            var location = Location = new Location(LocationManager.GpsProvider)
+            var location = Location = new Location
             {
                 Latitude = latitude, Longitude = longitude, Altitude = altitude, Speed = speed, Bearing = bearing, Accuracy = accuracy,
                 Time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()
@@ -253,19 +237,9 @@ namespace Android.Device
             .PutExtra(BatteryManager.ExtraLevel, BatteryLevel).PutExtra(BatteryManager.ExtraScale, 100).PutExtra(BatteryManager.ExtraPlugged, (int)(Charger ?? 0))
             .PutExtra(BatteryManager.ExtraStatus, (int)(Charger == null ? BatteryStatus.Discharging : BatteryLevel >= 100 ? BatteryStatus.Full : BatteryStatus.Charging));
 
-        internal static Assembly FindApp()
-        {
-            var me = typeof(Phone).Assembly.GetName().Name;
-            return AppAssembly = AppAssembly ?? AppDomain.CurrentDomain.GetAssemblies()
-                .Concat((Assembly.GetEntryAssembly()?.GetReferencedAssemblies() ?? new AssemblyName[0]).Select(Assembly.Load))
-                .FirstOrDefault(a => a.GetReferencedAssemblies().Any(r => r.Name == me) && a.GetTypes().Any(IsLauncher));
-        }
-
-        private static bool IsLauncher(Type type) => type.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true;
-
         private static void Firebase(Action<FirebaseMessagingService> deliver) => Post(() =>
         {
-            var service = (FirebaseMessagingService)Activator.CreateInstance(FindApp().GetTypes().First(t => t.IsSubclassOf(typeof(FirebaseMessagingService))));
+            var service = (FirebaseMessagingService)Activator.CreateInstance(AppAssembly.GetTypes().First(t => t.IsSubclassOf(typeof(FirebaseMessagingService))));
             service.OnCreate();
             deliver(service);
             service.OnDestroy();
@@ -334,7 +308,7 @@ namespace Android.Device
                 }
                 service.OnStartCommand(intent, 0, ++service.StartId);
             });
-            return new ComponentName(PackageName, intent.ComponentType.FullName);
+            return new ComponentName();
         }
 
         internal static bool StopService(Intent intent)
@@ -423,7 +397,6 @@ namespace Android.Device
 
         internal static void Crash(Exception e)
         {
-            lock (_crashes) _crashes.Add(e);
             Show("[crash]", $"{e.GetType().Name}: {e.Message}");
             Log(e.ToString());
         }

@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
@@ -50,34 +49,12 @@ namespace Plugin.Battery
 
 namespace Plugin.Connectivity
 {
-    /// <summary>The phone is always on a Wi-Fi network; reachability is a real TCP connect.</summary>
+    /// <summary>The phone is always on a network.</summary>
     public class ConnectivityImplementation : IConnectivity
     {
         public event ConnectivityChangedEventHandler ConnectivityChanged { add { } remove { } }
 
         public bool IsConnected => true;
-        public IEnumerable<ConnectionType> ConnectionTypes => new[] { ConnectionType.WiFi };
-        public IEnumerable<ulong> Bandwidths => new ulong[0];
-        public Task<bool> IsReachable(string host, int msTimeout = 5000) => IsRemoteReachable(host, 80, msTimeout);
-
-        public async Task<bool> IsRemoteReachable(string host, int port = 80, int msTimeout = 5000)
-        {
-            using (var client = new TcpClient())
-            using (var timeout = new CancellationTokenSource(msTimeout))
-            {
-                try
-                {
-                    await client.ConnectAsync(host, port, timeout.Token);
-                    return true;
-                }
-                catch (Exception e) when (e is SocketException || e is OperationCanceledException)
-                {
-                    return false;
-                }
-            }
-        }
-
-        public void Dispose() { }
     }
 }
 
@@ -225,6 +202,6 @@ namespace Version.Plugin
     /// <summary>The app's version: its assembly's version.</summary>
     public class VersionImplementation : IVersion
     {
-        public string Version => Phone.FindApp()?.GetName().Version?.ToString(3);
+        public string Version => Phone.AppAssembly.GetName().Version?.ToString(3);
     }
 }

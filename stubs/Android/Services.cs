@@ -15,9 +15,6 @@ namespace Android.Locations
 {
     public class Location : Java.Lang.Object
     {
-        public Location(string provider) => Provider = provider;
-
-        public string Provider { get; }
         public double Latitude { get; set; }
         public double Longitude { get; set; }
         public double Altitude { get; set; }
@@ -125,18 +122,14 @@ namespace Android.Gms.Maps
         void OnMapReady(GoogleMap googleMap);
     }
 
-    /// <summary>A map that keeps the markers, lines and camera the code gives it.</summary>
+    /// <summary>A map that keeps the markers and lines the code gives it.</summary>
     public class GoogleMap : Java.Lang.Object
     {
         internal GoogleMap() { }
         public List<Marker> Markers { get; } = new List<Marker>();
         public List<Polyline> Polylines { get; } = new List<Polyline>();
-        public CameraUpdate Camera { get; private set; }
         public UiSettings UiSettings { get; } = new UiSettings();
-        public event EventHandler<MarkerClickEventArgs> MarkerClick;
-
-        /// <summary>The user taps <paramref name="marker"/>.</summary>
-        public void ClickMarker(Marker marker) => MarkerClick?.Invoke(this, new MarkerClickEventArgs(marker));
+        public event EventHandler<MarkerClickEventArgs> MarkerClick { add { } remove { } }
 
         public Marker AddMarker(MarkerOptions options)
         {
@@ -147,13 +140,13 @@ namespace Android.Gms.Maps
 
         public Polyline AddPolyline(PolylineOptions options)
         {
-            var line = new Polyline(options);
+            var line = new Polyline();
             Polylines.Add(line);
             return line;
         }
 
-        public void AnimateCamera(CameraUpdate update) => Camera = update;
-        public void MoveCamera(CameraUpdate update) => Camera = update;
+        public void AnimateCamera(CameraUpdate update) { }
+        public void MoveCamera(CameraUpdate update) { }
 
         public void Clear()
         {
@@ -163,8 +156,6 @@ namespace Android.Gms.Maps
 
         public class MarkerClickEventArgs : EventArgs
         {
-            internal MarkerClickEventArgs(Marker marker) => Marker = marker;
-
             public Marker Marker { get; }
         }
     }
@@ -182,16 +173,11 @@ namespace Android.Gms.Maps
         public void GetMapAsync(IOnMapReadyCallback callback) => Phone.Post(() => callback.OnMapReady(_map));
     }
 
-    public class CameraUpdate : Java.Lang.Object
-    {
-        internal CameraUpdate(LatLngBounds bounds) => Bounds = bounds;
-
-        public LatLngBounds Bounds { get; }
-    }
+    public class CameraUpdate : Java.Lang.Object { }
 
     public static class CameraUpdateFactory
     {
-        public static CameraUpdate NewLatLngBounds(LatLngBounds bounds, int width, int height, int padding) => new CameraUpdate(bounds);
+        public static CameraUpdate NewLatLngBounds(LatLngBounds bounds, int width, int height, int padding) => new CameraUpdate();
     }
 }
 
@@ -278,23 +264,12 @@ namespace Android.Gms.Maps.Model
 
     public class PolylineOptions : Java.Lang.Object
     {
-        public List<LatLng> Points { get; } = new List<LatLng>();
         public PolylineOptions InvokeColor(int color) => this;
         public PolylineOptions InvokeWidth(float width) => this;
-
-        public PolylineOptions Add(params LatLng[] points)
-        {
-            Points.AddRange(points);
-            return this;
-        }
+        public PolylineOptions Add(params LatLng[] points) => this;
     }
 
-    public class Polyline : Java.Lang.Object
-    {
-        internal Polyline(PolylineOptions options) => Points = options.Points.ToList();
-
-        public IList<LatLng> Points { get; }
-    }
+    public class Polyline : Java.Lang.Object { }
 }
 
 namespace Firebase.Messaging

@@ -38,17 +38,14 @@ namespace Android.Support.V4.App
         public bool IsResumed => State == Android.App.Activity.Resumed;
         public bool RetainInstance { get; set; }
         public virtual bool UserVisibleHint { get; set; } = true;
-        public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
-        public virtual void OnActivityCreated(Bundle savedInstanceState) { }
         public virtual void OnStart() { }
         public virtual void OnResume() { }
         public virtual void OnPause() { }
         public virtual void OnStop() { }
         public virtual void OnDestroyView() { }
         public virtual void OnDestroy() { }
-        public virtual void OnDetach() { }
         public virtual void OnSaveInstanceState(Bundle outState) { }
 
         /// <summary>Steps the lifecycle to <paramref name="target"/> (0 detached ... 3 resumed); the state changes before each callback.</summary>
@@ -63,10 +60,8 @@ namespace Android.Support.V4.App
                     OnResume();
                 else
                 {
-                    OnAttach(Activity);
                     OnCreate(null);
                     View = OnCreateView(new LayoutInflater(Activity), Id == 0 ? null : Activity.FindViewById<ViewGroup>(Id), null);
-                    OnActivityCreated(null);
                 }
                 _children?.MoveTo(State);
             }
@@ -83,7 +78,6 @@ namespace Android.Support.V4.App
                     OnDestroyView();
                     View = null;
                     OnDestroy();
-                    OnDetach();
                 }
             }
         }
@@ -151,7 +145,7 @@ namespace Android.Support.V4.App
         }
     }
 
-    /// <summary>Pages of fragments for a ViewPager; a page left out of the pager's range is removed and made again when needed.</summary>
+    /// <summary>Pages of fragments for a ViewPager; a page left out of the pager's range is removed and added again when needed.</summary>
     public abstract class FragmentPagerAdapter : Android.Support.V4.View.PagerAdapter
     {
         private readonly FragmentManager _manager;
@@ -160,13 +154,11 @@ namespace Android.Support.V4.App
         private Fragment _primary;
         protected FragmentPagerAdapter(FragmentManager fm) => _manager = fm;
 
-        /// <summary>Whether a removed page is kept to be shown again (true) or made anew (state adapter).</summary>
-        internal virtual bool KeepsPages => true;
         public abstract Fragment GetItem(int position);
 
         public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
         {
-            if (!_pages.TryGetValue(position, out var fragment) || !KeepsPages)
+            if (!_pages.TryGetValue(position, out var fragment))
                 _pages[position] = fragment = GetItem(position);
             if (fragment != _primary)
                 fragment.UserVisibleHint = false;
@@ -198,12 +190,6 @@ namespace Android.Support.V4.App
             _transaction?.CommitNow();
             _transaction = null;
         }
-    }
-
-    public abstract class FragmentStatePagerAdapter : FragmentPagerAdapter
-    {
-        protected FragmentStatePagerAdapter(FragmentManager fm) : base(fm) { }
-        internal override bool KeepsPages => false;
     }
 
     public class NotificationCompat : Java.Lang.Object
@@ -265,7 +251,7 @@ namespace Android.Support.V4.View
         private readonly Dictionary<int, Java.Lang.Object> _pages = new Dictionary<int, Java.Lang.Object>();
         private PagerAdapter _adapter;
         private int _current;
-        public int OffscreenPageLimit { get; set; } = 1;
+        public int OffscreenPageLimit { get; } = 1;
 
         public PagerAdapter Adapter
         {
@@ -318,10 +304,7 @@ namespace Android.Support.V4.Widget
 {
     public class DrawerLayout : ViewGroup
     {
-        private bool _open;
-        public bool IsDrawerOpen(int drawerGravity) => _open;
-        public void OpenDrawer(int gravity) => _open = true;
-        public void CloseDrawer(int gravity) => _open = false;
+        public void OpenDrawer(int gravity) { }
     }
 }
 
@@ -329,28 +312,10 @@ namespace Android.Support.Design.Widget
 {
     using Android.Support.V4.View;
 
-    /// <summary>One tab per page of the pager it is set up with; selecting a tab turns the pager.</summary>
+    /// <summary>The tabs of a pager; the device turns the pager itself (its tab command).</summary>
     public class TabLayout : ViewGroup
     {
-        private ViewPager _pager;
-        public int TabCount => _pager?.Adapter?.Count ?? 0;
-        public void SetupWithViewPager(ViewPager viewPager) => _pager = viewPager;
-        public Tab GetTabAt(int index) => index < TabCount ? new Tab(_pager, index) : null;
-
-        public class Tab : Java.Lang.Object
-        {
-            private readonly ViewPager _pager;
-
-            internal Tab(ViewPager pager, int position)
-            {
-                _pager = pager;
-                Position = position;
-            }
-
-            public int Position { get; }
-            public string Text => _pager.Adapter.GetPageTitleFormatted(Position)?.ToString();
-            public void Select() => _pager.CurrentItem = Position;
-        }
+        public void SetupWithViewPager(ViewPager viewPager) { }
     }
 }
 

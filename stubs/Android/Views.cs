@@ -22,8 +22,6 @@ namespace Android.Views
 
         public Context Context { get; internal set; }
         public int Id { get; set; }
-        /// <summary>The layout this root view was inflated from, or 0.</summary>
-        public int LayoutId { get; internal set; }
         public virtual ViewStates Visibility { get; set; }
         public virtual bool Focusable { get; set; } = true;
         public int Height => 0;
@@ -50,7 +48,7 @@ namespace Android.Views
             return (T)view;
         }
 
-        public static View Inflate(Context context, int resource, ViewGroup root) => new ViewGroup(context) { LayoutId = resource };
+        public static View Inflate(Context context, int resource, ViewGroup root) => new ViewGroup(context);
 
         public virtual bool PerformClick()
         {
@@ -213,10 +211,7 @@ namespace Android.Webkit
     public class WebView : Android.Views.ViewGroup
     {
         public virtual WebSettings Settings { get; } = new WebSettings();
-        /// <summary>The page last loaded.</summary>
-        public string Data { get; private set; }
-
-        public virtual void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) => Data = data;
+        public virtual void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) { }
     }
 
     public class WebSettings : Java.Lang.Object

@@ -501,16 +501,8 @@ quit";
         }
 
         /// <summary>The most derived public property of that name (a view model may hide a base one).</summary>
-        private static PropertyInfo Property(object owner, string name)
-        {
-            for (var type = owner?.GetType(); type != null; type = type.BaseType)
-            {
-                var property = type.GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-                if (property != null)
-                    return property;
-            }
-            throw new InvalidOperationException($"no {name} on {owner?.GetType().Name ?? "null"}");
-        }
+        private static PropertyInfo Property(object owner, string name) => MvxBinding.Property(owner?.GetType(), name)
+            ?? throw new InvalidOperationException($"no {name} on {owner?.GetType().Name ?? "null"}");
 
         /// <summary>The phone's screen output: passed on to the given writer and kept for the running command.</summary>
         private sealed class Screen : TextWriter

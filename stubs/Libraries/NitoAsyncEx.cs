@@ -15,15 +15,6 @@ namespace Nito.AsyncEx
 
         /// <summary>The result, or default until the task succeeds.</summary>
         TResult Result { get; }
-
-        /// <summary>Whether the task has ended.</summary>
-        bool IsCompleted { get; }
-
-        /// <summary>Whether the task has failed.</summary>
-        bool IsFaulted { get; }
-
-        /// <summary>The failure's message, or null.</summary>
-        string ErrorMessage { get; }
     }
 
     /// <summary>Creates <see cref="INotifyTaskCompletion{TResult}"/>s.</summary>
@@ -46,11 +37,7 @@ namespace Nito.AsyncEx
                 var scheduler = SynchronizationContext.Current == null
                     ? TaskScheduler.Current
                     : TaskScheduler.FromCurrentSynchronizationContext();
-                task.ContinueWith(_ =>
-                {
-                    foreach (var name in new[] { nameof(IsCompleted), nameof(IsFaulted), nameof(ErrorMessage), nameof(Result) })
-                        PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
-                }, CancellationToken.None, TaskContinuationOptions.ExecuteSynchronously, scheduler);
+                task.ContinueWith(_ => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Result))), CancellationToken.None, TaskContinuationOptions.ExecuteSynchronously, scheduler);
             }
 
             public event PropertyChangedEventHandler PropertyChanged;
@@ -58,12 +45,6 @@ namespace Nito.AsyncEx
             public Task<TResult> Task { get; }
 
             public TResult Result => Task.Status == TaskStatus.RanToCompletion ? Task.Result : default;
-
-            public bool IsCompleted => Task.IsCompleted;
-
-            public bool IsFaulted => Task.IsFaulted;
-
-            public string ErrorMessage => Task.Exception?.InnerException?.Message;
         }
     }
 }

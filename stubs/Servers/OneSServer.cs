@@ -163,7 +163,7 @@ namespace Stubs.Servers
                 PlanStartTime = r.PlanStart,
                 PlanEndTime = r.PlanEnd,
                 PlanDuration = r.PlanStart != null && r.PlanEnd != null ? (int)(r.PlanEnd.Value - r.PlanStart.Value).TotalSeconds : null,
-                PlanDistance = Math.Round(all.Zip(all.Skip(1), (a, b) => ServerState.Meters(a.Lat, a.Lon, b.Lat, b.Lon)).Sum() / 1000, 1),
+                PlanDistance = Math.Round(ServerState.Km(all.Select(p => new TrackPoint { Lat = p.Lat, Lon = p.Lon })), 1),
                 StartPoint = Point(r.Start, false),
                 EndPoint = Point(r.End, false),
                 RoutePoints = new(all.Select(p => Point(p, r.WayPoints.Contains(p)))),

@@ -18,7 +18,8 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Services
         private ILog _log;
 
         /// <summary>
-        /// Set only after TryStart returns without throwing; reset in OnDestroy.
+        /// Set once TryStart returns without throwing, or once the start is skipped for lack of an
+        /// active subscription; reset in OnDestroy.
         /// </summary>
         private bool IsStarted { get; set; }
 
@@ -74,7 +75,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Services
                     _log.Info(this, $"{nameof(EnsureStarted)}: Starting.");
                     // As after a settings sync, the tracker starts only with an active subscription.
                     if (MvvmCross.Platform.Mvx.Resolve<IBillingSettings>().IsSubscriptionActive)
+                    {
                         _tracker.TryStart(nameof(EnsureStarted));
+                    }
                     _log.Info(this, $"{nameof(EnsureStarted)}: Started.");
 
                     IsStarted = true;

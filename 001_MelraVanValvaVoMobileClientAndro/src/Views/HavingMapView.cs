@@ -16,8 +16,14 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
     public abstract class HavingMapView<TViewModel> : ViewPagerFragment<TViewModel>
         where TViewModel : BaseViewModel
     {
+        /// <summary>
+        /// The layout to inflate.
+        /// </summary>
         protected virtual int LayoutId => Resource.Layout.view_map;
 
+        /// <summary>
+        /// The container in the layout that takes the map.
+        /// </summary>
         protected virtual int MapResourceId => Resource.Id.MapContainer;
 
         /// <summary>
@@ -25,6 +31,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
         /// </summary>
         protected virtual bool HasButtons => true;
 
+        /// <summary>
+        /// Null until the map is ready.
+        /// </summary>
         protected GoogleMap Map { get; private set; }
 
         /// <summary>
@@ -57,6 +66,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
             OnMapInitialized();
         }
 
+        /// <summary>
+        /// Called once the map and MapBoundsBuilder are ready.
+        /// </summary>
         protected virtual void OnMapInitialized()
         {
         }

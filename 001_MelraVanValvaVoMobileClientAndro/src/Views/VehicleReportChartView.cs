@@ -24,6 +24,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
         private List<ChartData> _chartData;
         private ChartData _ignitionChartData;
 
+        /// <summary>
+        /// The analog sensor and fuel charts; bound to the view model's, replotted when set.
+        /// </summary>
         public List<ChartData> ChartData
         {
             get => _chartData;
@@ -34,6 +37,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
             }
         }
 
+        /// <summary>
+        /// The ignition chart; bound to the view model's, replotted when set.
+        /// </summary>
         public ChartData IgnitionChartData
         {
             get => _ignitionChartData;
@@ -44,6 +50,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
             }
         }
 
+        /// <summary>
+        /// Inflates the chart text and binds the charts to the view model.
+        /// </summary>
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             base.OnCreateView(inflater, container, savedInstanceState);

@@ -11,9 +11,6 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Attributes
     {
         public VehicleReportNameAttribute(string name)
         {
-            Name = name;
         }
-
-        public string Name { get; }
     }
 }

@@ -102,6 +102,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ChatService {
 #pragma warning restore 1591
 
 namespace MelraVan.ValvaVo.Mobile.Client.Portable.ChatService {
+    using MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService;
     
     [System.Runtime.Serialization.DataContractAttribute(Name="ChatMessage", Namespace="http://schemas.datacontract.org/2004/07/MelraVan.SputnikAvto.WebUI.Chat.DTO")]
     public partial class ChatMessage {
@@ -131,15 +132,6 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ChatService {
     public partial class GetMessagesResult {
         [System.Runtime.Serialization.DataMemberAttribute()] public System.Collections.ObjectModel.ObservableCollection<MelraVan.ValvaVo.Mobile.Client.Portable.ChatService.ChatMessage> Messages { get; set; }
         [System.Runtime.Serialization.DataMemberAttribute()] public int MoreMessagesCount { get; set; }
-    }
-    
-    /// <summary>
-    /// Shared shape of the generated *CompletedEventArgs: Result is the End* method's return value.
-    /// </summary>
-    public class ResultCompletedEventArgs<T> : System.ComponentModel.AsyncCompletedEventArgs {
-        private readonly object[] results;
-        public ResultCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { this.results = results; }
-        public T Result { get { RaiseExceptionIfNecessary(); return (T)results[0]; } }
     }
     
     public partial class GetNewMessagesCompletedEventArgs : ResultCompletedEventArgs<System.Collections.ObjectModel.ObservableCollection<ChatMessage>> { public GetNewMessagesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(results, exception, cancelled, userState) { } }

@@ -10,11 +10,17 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Extensions
     /// </summary>
     public static class KeyValueStorageCallerExtensions
     {
+        /// <summary>
+        /// The stored value of the calling property.
+        /// </summary>
         public static T GetField<T>(this IKeyValueStorage keyValueStorage, object target, [CallerMemberName] object property = null)
         {
             return keyValueStorage.GetField<T>(target, property.ToString());
         }
 
+        /// <summary>
+        /// Stores <paramref name="value"/> as the calling property's value.
+        /// </summary>
         public static void SetField<T>(this IKeyValueStorage keyValueStorage, object target, T value, [CallerMemberName] object property = null)
         {
             keyValueStorage.SetField(target, property.ToString(), value);

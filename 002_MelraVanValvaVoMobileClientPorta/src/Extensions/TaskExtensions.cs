@@ -2,6 +2,9 @@ using System.Threading.Tasks;
 
 namespace MelraVan.ValvaVo.Mobile.Client.Portable.Extensions
 {
+    /// <summary>
+    /// Helpers for awaiting tasks in view models.
+    /// </summary>
     public static class TaskExtensions
     {
         /// <summary>

@@ -200,14 +200,23 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
 
         private async void ShowVehicleChat(ChatItemViewModel obj)
         {
-            // The vehicles tab loads the vehicle list; a chat opened before that tab has loaded it
-            // loads the list here first.
-            if (!_carsContainer.Vehicles.Any())
-                await _carsContainer.ForceRefreshVehiclesAsync().ConfigureAwait(true);
-            // If no vehicle has the chat's Id, SelectedVehicle is set to null before navigating.
-            var vehicle = _carsContainer.Vehicles.FirstOrDefault(x => x.Id == obj.Id);
-            _carsContainer.SelectedVehicle = vehicle;
-            ShowViewModel<VehicleDetailsViewModel>(new { isChatOpened = true });
+            try
+            {
+                // The vehicles tab loads the vehicle list; a chat opened before that tab has
+                // loaded it loads the list here first.
+                if (!_carsContainer.Vehicles.Any())
+                {
+                    await _carsContainer.ForceRefreshVehiclesAsync().ConfigureAwait(true);
+                }
+                // If no vehicle has the chat's Id, SelectedVehicle is set to null before navigating.
+                var vehicle = _carsContainer.Vehicles.FirstOrDefault(x => x.Id == obj.Id);
+                _carsContainer.SelectedVehicle = vehicle;
+                ShowViewModel<VehicleDetailsViewModel>(new { isChatOpened = true });
+            }
+            catch (Exception ex)
+            {
+                HandleError(this, ex, $"ShowVehicleChat: Failed, {ex.Message}.");
+            }
         }
 
         private void EnsureFiltered()

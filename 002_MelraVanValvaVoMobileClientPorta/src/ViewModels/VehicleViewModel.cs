@@ -25,40 +25,82 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
         private DateTime? _checkTimeAgo;
         private double? _speed;
 
+        /// <summary>
+        /// The vehicle's id in the service.
+        /// </summary>
         public Guid Id
         {
             get => _id;
-            set { _id = value; RaisePropertyChanged(() => Id); }
+            set
+            {
+                _id = value;
+                RaisePropertyChanged(() => Id);
+            }
         }
 
+        /// <summary>
+        /// The make and model.
+        /// </summary>
         public string Brand
         {
             get => _brand;
-            set { _brand = value; RaisePropertyChanged(() => Brand); }
+            set
+            {
+                _brand = value;
+                RaisePropertyChanged(() => Brand);
+            }
         }
 
+        /// <summary>
+        /// The registration number.
+        /// </summary>
         public string Number
         {
             get => _number;
-            set { _number = value; RaisePropertyChanged(() => Number); }
+            set
+            {
+                _number = value;
+                RaisePropertyChanged(() => Number);
+            }
         }
 
+        /// <summary>
+        /// The vehicle's PIN in the service.
+        /// </summary>
         public string Pin
         {
             get => _pin;
-            set { _pin = value; RaisePropertyChanged(() => Pin); }
+            set
+            {
+                _pin = value;
+                RaisePropertyChanged(() => Pin);
+            }
         }
 
+        /// <summary>
+        /// The vehicle identification number.
+        /// </summary>
         public string Vin
         {
             get => _vin;
-            set { _vin = value; RaisePropertyChanged(() => Vin); }
+            set
+            {
+                _vin = value;
+                RaisePropertyChanged(() => Vin);
+            }
         }
 
+        /// <summary>
+        /// The driver's full name.
+        /// </summary>
         public string DriverName
         {
             get => _driverName;
-            set { _driverName = value; RaisePropertyChanged(() => DriverName); }
+            set
+            {
+                _driverName = value;
+                RaisePropertyChanged(() => DriverName);
+            }
         }
 
         /// <summary>
@@ -67,25 +109,50 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
         public string IconName
         {
             get => _iconName;
-            set { _iconName = value; RaisePropertyChanged(() => IconName); }
+            set
+            {
+                _iconName = value;
+                RaisePropertyChanged(() => IconName);
+            }
         }
 
+        /// <summary>
+        /// The address of the last position.
+        /// </summary>
         public string Address
         {
             get => _address;
-            set { _address = value; RaisePropertyChanged(() => Address); }
+            set
+            {
+                _address = value;
+                RaisePropertyChanged(() => Address);
+            }
         }
 
+        /// <summary>
+        /// The last position; its coordinates are null without a fix.
+        /// </summary>
         public NbCoordinates Location
         {
             get => _location;
-            set { _location = value; RaisePropertyChanged(() => Location); }
+            set
+            {
+                _location = value;
+                RaisePropertyChanged(() => Location);
+            }
         }
 
+        /// <summary>
+        /// Moving, parked, offline or unknown.
+        /// </summary>
         public ExCarStatuses Status
         {
             get => _status;
-            set { _status = value; RaisePropertyChanged(() => Status); }
+            set
+            {
+                _status = value;
+                RaisePropertyChanged(() => Status);
+            }
         }
 
         /// <summary>
@@ -94,15 +161,29 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
         public DateTime? CheckTimeAgo
         {
             get => _checkTimeAgo;
-            set { _checkTimeAgo = value; RaisePropertyChanged(() => CheckTimeAgo); }
+            set
+            {
+                _checkTimeAgo = value;
+                RaisePropertyChanged(() => CheckTimeAgo);
+            }
         }
 
+        /// <summary>
+        /// The last reported speed.
+        /// </summary>
         public double? Speed
         {
             get => _speed;
-            set { _speed = value; RaisePropertyChanged(() => Speed); }
+            set
+            {
+                _speed = value;
+                RaisePropertyChanged(() => Speed);
+            }
         }
 
+        /// <summary>
+        /// The make and model with the registration number.
+        /// </summary>
         public string FullName => $"{Brand} {Number}";
 
         /// <summary>

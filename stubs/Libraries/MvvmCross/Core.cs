@@ -80,10 +80,10 @@ namespace MvvmCross.Core.ViewModels
         /// The parameter object's simple properties become the request's parameters, which the
         /// loader hands to the new view model's Init by parameter name.
         /// </summary>
-        protected bool ShowViewModel<TViewModel>(object parameterValuesObject = null, IMvxBundle presentationBundle = null)
+        protected bool ShowViewModel<TViewModel>(object parameterValuesObject = null)
             where TViewModel : IMvxViewModel
             => Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(typeof(TViewModel),
-                parameterValuesObject?.ToSimplePropertyDictionary(), presentationBundle?.Data));
+                parameterValuesObject?.ToSimplePropertyDictionary()));
     }
 
     public abstract class MvxViewModel : MvxNavigatingObject, IMvxViewModel
@@ -226,19 +226,15 @@ namespace MvvmCross.Core.ViewModels
     /// </summary>
     public class MvxViewModelRequest
     {
-        public MvxViewModelRequest(Type viewModelType, IDictionary<string, string> parameterValues = null,
-            IDictionary<string, string> presentationValues = null)
+        public MvxViewModelRequest(Type viewModelType, IDictionary<string, string> parameterValues = null)
         {
             ViewModelType = viewModelType;
             ParameterValues = parameterValues ?? new Dictionary<string, string>();
-            PresentationValues = presentationValues ?? new Dictionary<string, string>();
         }
 
         public Type ViewModelType { get; }
 
         public IDictionary<string, string> ParameterValues { get; }
-
-        public IDictionary<string, string> PresentationValues { get; }
 
         public static MvxViewModelRequest GetDefaultRequest(Type viewModelType) => new MvxViewModelRequest(viewModelType);
     }
@@ -400,9 +396,9 @@ namespace MvvmCross.Core.Navigation
 
     public interface IMvxNavigationService
     {
-        Task Navigate(Type viewModelType, IMvxBundle presentationBundle = null);
+        Task Navigate(Type viewModelType);
 
-        Task Navigate<TViewModel>(IMvxBundle presentationBundle = null) where TViewModel : IMvxViewModel;
+        Task Navigate<TViewModel>() where TViewModel : IMvxViewModel;
     }
 
     /// <summary>
@@ -410,14 +406,14 @@ namespace MvvmCross.Core.Navigation
     /// </summary>
     public class MvxNavigationService : IMvxNavigationService
     {
-        public Task Navigate(Type viewModelType, IMvxBundle presentationBundle = null)
+        public Task Navigate(Type viewModelType)
         {
-            Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(viewModelType, null, presentationBundle?.Data));
+            Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(new MvxViewModelRequest(viewModelType));
             return Task.CompletedTask;
         }
 
-        public Task Navigate<TViewModel>(IMvxBundle presentationBundle = null) where TViewModel : IMvxViewModel
-            => Navigate(typeof(TViewModel), presentationBundle);
+        public Task Navigate<TViewModel>() where TViewModel : IMvxViewModel
+            => Navigate(typeof(TViewModel));
     }
 }
 
@@ -460,15 +456,11 @@ namespace MvvmCross.Core.Views
     public interface IMvxViewDispatcher : IMvxMainThreadDispatcher
     {
         bool ShowViewModel(MvxViewModelRequest request);
-
-        bool ChangePresentation(MvxPresentationHint hint);
     }
 
     public interface IMvxViewPresenter
     {
         void Show(MvxViewModelRequest request);
-
-        void ChangePresentation(MvxPresentationHint hint);
     }
 }
 

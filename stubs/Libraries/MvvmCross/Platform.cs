@@ -244,17 +244,12 @@ namespace MvvmCross.Platform.Converters
     public interface IMvxValueConverter
     {
         object Convert(object value, Type targetType, object parameter, CultureInfo culture);
-
-        object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture);
     }
 
     public abstract class MvxValueConverter<TFrom> : IMvxValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
             => Convert(value is TFrom from ? from : default(TFrom), targetType, parameter, culture);
-
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-            => TypedConvertBack(value, targetType, parameter, culture);
 
         protected virtual object Convert(TFrom value, Type targetType, object parameter, CultureInfo culture)
             => throw new NotSupportedException();
@@ -268,13 +263,7 @@ namespace MvvmCross.Platform.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
             => Convert(value is TFrom from ? from : default(TFrom), targetType, parameter, culture);
 
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-            => ConvertBack(value is TTo to ? to : default(TTo), targetType, parameter, culture);
-
         protected virtual TTo Convert(TFrom value, Type targetType, object parameter, CultureInfo culture)
-            => throw new NotSupportedException();
-
-        protected virtual TFrom ConvertBack(TTo value, Type targetType, object parameter, CultureInfo culture)
             => throw new NotSupportedException();
     }
 }
