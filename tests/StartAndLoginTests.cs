@@ -82,7 +82,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             Assert.Contains("[dialog] : Не удалось связаться с сервером. Проверьте соединение с интернетом. (SA1)", app.StartOutput);
         }
 
-        /// <summary>Jobs 6, 10 and 5: a driver logs in with the phone's device id; the dashboard's Init takes balance and settings from the server, and its update check shows nothing.</summary>
+        /// <summary>Jobs 6, 10 and 5: a driver logs in with the phone's device id; the dashboard's Init takes balance and settings from the server, and its update check shows nothing while the store lists the installed version.</summary>
         [Fact]
         public void Job06_Job10_DriverLogsInWithTheDeviceIdAndGetsTheDashboard()
         {
@@ -104,9 +104,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             Assert.Contains("\n  Chat (ChatViewModel):", screen);
         }
 
-        /// <summary>Jobs 7, 11 and 5: a wrong password gives LVM1 and clears it; the dispatcher then reaches the tabs, the server's balance on the menu, no update dialog.</summary>
+        /// <summary>Jobs 7, 11 and 5: a wrong password gives LVM1 and clears it; the dispatcher then reaches the tabs and the server's balance on the menu, and a newer version in the store is offered and opened there.</summary>
         [Fact]
-        public void Job07_Job11_DispatcherLogsInAndGetsTheDashboard()
+        public void Job05_Job07_Job11_DispatcherLogsInGetsTheDashboardAndIsOfferedTheUpdate()
         {
             using var app = new AppHarness();
             app.Execute("set UserName dispatcher");
@@ -116,11 +116,14 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             app.Execute("answer OK");
             Assert.Contains("Password = null\n", app.Execute("screen"));
 
+            app.Execute("store 99.0.0");
             var login = app.LoginAsDispatcher();
+            var update = app.Execute("answer Да");
             var screen = app.Execute("screen");
 
             Assert.Contains("[screen] DispatcherDashboardActivity", login);
-            Assert.DoesNotContain("[dialog]", login);
+            Assert.Contains("[dialog] : Доступна новая версия приложения 99.0.0. Обновить через Google Play?", login);
+            Assert.Contains("[browser] market://details?id=com.valvavo.mobile", update);
             Assert.StartsWith("DispatcherDashboardActivity (DispatcherDashboardViewModel)\n  StartTabIndex = 0\n  LastErrorMessage = null\n", screen);
             Assert.Matches(@"\*\[0\] [^:\n]+: SettingsView -> Settings \(resumed\)\n +\[1\] [^:\n]+: VehiclesView -> Vehicles \(paused\)\n +\[2\] [^:\n]+: ", screen);
             Assert.Contains("\n  Chats (ChatsViewModel):", screen);

@@ -50,6 +50,8 @@ namespace Android.Device
         public static string NetworkOperator { get; set; }
         /// <summary>The app's package (as in AndroidManifest.xml).</summary>
         public static string PackageName { get; set; } = "com.valvavo.mobile";
+        /// <summary>The version of the app that its store lists, or null for the installed one.</summary>
+        public static string StoreVersion { get; set; }
         /// <summary>The Android version the phone runs.</summary>
         public static BuildVersionCodes SdkInt { get; set; } = BuildVersionCodes.P;
         /// <summary>The app (the driver sets it before Launch).</summary>

@@ -1,6 +1,7 @@
 // Stand-in for the Android parts of the Xamarin plugins (Battery, Connectivity, Geolocator,
-// LocalNotifications, Permissions, Share, Version, CurrentActivity): each works from the phone
-// host's state and shows the user what the real plugin would (shares, notifications, permissions).
+// LocalNotifications, Permissions, Share, Version, CurrentActivity) and of Plugin.LatestVersion,
+// whose store is an app-store stand-in: each works from the phone host's state and shows the user
+// what the real plugin would (shares, notifications, permissions).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -203,5 +204,28 @@ namespace Version.Plugin
     public class VersionImplementation : IVersion
     {
         public string Version => Phone.AppAssembly.GetName().Version?.ToString(3);
+    }
+}
+
+namespace Plugin.LatestVersion.Abstractions
+{
+    /// <summary>The app's listing in its store.</summary>
+    public interface ILatestVersion
+    {
+        Task<string> GetLatestVersionNumber();
+    }
+}
+
+namespace Plugin.LatestVersion
+{
+    /// <summary>The store's listing: the version the phone's store lists (Phone.StoreVersion).</summary>
+    public static class CrossLatestVersion
+    {
+        public static Abstractions.ILatestVersion Current { get; } = new LatestVersionImplementation();
+
+        private sealed class LatestVersionImplementation : Abstractions.ILatestVersion
+        {
+            public Task<string> GetLatestVersionNumber() => Task.FromResult(Phone.StoreVersion ?? new global::Version.Plugin.VersionImplementation().Version);
+        }
     }
 }

@@ -49,6 +49,7 @@ battery <level> [charger|battery]
 push <action> [argument|-] [title|body]   a push message
 boot                        the phone restarted (boot broadcast)
 token <value>               Firebase hands the app a new push token
+store <version>             the store lists a new version of the app
 wait <seconds>              let time pass (timers run)
 quit";
 
@@ -186,6 +187,9 @@ quit";
                     break;
                 case "token":
                     Phone.NewToken(args[0]);
+                    break;
+                case "store":
+                    Phone.StoreVersion = args[0];
                     break;
                 case "wait":
                     Thread.Sleep(TimeSpan.FromSeconds(double.Parse(args[0], CultureInfo.InvariantCulture)));

@@ -2,14 +2,14 @@ using System;
 using Android.Content;
 using MvvmCross.Platform.Droid;
 using MelraVan.ValvaVo.Mobile.Client.Portable.Interfaces;
+using Plugin.LatestVersion;
 using Version.Plugin.Abstractions;
 using Uri = Android.Net.Uri;
 
 namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
 {
     /// <summary>
-    /// The installed version and the app's page in Google Play. The store cannot be asked for its
-    /// latest version here, so no version newer than the installed one is ever reported.
+    /// The installed version, the version Google Play lists and the app's page there.
     /// </summary>
     public class VersionService : IVersionService
     {
@@ -36,11 +36,12 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
         }
 
         /// <summary>
-        /// Item1 is the newest version known, Item2 whether it is newer than the installed one.
+        /// Item1 is the version the store lists, Item2 whether it is newer than the installed one.
         /// </summary>
         public Tuple<string, bool> UpdateAvailable()
         {
-            return Tuple.Create(GetApplicationVersion(), false);
+            var latest = CrossLatestVersion.Current.GetLatestVersionNumber().Result;
+            return Tuple.Create(latest, System.Version.Parse(latest) > System.Version.Parse(GetApplicationVersion()));
         }
 
         /// <summary>
