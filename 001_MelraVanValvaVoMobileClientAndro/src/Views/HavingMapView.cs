@@ -1,7 +1,11 @@
+using System;
+using System.Collections.Generic;
 using Android.Gms.Maps;
 using Android.OS;
 using Android.Views;
 using MvvmCross.Binding.Droid.BindingContext;
+using MvvmCross.Platform;
+using MvvmCross.Plugins.Messenger;
 using MelraVan.ValvaVo.Mobile.Client.Android.Classes;
 using MelraVan.ValvaVo.Mobile.Client.Portable.Interfaces;
 using MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels;
@@ -16,6 +20,8 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
     public abstract class HavingMapView<TViewModel> : ViewPagerFragment<TViewModel>
         where TViewModel : BaseViewModel
     {
+        private readonly List<MvxSubscriptionToken> _subscriptions = new List<MvxSubscriptionToken>();
+
         /// <summary>
         /// The layout to inflate.
         /// </summary>
@@ -71,6 +77,22 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
         /// </summary>
         protected virtual void OnMapInitialized()
         {
+        }
+
+        /// <summary>
+        /// Delivers <typeparamref name="TMessage"/> on the main thread until the view is destroyed.
+        /// </summary>
+        protected void SubscribeOnMainThread<TMessage>(Action<TMessage> deliveryAction)
+            where TMessage : MvxMessage
+        {
+            _subscriptions.Add(Mvx.Resolve<IMvxMessenger>().SubscribeOnMainThread(deliveryAction));
+        }
+
+        public override void OnDestroyView()
+        {
+            _subscriptions.ForEach(subscription => subscription.Dispose());
+            _subscriptions.Clear();
+            base.OnDestroyView();
         }
 
         /// <summary>

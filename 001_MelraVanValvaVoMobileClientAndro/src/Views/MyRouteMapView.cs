@@ -1,7 +1,5 @@
 using System.Linq;
 using Android.Runtime;
-using MvvmCross.Platform;
-using MvvmCross.Plugins.Messenger;
 using MelraVan.ValvaVo.Mobile.Client.Portable.Models;
 using MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels;
 
@@ -14,9 +12,6 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
     [Register("melravan.valvavo.mobile.client.android.views.MyRouteMapView")]
     public class MyRouteMapView : HavingMapView<MyRouteViewModel>
     {
-        private MvxSubscriptionToken _drawSubscription;
-        private MvxSubscriptionToken _clearSubscription;
-
         /// <summary>
         /// Shown over the route page with that page's view model, so it never counts as a visible
         /// page: Resume and Pause of the view model stay with the page.
@@ -30,17 +25,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
         {
             base.OnMapInitialized();
 
-            var messenger = Mvx.Resolve<IMvxMessenger>();
-            _drawSubscription = messenger.SubscribeOnMainThread<DrawMyRouteMessage>(Draw);
-            _clearSubscription = messenger.SubscribeOnMainThread<ClearMyRouteMessage>(m => MapBoundsBuilder.Clear());
+            SubscribeOnMainThread<DrawMyRouteMessage>(Draw);
+            SubscribeOnMainThread<ClearMyRouteMessage>(m => MapBoundsBuilder.Clear());
             ViewModel.DrawMyRoute();
-        }
-
-        public override void OnDestroyView()
-        {
-            _drawSubscription?.Dispose();
-            _clearSubscription?.Dispose();
-            base.OnDestroyView();
         }
 
         private void Draw(DrawMyRouteMessage message)

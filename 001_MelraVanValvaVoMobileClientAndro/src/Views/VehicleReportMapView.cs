@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.Runtime;
-using MvvmCross.Platform;
-using MvvmCross.Plugins.Messenger;
+using MelraVan.ValvaVo.Mobile.Client.Portable.Interfaces;
 using MelraVan.ValvaVo.Mobile.Client.Portable.Models;
 using MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels;
 
@@ -16,8 +15,6 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
     [Register("melravan.valvavo.mobile.client.android.views.VehicleReportMapView")]
     public class VehicleReportMapView : HavingMapView<VehicleReportViewModel>
     {
-        private MvxSubscriptionToken _drawSubscription;
-
         /// <summary>
         /// Shown over the report page with that page's view model, so it never counts as a visible
         /// page: Resume and Pause of the view model stay with the page.
@@ -31,14 +28,8 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
         {
             base.OnMapInitialized();
 
-            _drawSubscription = Mvx.Resolve<IMvxMessenger>().SubscribeOnMainThread<DrawReportMessage>(Draw);
+            SubscribeOnMainThread<DrawReportMessage>(Draw);
             ViewModel.DrawReport();
-        }
-
-        public override void OnDestroyView()
-        {
-            _drawSubscription?.Dispose();
-            base.OnDestroyView();
         }
 
         /// <summary>
@@ -50,20 +41,14 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
             var markers = Markers(message.Charges, c => c.Coordinates, c => $"Заправка {c.DateTime}", "charge.png")
                 .Concat(Markers(message.Discharges, c => c.Coordinates, c => $"Слив {c.DateTime}", "discharge.png"))
                 .Concat(Markers(message.Parkings, p => p.Coordinates, p => $"Стоянка {p.StartTime}", "parking.png"))
+                .Concat<IMapMarker>(new[] { message.Vehicle })
                 .Where(HasLocation)
                 .ToList();
 
             MapBoundsBuilder
                 .Clear()
                 .AddPath(message.TrackPoints?.Where(HasLocation))
-                .AddMarkers(markers);
-
-            if (HasLocation(message.Vehicle))
-            {
-                MapBoundsBuilder.AddMarker(message.Vehicle);
-            }
-
-            MapBoundsBuilder
+                .AddMarkers(markers)
                 .ShouldFitBounds()
                 .FitBoundsIfNeed(true);
         }

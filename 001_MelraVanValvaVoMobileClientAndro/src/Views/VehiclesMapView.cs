@@ -1,8 +1,6 @@
 using System.Linq;
 using Android.Gms.Maps;
 using Android.Runtime;
-using MvvmCross.Platform;
-using MvvmCross.Plugins.Messenger;
 using MelraVan.ValvaVo.Mobile.Client.Portable.Models;
 using MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels;
 
@@ -15,8 +13,6 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
     [Register("melravan.valvavo.mobile.client.android.views.VehiclesMapView")]
     public class VehiclesMapView : HavingMapView<VehiclesViewModel>
     {
-        private MvxSubscriptionToken _carsUpdatedSubscription;
-
         /// <summary>
         /// Shown over the vehicles page with that page's view model, so it never counts as a
         /// visible page: Resume and Pause of the view model stay with the page.
@@ -31,14 +27,8 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
             base.OnMapInitialized();
 
             Map.MarkerClick += OnMarkerClick;
-            _carsUpdatedSubscription = Mvx.Resolve<IMvxMessenger>().SubscribeOnMainThread<CarsUpdatedMessage>(m => DrawVehicles());
+            SubscribeOnMainThread<CarsUpdatedMessage>(m => DrawVehicles());
             DrawVehicles();
-        }
-
-        public override void OnDestroyView()
-        {
-            _carsUpdatedSubscription?.Dispose();
-            base.OnDestroyView();
         }
 
         /// <summary>

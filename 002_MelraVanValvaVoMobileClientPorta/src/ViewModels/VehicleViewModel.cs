@@ -12,174 +12,65 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
     /// </summary>
     public class VehicleViewModel : MvxNotifyPropertyChanged, IVehicle
     {
-        private Guid _id;
-        private string _brand;
-        private string _number;
-        private string _pin;
-        private string _vin;
-        private string _driverName;
-        private string _iconName;
-        private string _address;
-        private NbCoordinates _location;
-        private ExCarStatuses _status;
-        private DateTime? _checkTimeAgo;
-        private double? _speed;
-
         /// <summary>
         /// The vehicle's id in the service.
         /// </summary>
-        public Guid Id
-        {
-            get => _id;
-            set
-            {
-                _id = value;
-                RaisePropertyChanged(() => Id);
-            }
-        }
+        public Guid Id { get; set; }
 
         /// <summary>
         /// The make and model.
         /// </summary>
-        public string Brand
-        {
-            get => _brand;
-            set
-            {
-                _brand = value;
-                RaisePropertyChanged(() => Brand);
-            }
-        }
+        public string Brand { get; set; }
 
         /// <summary>
         /// The registration number.
         /// </summary>
-        public string Number
-        {
-            get => _number;
-            set
-            {
-                _number = value;
-                RaisePropertyChanged(() => Number);
-            }
-        }
+        public string Number { get; set; }
 
         /// <summary>
         /// The vehicle's PIN in the service.
         /// </summary>
-        public string Pin
-        {
-            get => _pin;
-            set
-            {
-                _pin = value;
-                RaisePropertyChanged(() => Pin);
-            }
-        }
+        public string Pin { get; set; }
 
         /// <summary>
         /// The vehicle identification number.
         /// </summary>
-        public string Vin
-        {
-            get => _vin;
-            set
-            {
-                _vin = value;
-                RaisePropertyChanged(() => Vin);
-            }
-        }
+        public string Vin { get; set; }
 
         /// <summary>
         /// The driver's full name.
         /// </summary>
-        public string DriverName
-        {
-            get => _driverName;
-            set
-            {
-                _driverName = value;
-                RaisePropertyChanged(() => DriverName);
-            }
-        }
+        public string DriverName { get; set; }
 
         /// <summary>
         /// The icon's file name, e.g. "default.png".
         /// </summary>
-        public string IconName
-        {
-            get => _iconName;
-            set
-            {
-                _iconName = value;
-                RaisePropertyChanged(() => IconName);
-            }
-        }
+        public string IconName { get; set; }
 
         /// <summary>
         /// The address of the last position.
         /// </summary>
-        public string Address
-        {
-            get => _address;
-            set
-            {
-                _address = value;
-                RaisePropertyChanged(() => Address);
-            }
-        }
+        public string Address { get; set; }
 
         /// <summary>
         /// The last position; its coordinates are null without a fix.
         /// </summary>
-        public NbCoordinates Location
-        {
-            get => _location;
-            set
-            {
-                _location = value;
-                RaisePropertyChanged(() => Location);
-            }
-        }
+        public NbCoordinates Location { get; set; }
 
         /// <summary>
         /// Moving, parked, offline or unknown.
         /// </summary>
-        public ExCarStatuses Status
-        {
-            get => _status;
-            set
-            {
-                _status = value;
-                RaisePropertyChanged(() => Status);
-            }
-        }
+        public ExCarStatuses Status { get; set; }
 
         /// <summary>
         /// When the vehicle last reported.
         /// </summary>
-        public DateTime? CheckTimeAgo
-        {
-            get => _checkTimeAgo;
-            set
-            {
-                _checkTimeAgo = value;
-                RaisePropertyChanged(() => CheckTimeAgo);
-            }
-        }
+        public DateTime? CheckTimeAgo { get; set; }
 
         /// <summary>
         /// The last reported speed.
         /// </summary>
-        public double? Speed
-        {
-            get => _speed;
-            set
-            {
-                _speed = value;
-                RaisePropertyChanged(() => Speed);
-            }
-        }
+        public double? Speed { get; set; }
 
         /// <summary>
         /// The make and model with the registration number.
