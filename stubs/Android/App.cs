@@ -170,9 +170,8 @@ namespace Android.App
         public void SetInexactRepeating(AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation)
         {
             Cancel(operation);
-            var now = type == AlarmType.ElapsedRealtime ? Phone.Uptime : DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
             lock (_alarms)
-                _alarms[operation] = new Timer(_ => Phone.TryPost(operation.Send), null, Math.Max(0, triggerAtMillis - now), intervalMillis);
+                _alarms[operation] = new Timer(_ => Phone.TryPost(operation.Send), null, Math.Max(0, triggerAtMillis - Phone.Uptime), intervalMillis);
         }
 
         public void Cancel(PendingIntent operation)
@@ -194,7 +193,7 @@ namespace Android.App
         }
     }
 
-    public enum AlarmType { ElapsedRealtime = 3, Rtc = 1 }
+    public enum AlarmType { ElapsedRealtime = 3 }
 
     /// <summary>What the status bar shows.</summary>
     public class Notification : Java.Lang.Object
@@ -202,36 +201,23 @@ namespace Android.App
         public string Title { get; internal set; }
         public string Text { get; internal set; }
         public string ChannelId { get; internal set; }
-        public PendingIntent ContentIntent { get; internal set; }
 
         public class Builder : Java.Lang.Object
         {
             private readonly Notification _notification;
             public Builder(Context context, string channelId) => _notification = new Notification { ChannelId = channelId };
-            public Builder SetContentTitle(string title) => Set(() => _notification.Title = title);
-            public Builder SetContentText(string text) => Set(() => _notification.Text = text);
+            public Builder SetContentTitle(string title) => this.With(() => _notification.Title = title);
+            public Builder SetContentText(string text) => this.With(() => _notification.Text = text);
             public Builder SetOngoing(bool ongoing) => this;
             public Notification Build() => _notification;
-
-            private Builder Set(Action set)
-            {
-                set();
-                return this;
-            }
         }
     }
 
     public class NotificationChannel : Java.Lang.Object
     {
-        public NotificationChannel(string id, string name, NotificationImportance importance)
-        {
-            Id = id;
-            Name = name;
-        }
+        public NotificationChannel(string id, string name, NotificationImportance importance) => Id = id;
 
         public string Id { get; }
-
-        public string Name { get; }
     }
 
     public enum NotificationImportance { Default = 3, High = 4 }
@@ -245,8 +231,8 @@ namespace Android.App
 
         public void CreateNotificationChannel(NotificationChannel channel)
         {
-            lock (Phone.Shown)
-                Phone.Channels[channel.Id] = channel;
+            lock (Phone.Channels)
+                Phone.Channels.Add(channel.Id);
         }
 
         public void Notify(int id, Notification notification) => Phone.Notify(id, notification);
@@ -255,9 +241,7 @@ namespace Android.App
     /// <summary>A dialog on screen: Phone.Dialogs lists it, Phone.Answer answers it, Phone.Back cancels it.</summary>
     public class Dialog : Java.Lang.Object
     {
-        public Dialog(Context context) => Context = context;
-
-        public Context Context { get; }
+        public Dialog(Context context) { }
 
         protected string Title { get; private set; }
 
@@ -321,22 +305,16 @@ namespace Android.App
         {
             private readonly AlertDialog _dialog;
             public Builder(Context context) => _dialog = new AlertDialog(context);
-            public Builder SetTitle(string title) => Set(() => _dialog.SetTitle(title));
-            public Builder SetMessage(string message) => Set(() => _dialog.SetMessage(message));
-            public Builder SetView(View view) => Set(() => _dialog._view = view);
+            public Builder SetTitle(string title) => this.With(() => _dialog.SetTitle(title));
+            public Builder SetMessage(string message) => this.With(() => _dialog.SetMessage(message));
+            public Builder SetView(View view) => this.With(() => _dialog._view = view);
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(text, handler, DialogButtonType.Positive);
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(text, handler, DialogButtonType.Negative);
             public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(text, handler, DialogButtonType.Neutral);
             public AlertDialog Create() => _dialog;
 
             private Builder Button(string text, EventHandler<DialogClickEventArgs> handler, DialogButtonType which)
-                => Set(() => _dialog._buttons.Add((text, handler, (int)which)));
-
-            private Builder Set(Action set)
-            {
-                set();
-                return this;
-            }
+                => this.With(() => _dialog._buttons.Add((text, handler, (int)which)));
         }
     }
 
@@ -448,7 +426,7 @@ namespace Android.Content
     public enum DialogButtonType { Positive = -1, Negative = -2, Neutral = -3 }
 
     [Flags]
-    public enum ActivityFlags { ClearTask = 32768, ClearTop = 67108864, NewTask = 268435456 }
+    public enum ActivityFlags { ClearTask = 32768, NewTask = 268435456 }
 
     public enum FileCreationMode { Private = 0 }
 
@@ -478,20 +456,14 @@ namespace Android.Content
 
         public Bundle Extras { get; } = new Bundle();
         public static Intent CreateChooser(Intent target, string title) => new Intent(ActionChooser).Put(ExtraIntent, target);
-        public virtual Intent SetAction(string action) => Set(() => Action = action);
-        public virtual Intent SetType(string type) => Set(() => Type = type);
-        public virtual Intent AddFlags(ActivityFlags flags) => Set(() => Flags |= flags);
+        public virtual Intent SetAction(string action) => this.With(() => Action = action);
+        public virtual Intent SetType(string type) => this.With(() => Type = type);
+        public virtual Intent AddFlags(ActivityFlags flags) => this.With(() => Flags |= flags);
         public virtual Intent PutExtra(string name, string value) => Put(name, value);
         public virtual Intent PutExtra(string name, int value) => Put(name, value);
         public virtual string GetStringExtra(string name) => Extras.GetString(name);
         public virtual int GetIntExtra(string name, int defaultValue) => Extras.GetInt(name, defaultValue);
-        internal Intent Put(string name, object value) => Set(() => Extras.Map[name] = value);
-
-        private Intent Set(Action set)
-        {
-            set();
-            return this;
-        }
+        internal Intent Put(string name, object value) => this.With(() => Extras.Map[name] = value);
     }
 
     public class IntentFilter : Java.Lang.Object

@@ -103,7 +103,6 @@ namespace Java.IO
 
         public string Path { get; }
 
-
         public bool Delete()
         {
             if (!System.IO.File.Exists(Path))

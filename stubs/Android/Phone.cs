@@ -28,8 +28,7 @@ namespace Android.Device
         internal static readonly Dictionary<Type, Service> Running = new Dictionary<Type, Service>();
         internal static readonly List<(BroadcastReceiver Receiver, IntentFilter Filter)> Receivers = new List<(BroadcastReceiver, IntentFilter)>();
         internal static readonly List<Dialog> OpenDialogs = new List<Dialog>();
-        internal static readonly Dictionary<int, Notification> Shown = new Dictionary<int, Notification>();
-        internal static readonly Dictionary<string, NotificationChannel> Channels = new Dictionary<string, NotificationChannel>();
+        internal static readonly HashSet<string> Channels = new HashSet<string>();
         internal static Application App;
         private static readonly Dictionary<string, Java.Lang.Object> _systemServices = new Dictionary<string, Java.Lang.Object>();
         private static readonly Dictionary<string, ISharedPreferences> _preferences = new Dictionary<string, ISharedPreferences>();
@@ -72,11 +71,11 @@ namespace Android.Device
         public static BatteryPlugged? Charger { get; private set; }
 
         /// <summary>The back stack, bottom first.</summary>
-        public static IReadOnlyList<Activity> Activities => Copy(Stack, s => s.ToList());
+        public static IReadOnlyList<Activity> Activities => Locked(Stack, s => s.ToList());
         /// <summary>The activity on screen, or null.</summary>
-        public static Activity Top => Copy(Stack, s => s.LastOrDefault());
+        public static Activity Top => Locked(Stack, s => s.LastOrDefault());
         /// <summary>The open dialogs, the top one last.</summary>
-        public static IReadOnlyList<Dialog> Dialogs => Copy(OpenDialogs, d => d.ToList());
+        public static IReadOnlyList<Dialog> Dialogs => Locked(OpenDialogs, d => d.ToList());
         /// <summary>Whether the caller runs on the main thread.</summary>
         public static bool IsMainThread => _main?.IsCurrent == true;
         internal static long Uptime => _uptime.ElapsedMilliseconds;
@@ -114,8 +113,7 @@ namespace Android.Device
             lock (Running) Running.Clear();
             lock (Receivers) Receivers.Clear();
             lock (OpenDialogs) OpenDialogs.Clear();
-            lock (Shown) Shown.Clear();
-            lock (Shown) Channels.Clear();
+            lock (Channels) Channels.Clear();
         }
 
         /// <summary>Queues <paramref name="action"/> on the main thread.</summary>
@@ -193,7 +191,7 @@ namespace Android.Device
         /// <summary>Delivers <paramref name="intent"/> to the registered receivers and the app's receiver classes whose filters match.</summary>
         public static void SendBroadcast(Intent intent) => Post(() =>
         {
-            var targets = Copy(Receivers, r => r.Where(x => x.Filter.Actions.Contains(intent.Action)).Select(x => x.Receiver).ToList());
+            var targets = Locked(Receivers, r => r.Where(x => x.Filter.Actions.Contains(intent.Action)).Select(x => x.Receiver).ToList());
             targets.AddRange(AppAssembly.GetTypes()
                 .Where(t => t.IsSubclassOf(typeof(BroadcastReceiver)) && t.IsDefined(typeof(BroadcastReceiverAttribute))
                     && t.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions.Contains(intent.Action)))
@@ -264,10 +262,8 @@ namespace Android.Device
             var type = intent.ComponentType ?? throw new InvalidOperationException($"No activity for {intent.Action}");
             var previous = Top;
             previous?.MoveTo(Activity.Started);
-            var from = (intent.Flags & ActivityFlags.ClearTask) != 0 ? 0
-                : (intent.Flags & ActivityFlags.ClearTop) != 0 ? Activities.ToList().FindIndex(a => a.GetType() == type) : -1;
-            if (from >= 0)
-                Activities.Skip(from).Reverse().ToList().ForEach(Remove);
+            if ((intent.Flags & ActivityFlags.ClearTask) != 0)
+                Activities.Reverse().ToList().ForEach(Remove);
             var activity = (Activity)Activator.CreateInstance(type);
             activity.Intent = intent;
             lock (Stack) Stack.Add(activity);
@@ -301,7 +297,7 @@ namespace Android.Device
         {
             Post(() =>
             {
-                var service = Copy(Running, r => r.GetValueOrDefault(intent.ComponentType));
+                var service = Locked(Running, r => r.GetValueOrDefault(intent.ComponentType));
                 if (service == null)
                 {
                     service = (Service)Activator.CreateInstance(intent.ComponentType);
@@ -315,12 +311,12 @@ namespace Android.Device
 
         internal static bool StopService(Intent intent)
         {
-            if (!Copy(Running, r => r.ContainsKey(intent.ComponentType)))
+            if (!Locked(Running, r => r.ContainsKey(intent.ComponentType)))
                 return false;
             Post(() =>
             {
                 Service service = null;
-                if (Copy(Running, r => r.Remove(intent.ComponentType, out service)))
+                if (Locked(Running, r => r.Remove(intent.ComponentType, out service)))
                     service.OnDestroy();
             });
             return true;
@@ -341,14 +337,10 @@ namespace Android.Device
         /// <summary>Shows a notification; from Android O on, only on a channel the app created.</summary>
         internal static void Notify(int id, Notification notification)
         {
-            lock (Shown)
+            if (SdkInt >= BuildVersionCodes.O && (notification.ChannelId == null || !Locked(Channels, c => c.Contains(notification.ChannelId))))
             {
-                if (SdkInt >= BuildVersionCodes.O && (notification.ChannelId == null || !Channels.ContainsKey(notification.ChannelId)))
-                {
-                    Log($"NotificationService: no channel {notification.ChannelId}, not shown: {notification.Title}");
-                    return;
-                }
-                Shown[id] = notification;
+                Log($"NotificationService: no channel {notification.ChannelId}, not shown: {notification.Title}");
+                return;
             }
             Show("[notification]", $"{notification.Title}: {notification.Text}" + (notification.ChannelId == null ? "" : $" ({notification.ChannelId})"));
         }
@@ -406,7 +398,7 @@ namespace Android.Device
         internal static void OnLifecycle(Activity activity, string step) => Lifecycle?.Invoke(activity, step);
         internal static bool TryPost(Action action) => _main?.Enqueue(action) == true;
 
-        private static T Copy<TSource, T>(TSource source, Func<TSource, T> read)
+        private static T Locked<TSource, T>(TSource source, Func<TSource, T> read)
         {
             lock (source) return read(source);
         }
@@ -495,6 +487,17 @@ namespace Android.Device
                     Count(-1);
                 }
             }
+        }
+    }
+
+    /// <summary>Chains builder setters.</summary>
+    internal static class Fluent
+    {
+        /// <summary>Runs <paramref name="set"/>, then returns <paramref name="self"/>.</summary>
+        internal static T With<T>(this T self, Action set)
+        {
+            set();
+            return self;
         }
     }
 }

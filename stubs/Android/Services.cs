@@ -243,16 +243,10 @@ namespace Android.Gms.Maps.Model
     {
         public LatLng Position { get; private set; }
         public string Title { get; private set; }
-        public MarkerOptions SetPosition(LatLng latlng) => Set(() => Position = latlng);
-        public MarkerOptions SetTitle(string title) => Set(() => Title = title);
+        public MarkerOptions SetPosition(LatLng latlng) => this.With(() => Position = latlng);
+        public MarkerOptions SetTitle(string title) => this.With(() => Title = title);
         public MarkerOptions SetSnippet(string snippet) => this;
         public MarkerOptions SetIcon(BitmapDescriptor icon) => this;
-
-        private MarkerOptions Set(Action set)
-        {
-            set();
-            return this;
-        }
     }
 
     public class BitmapDescriptor : Java.Lang.Object { }

@@ -200,21 +200,15 @@ namespace Android.Support.V4.App
         {
             private readonly Notification _notification;
             public Builder(Context context, string channelId) => _notification = new Notification { ChannelId = channelId };
-            public Builder SetContentTitle(string title) => Set(() => _notification.Title = title);
-            public Builder SetContentText(string text) => Set(() => _notification.Text = text);
-            public Builder SetContentIntent(PendingIntent intent) => Set(() => _notification.ContentIntent = intent);
+            public Builder SetContentTitle(string title) => this.With(() => _notification.Title = title);
+            public Builder SetContentText(string text) => this.With(() => _notification.Text = text);
+            public Builder SetContentIntent(PendingIntent intent) => this;
             public Builder SetAutoCancel(bool autoCancel) => this;
             public Builder SetDefaults(int defaults) => this;
             public Builder SetLargeIcon(Bitmap icon) => this;
             public Builder SetPriority(int pri) => this;
             public Builder SetSmallIcon(int icon) => this;
             public Notification Build() => _notification;
-
-            private Builder Set(Action set)
-            {
-                set();
-                return this;
-            }
         }
     }
 
@@ -250,8 +244,8 @@ namespace Android.Support.V4.View
     {
         private readonly Dictionary<int, Java.Lang.Object> _pages = new Dictionary<int, Java.Lang.Object>();
         private PagerAdapter _adapter;
+        private const int OffscreenPageLimit = 1;
         private int _current;
-        public int OffscreenPageLimit { get; } = 1;
 
         public PagerAdapter Adapter
         {
@@ -266,13 +260,11 @@ namespace Android.Support.V4.View
         public int CurrentItem
         {
             get => _current;
-            set => SetCurrentItem(value, true);
-        }
-
-        public void SetCurrentItem(int item, bool smoothScroll)
-        {
-            _current = item;
-            Populate();
+            set
+            {
+                _current = value;
+                Populate();
+            }
         }
 
         private void Populate()
@@ -350,7 +342,6 @@ namespace Android.Support.V7.Widget
         {
             protected Adapter() { }
             protected Adapter(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) { }
-
 
             public virtual int GetItemViewType(int position) => 0;
         }

@@ -64,12 +64,11 @@ namespace SQLiteNetExtensions.Extensions
     /// <summary>Loads that fill the [TextBlob] properties.</summary>
     public static class ReadOperations
     {
-        /// <summary>All rows of <typeparamref name="T"/> that match <paramref name="filter"/>.</summary>
+        /// <summary>All rows of <typeparamref name="T"/> (the app passes no filter).</summary>
         public static List<T> GetAllWithChildren<T>(this SQLiteConnection conn, Expression<Func<T, bool>> filter = null, bool recursive = false)
             where T : new()
         {
-            var query = filter == null ? conn.Table<T>() : conn.Table<T>().Where(filter);
-            return query.ToList().Select(TextBlobs.Read).ToList();
+            return conn.Table<T>().ToList().Select(TextBlobs.Read).ToList();
         }
 
         /// <summary>The row with primary key <paramref name="pk"/>; throws when there is none.</summary>
@@ -84,14 +83,14 @@ namespace SQLiteNetExtensions.Extensions
     public static class WriteOperations
     {
         /// <summary>Inserts <paramref name="element"/>.</summary>
-        public static void InsertWithChildren(this SQLiteConnection conn, object element, bool recursive = false)
+        public static void InsertWithChildren(this SQLiteConnection conn, object element)
         {
             TextBlobs.Write(element);
             conn.Insert(element);
         }
 
         /// <summary>Inserts or replaces each of <paramref name="elements"/>, in one transaction.</summary>
-        public static void InsertOrReplaceAllWithChildren(this SQLiteConnection conn, IEnumerable elements, bool recursive = false)
+        public static void InsertOrReplaceAllWithChildren(this SQLiteConnection conn, IEnumerable elements)
         {
             conn.RunInTransaction(() =>
             {

@@ -23,44 +23,19 @@ namespace MvvmCross.Core.ViewModels
 
         void ReloadState(IMvxBundle state);
 
-        void Start();
-
         void SaveState(IMvxBundle state);
 
-        void ViewCreated();
-
-        void ViewAppearing();
-
         void ViewAppeared();
-
-        void ViewDisappearing();
-
-        void ViewDisappeared();
-
-        void ViewDestroy();
     }
 
-    public abstract class MvxMainThreadDispatchingObject
+    public abstract class MvxNotifyPropertyChanged : INotifyPropertyChanged
     {
+        public event PropertyChangedEventHandler PropertyChanged;
+
         /// <summary>
         /// Runs on the platform's main thread; with no platform registered, it runs here.
         /// </summary>
-        protected void InvokeOnMainThread(Action action)
-        {
-            if (Mvx.TryResolve(out IMvxMainThreadDispatcher dispatcher))
-            {
-                dispatcher.RequestMainThreadAction(action);
-            }
-            else
-            {
-                action();
-            }
-        }
-    }
-
-    public abstract class MvxNotifyPropertyChanged : MvxMainThreadDispatchingObject, INotifyPropertyChanged
-    {
-        public event PropertyChangedEventHandler PropertyChanged;
+        protected void InvokeOnMainThread(Action action) => Mvx.RunOnMainThread(action);
 
         protected void RaisePropertyChanged<T>(Expression<Func<T>> property)
             => RaisePropertyChanged(((MemberExpression)property.Body).Member.Name);
@@ -88,17 +63,22 @@ namespace MvvmCross.Core.ViewModels
 
     public abstract class MvxViewModel : MvxNavigatingObject, IMvxViewModel
     {
-        public void Init(IMvxBundle parameters) => this.CallBundleMethods("Init", parameters);
-
-        public void ReloadState(IMvxBundle state)
+        /// <summary>
+        /// Calls each public Init method other than this one, each parameter parsed from the
+        /// bundle value of its name (a missing value gives the type's default).
+        /// </summary>
+        public void Init(IMvxBundle parameters)
         {
-            ReloadFromBundle(state);
-            this.CallBundleMethods("ReloadState", state);
+            var methods = GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
+                .Where(m => m.Name == "Init" && !m.GetParameters().Any(p => p.ParameterType == typeof(IMvxBundle)));
+            foreach (var method in methods)
+            {
+                method.Invoke(this, method.GetParameters().Select(p => MvxSimplePropertyDictionaryExtensionMethods.Parse(
+                    parameters.Data.TryGetValue(p.Name, out var text) ? text : null, p.ParameterType)).ToArray());
+            }
         }
 
-        public virtual void Start()
-        {
-        }
+        public void ReloadState(IMvxBundle state) => ReloadFromBundle(state);
 
         public void SaveState(IMvxBundle state) => SaveStateToBundle(state);
 
@@ -110,27 +90,7 @@ namespace MvvmCross.Core.ViewModels
         {
         }
 
-        public virtual void ViewCreated()
-        {
-        }
-
-        public virtual void ViewAppearing()
-        {
-        }
-
         public virtual void ViewAppeared()
-        {
-        }
-
-        public virtual void ViewDisappearing()
-        {
-        }
-
-        public virtual void ViewDisappeared()
-        {
-        }
-
-        public virtual void ViewDestroy()
         {
         }
     }
@@ -143,21 +103,6 @@ namespace MvvmCross.Core.ViewModels
             viewModel.SaveState(bundle);
             return bundle;
         }
-
-        /// <summary>
-        /// Calls each public method of that name except the bundle overload itself, filling its
-        /// parameters by name from the bundle (a complex parameter is read whole from it).
-        /// </summary>
-        public static void CallBundleMethods(this IMvxViewModel viewModel, string methodName, IMvxBundle bundle)
-        {
-            var methods = viewModel.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
-                .Where(m => m.Name == methodName && !m.GetParameters().Any(p => p.ParameterType == typeof(IMvxBundle)));
-            foreach (var method in methods)
-            {
-                method.Invoke(viewModel, method.GetParameters()
-                    .Select(p => (bundle ?? new MvxBundle()).ReadParameter(p)).ToArray());
-            }
-        }
     }
 
     public interface IMvxBundle
@@ -167,8 +112,6 @@ namespace MvvmCross.Core.ViewModels
         void Write(object toStore);
 
         T Read<T>() where T : new();
-
-        object ReadParameter(ParameterInfo parameter);
     }
 
     /// <summary>
@@ -192,23 +135,6 @@ namespace MvvmCross.Core.ViewModels
         }
 
         public T Read<T>() where T : new() => (T)Read(typeof(T));
-
-        public object ReadParameter(ParameterInfo parameter)
-        {
-            if (!MvxSimplePropertyDictionaryExtensionMethods.IsSimple(parameter.ParameterType))
-            {
-                return Read(parameter.ParameterType);
-            }
-            if (Data.TryGetValue(parameter.Name, out var text))
-            {
-                return MvxSimplePropertyDictionaryExtensionMethods.Parse(text, parameter.ParameterType);
-            }
-            if (parameter.HasDefaultValue)
-            {
-                return parameter.DefaultValue;
-            }
-            return parameter.ParameterType.IsValueType ? Activator.CreateInstance(parameter.ParameterType) : null;
-        }
 
         private object Read(Type type)
         {
@@ -245,8 +171,8 @@ namespace MvvmCross.Core.ViewModels
     }
 
     /// <summary>
-    /// Builds the view model through the container, then runs Init with the request's values,
-    /// ReloadState with any saved state, and Start.
+    /// Builds the view model through the container, then runs Init with the request's values
+    /// and ReloadState with any saved state.
     /// </summary>
     public class MvxViewModelLoader : IMvxViewModelLoader
     {
@@ -258,7 +184,6 @@ namespace MvvmCross.Core.ViewModels
             {
                 viewModel.ReloadState(savedState);
             }
-            viewModel.Start();
             return viewModel;
         }
     }
@@ -423,8 +348,6 @@ namespace MvvmCross.Core.Views
 
     public interface IMvxViewsContainer
     {
-        void Add(Type viewModelType, Type viewType);
-
         void AddAll(IDictionary<Type, Type> viewModelViewLookup);
 
         Type GetViewType(Type viewModelType);
@@ -434,13 +357,11 @@ namespace MvvmCross.Core.Views
     {
         private readonly Dictionary<Type, Type> _views = new Dictionary<Type, Type>();
 
-        public void Add(Type viewModelType, Type viewType) => _views[viewModelType] = viewType;
-
         public void AddAll(IDictionary<Type, Type> viewModelViewLookup)
         {
             foreach (var pair in viewModelViewLookup)
             {
-                Add(pair.Key, pair.Value);
+                _views[pair.Key] = pair.Value;
             }
         }
 

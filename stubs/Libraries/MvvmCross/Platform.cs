@@ -49,16 +49,29 @@ namespace MvvmCross.Platform
 
         /// <summary>
         /// Builds the type through its public constructor with the most parameters, each resolved
-        /// from the container; an optional parameter that cannot be resolved takes its default.
+        /// from the container.
         /// </summary>
         public static object IocConstruct(Type type)
         {
             var constructor = type.GetConstructors().OrderByDescending(c => c.GetParameters().Length).FirstOrDefault()
                 ?? throw new MvxIoCResolveException($"{type.Name} has no public constructor");
-            var arguments = constructor.GetParameters()
-                .Select(p => Ioc.CanResolve(p.ParameterType) || !p.HasDefaultValue ? Ioc.Resolve(p.ParameterType, type) : p.DefaultValue)
-                .ToArray();
+            var arguments = constructor.GetParameters().Select(p => Ioc.Resolve(p.ParameterType, type)).ToArray();
             return constructor.Invoke(arguments);
+        }
+
+        /// <summary>
+        /// Runs the action on the platform's main thread; with no platform registered, it runs here.
+        /// </summary>
+        internal static void RunOnMainThread(Action action)
+        {
+            if (TryResolve(out IMvxMainThreadDispatcher dispatcher))
+            {
+                dispatcher.RequestMainThreadAction(action);
+            }
+            else
+            {
+                action();
+            }
         }
     }
 
@@ -246,14 +259,8 @@ namespace MvvmCross.Platform.Converters
         object Convert(object value, Type targetType, object parameter, CultureInfo culture);
     }
 
-    public abstract class MvxValueConverter<TFrom> : IMvxValueConverter
+    public abstract class MvxValueConverter<TFrom> : MvxValueConverter<TFrom, object>
     {
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-            => Convert(value is TFrom from ? from : default(TFrom), targetType, parameter, culture);
-
-        protected virtual object Convert(TFrom value, Type targetType, object parameter, CultureInfo culture)
-            => throw new NotSupportedException();
-
         protected virtual TFrom TypedConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
             => throw new NotSupportedException();
     }

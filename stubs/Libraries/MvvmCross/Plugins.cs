@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using MvvmCross.Platform;
-using MvvmCross.Platform.Core;
 
 namespace MvvmCross.Plugins.Messenger
 {
@@ -26,13 +25,10 @@ namespace MvvmCross.Plugins.Messenger
     {
         private Action _unsubscribe;
 
-        public MvxSubscriptionToken(Guid id, Action unsubscribe)
+        public MvxSubscriptionToken(Action unsubscribe)
         {
-            Id = id;
             _unsubscribe = unsubscribe;
         }
-
-        public Guid Id { get; }
 
         public void Dispose()
         {
@@ -68,32 +64,10 @@ namespace MvvmCross.Plugins.Messenger
             => Add<TMessage>(m => deliveryAction((TMessage)m));
 
         public MvxSubscriptionToken SubscribeOnMainThread<TMessage>(Action<TMessage> deliveryAction) where TMessage : MvxMessage
-            => Add<TMessage>(m =>
-            {
-                if (Mvx.TryResolve(out IMvxMainThreadDispatcher dispatcher))
-                {
-                    dispatcher.RequestMainThreadAction(() => deliveryAction((TMessage)m));
-                }
-                else
-                {
-                    deliveryAction((TMessage)m);
-                }
-            });
+            => Add<TMessage>(m => Mvx.RunOnMainThread(() => deliveryAction((TMessage)m)));
 
         public void Unsubscribe<TMessage>(MvxSubscriptionToken subscriptionId) where TMessage : MvxMessage
-        {
-            if (subscriptionId == null)
-            {
-                return;
-            }
-            lock (_subscriptions)
-            {
-                if (_subscriptions.TryGetValue(typeof(TMessage), out var subscribers))
-                {
-                    subscribers.Remove(subscriptionId.Id);
-                }
-            }
-        }
+            => subscriptionId?.Dispose();
 
         public void Publish<TMessage>(TMessage message) where TMessage : MvxMessage
         {
@@ -126,7 +100,7 @@ namespace MvvmCross.Plugins.Messenger
                 }
                 subscribers[id] = delivery;
             }
-            return new MvxSubscriptionToken(id, () =>
+            return new MvxSubscriptionToken(() =>
             {
                 lock (_subscriptions)
                 {

@@ -7,11 +7,9 @@ namespace Plugin.Connectivity.Abstractions
     /// <summary>A kind of network connection (EmptyConnectivity names it).</summary>
     public enum ConnectionType { Cellular, WiFi, Desktop, Wimax, Other, Bluetooth }
 
-    /// <summary>The connection state after a change.</summary>
+    /// <summary>Tells of a change of the connection state.</summary>
     public class ConnectivityChangedEventArgs : EventArgs
     {
-        /// <summary>Whether a network is reachable now.</summary>
-        public bool IsConnected { get; set; }
     }
 
     /// <summary>Handler of <see cref="IConnectivity.ConnectivityChanged"/>.</summary>

@@ -67,12 +67,6 @@ namespace Plugin.Geolocator.Abstractions
     /// <summary>A failure while listening.</summary>
     public class PositionErrorEventArgs : EventArgs
     {
-        /// <summary>Wraps <paramref name="error"/>.</summary>
-        public PositionErrorEventArgs(GeolocationError error)
-        {
-            Error = error;
-        }
-
         /// <summary>The failure.</summary>
         public GeolocationError Error { get; }
     }
