@@ -39,13 +39,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
         }
 
         /// <summary>Runs <paramref name="use"/> on the servers' state under its lock and returns its result.</summary>
-        public T Locked<T>(Func<ServerState, T> use)
-        {
-            lock (Servers.State.Lock)
-            {
-                return use(Servers.State);
-            }
-        }
+        public T Locked<T>(Func<ServerState, T> use) => Servers.State.Locked(use);
 
         /// <summary>Logs the dispatcher in on the login screen and returns what the phone showed.</summary>
         public string LoginAsDispatcher()

@@ -156,9 +156,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             app.Execute("tab 2");
 
             var received = app.Execute("screen Chat.Messages");
-            app.Execute("set Chat.NewMessageBody Езжайте в магазин");
-            app.Execute("run Chat.SendMessageCommand");
-            var sentId = Guid.Parse(Regex.Match(app.Execute("screen Chat.Messages[1]"), @"(?m)^\s*Id = (\S+)").Groups[1].Value);
+            var sentId = DispatcherSends(app, "Езжайте в магазин");
 
             Assert.Contains("Я на складе, Иванов Иван", received);
             Assert.Equal(ChatMessageStatuses.HasBeenRead, Message(app, fromDriver).Status);
@@ -210,9 +208,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             app.Execute("run Vehicles.SelectCarCommand Vehicles.FilteredCars[0]");
             app.Execute("tab 2");
             app.Locked(s => s.Data.Dispatcher.Password = "changed");
-            app.Execute("set Chat.NewMessageBody Езжайте в магазин");
-            app.Execute("run Chat.SendMessageCommand");
-            var queuedId = Guid.Parse(Regex.Match(app.Execute("screen Chat.Messages[1]"), @"(?m)^\s*Id = (\S+)").Groups[1].Value);
+            var queuedId = DispatcherSends(app, "Езжайте в магазин");
             var unsent = Message(app, queuedId);
             var meanwhile = DriverWrites(app, "Выехал");
 
@@ -254,6 +250,14 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             var vehicle = app.Servers.State.Data.Vehicles[0];
             return new ChatServer(app.Servers.State).SendMessage2(text, Guid.NewGuid(), ChatParticipants.MobileUser,
                 ChatParticipants.Dispatcher, vehicle.Id, vehicle.DeviceId, vehicle.DeviceId).Id;
+        }
+
+        /// <summary>The dispatcher sends a message in the open chat; returns its id, read from the second message shown.</summary>
+        private static Guid DispatcherSends(AppHarness app, string text)
+        {
+            app.Execute("set Chat.NewMessageBody " + text);
+            app.Execute("run Chat.SendMessageCommand");
+            return Guid.Parse(Regex.Match(app.Execute("screen Chat.Messages[1]"), @"(?m)^\s*Id = (\S+)").Groups[1].Value);
         }
 
         private static ChatMessage Message(AppHarness app, Guid id) => app.Locked(s => s.Messages.FirstOrDefault(m => m.Id == id));

@@ -32,7 +32,7 @@ namespace Stubs.Device
 {
     /// <summary>
     /// One run of the phone with the app: <see cref="Start"/> boots it and opens the app,
-    /// <see cref="Execute"/> runs one command and returns what the phone showed meanwhile.
+    /// <see cref="Execute"/> runs one command; what the phone shows goes to the writer given to Start.
     /// </summary>
     public sealed class DeviceSession
     {
@@ -93,11 +93,9 @@ quit";
             return session;
         }
 
-        /// <summary>Runs one command line and returns what the phone printed while it ran.</summary>
-        public string Execute(string commandLine)
+        /// <summary>Runs one command line.</summary>
+        public void Execute(string commandLine)
         {
-            lock (_out)
-                _out.Captured.Clear();
             var top = Phone.Top;
             var words = (commandLine ?? "").Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
             var rest = words.Length > 1 ? words[1].Trim() : "";
@@ -112,8 +110,6 @@ quit";
             }
             if (Phone.Top != top)
                 Print("[screen] " + ScreenName());
-            lock (_out)
-                return _out.Captured.ToString();
         }
 
         /// <summary>Switches the phone off.</summary>
@@ -508,12 +504,11 @@ quit";
         private static PropertyInfo Property(object owner, string name) => MvxBinding.Property(owner?.GetType(), name)
             ?? throw new InvalidOperationException($"no {name} on {owner?.GetType().Name ?? "null"}");
 
-        /// <summary>The phone's screen output: passed on to the given writer and kept for the running command.</summary>
+        /// <summary>The phone's screen output: passed on to the given writer and counted.</summary>
         private sealed class Screen : TextWriter
         {
             private readonly TextWriter _inner;
             public Screen(TextWriter inner) => _inner = inner;
-            public StringBuilder Captured { get; } = new StringBuilder();
             public int Count { get; private set; }
             public override Encoding Encoding => Encoding.UTF8;
 
@@ -522,7 +517,6 @@ quit";
                 lock (this)
                 {
                     _inner.Write(value);
-                    Captured.Append(value);
                     Count++;
                 }
             }
@@ -532,7 +526,6 @@ quit";
                 lock (this)
                 {
                     _inner.Write(value);
-                    Captured.Append(value);
                     Count += value?.Length ?? 0;
                 }
             }

@@ -31,21 +31,13 @@ namespace Stubs.Servers
             _s = state;
         }
 
-        private T Locked<T>(Func<T> f)
-        {
-            lock (_s.Lock)
-            {
-                return f();
-            }
-        }
-
         /// <summary>Dates without a kind come from the app's database, where they are UTC.</summary>
         private static DateTime Utc(DateTime d) => d.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(d, DateTimeKind.Utc) : d.ToUniversalTime();
 
         private Vehicle ChatVehicle(Guid chatId, string username, string password) =>
             _s.Visible(username, password).FirstOrDefault(v => v.Id == chatId) ?? throw new FaultException("Чат не найден");
 
-        public List<Chat> GetAvailableChats(string username, string password) => Locked(() =>
+        public List<Chat> GetAvailableChats(string username, string password) => _s.Locked(_ =>
             _s.Visible(username, password).Select(v => new Chat
             {
                 Id = v.Id,
@@ -58,7 +50,7 @@ namespace Stubs.Servers
             }).ToList());
 
         /// <summary>From fromDate inclusive to toDate; a count above 0 keeps the newest ones and tells how many more there are.</summary>
-        public GetMessagesResult GetMessages(Guid chatId, DateTime? fromDate, DateTime? toDate, int returnMessagesCount, string username, string password) => Locked(() =>
+        public GetMessagesResult GetMessages(Guid chatId, DateTime? fromDate, DateTime? toDate, int returnMessagesCount, string username, string password) => _s.Locked(_ =>
         {
             ChatVehicle(chatId, username, password);
             var messages = _s.Messages.Where(m => m.ChatId == chatId
@@ -75,7 +67,7 @@ namespace Stubs.Servers
             SetStatus(messageId, username, password, ChatMessageStatuses.HasBeenRead);
 
         /// <summary>A status never goes back: a read message stays read when it is reported delivered.</summary>
-        private bool SetStatus(Guid messageId, string username, string password, ChatMessageStatuses status) => Locked(() =>
+        private bool SetStatus(Guid messageId, string username, string password, ChatMessageStatuses status) => _s.Locked(_ =>
         {
             var chats = _s.Visible(username, password).Select(v => v.Id).ToList();
             var message = _s.Messages.FirstOrDefault(m => m.Id == messageId && chats.Contains(m.ChatId));
@@ -88,7 +80,7 @@ namespace Stubs.Servers
         });
 
         /// <summary>The message keeps the id the app made, so a resent message is stored once.</summary>
-        public ChatMessage SendMessage2(string message, Guid messageId, ChatParticipants from, ChatParticipants to, Guid chatId, string username, string password) => Locked(() =>
+        public ChatMessage SendMessage2(string message, Guid messageId, ChatParticipants from, ChatParticipants to, Guid chatId, string username, string password) => _s.Locked(_ =>
         {
             var vehicle = ChatVehicle(chatId, username, password);
             var stored = _s.Messages.FirstOrDefault(m => m.Id == messageId);

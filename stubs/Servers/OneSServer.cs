@@ -41,52 +41,44 @@ namespace Stubs.Servers
             _s = state;
         }
 
-        private T Locked<T>(Func<T> f)
-        {
-            lock (_s.Lock)
-            {
-                return f();
-            }
-        }
+        public bool IsAuthenticate(string username, string password) => _s.Locked(_ => _s.Role(username, password) != null);
 
-        public bool IsAuthenticate(string username, string password) => Locked(() => _s.Role(username, password) != null);
-
-        public ExAuthResult IsAuthenticate2(string username, string password) => Locked(() =>
+        public ExAuthResult IsAuthenticate2(string username, string password) => _s.Locked(_ =>
         {
             var role = _s.Role(username, password);
             return new ExAuthResult { IsAuthenticated = role != null, IsDispatcher = role == true };
         });
 
         public List<ExCarExt> GetCarsWithStatus(string username, string password) =>
-            Locked(() => _s.Visible(username, password).Select(Car).ToList());
+            _s.Locked(_ => _s.Visible(username, password).Select(Car).ToList());
 
         public ExCarExt GetCarById(string username, string password, Guid carId) =>
-            Locked(() => _s.Visible(username, password).Where(v => v.Id == carId).Select(Car).FirstOrDefault());
+            _s.Locked(_ => _s.Visible(username, password).Where(v => v.Id == carId).Select(Car).FirstOrDefault());
 
-        public string GetAddressByLatLon(double lat, double lon, string username, string password) => Locked(() =>
+        public string GetAddressByLatLon(double lat, double lon, string username, string password) => _s.Locked(_ =>
         {
             _s.Visible(username, password);
             return _s.AddressOf(lat, lon);
         });
 
         public DetailReport GetDetailReport(string pin, DateTime dateFrom, DateTime dateTo, string username, string password) =>
-            Locked(() => _s.Visible(username, password).Where(v => v.Pin == pin)
+            _s.Locked(_ => _s.Visible(username, password).Where(v => v.Pin == pin)
                 .Select(v => Reports.Detail(_s, _s.PointsOf(v, dateFrom.ToUniversalTime(), dateTo.ToUniversalTime()))).FirstOrDefault());
 
         // No fuel sensor reaches this replacement, so a known vehicle's fuel report is empty.
         public FuelReport GetFuelReport(string pin, DateTime dateFrom, DateTime dateTo, string username, string password) =>
-            Locked(() => _s.Visible(username, password).Any(v => v.Pin == pin)
+            _s.Locked(_ => _s.Visible(username, password).Any(v => v.Pin == pin)
                 ? new FuelReport { FuelData = new ExFuelReportData { FuelTimeDataItems = new(), FuelRaceDataItems = new() } }
                 : null);
 
-        public ExCustomer GetCustomer(string username, string password) => Locked(() =>
+        public ExCustomer GetCustomer(string username, string password) => _s.Locked(_ =>
         {
             _s.Visible(username, password);
             return _s.Data.Customer;
         });
 
         // The subscription is the server's own record, never what a device saved.
-        public ExDeviceSettings2 GetMobileDeviceSettings2(string imeimac, string username, string password) => Locked(() =>
+        public ExDeviceSettings2 GetMobileDeviceSettings2(string imeimac, string username, string password) => _s.Locked(_ =>
         {
             _s.Visible(username, password);
             var settings = ServerState.Clone(_s.Settings.GetValueOrDefault(imeimac) ?? _s.Data.DeviceSettings);
@@ -94,7 +86,7 @@ namespace Stubs.Servers
             return settings;
         });
 
-        public bool SaveMobileDeviceSettings2(string imeimac, ExDeviceSettings2 settings, string username, string password) => Locked(() =>
+        public bool SaveMobileDeviceSettings2(string imeimac, ExDeviceSettings2 settings, string username, string password) => _s.Locked(_ =>
         {
             _s.Visible(username, password);
             var saved = ServerState.Clone(settings);
@@ -103,7 +95,7 @@ namespace Stubs.Servers
             return true;
         });
 
-        public bool SaveGcmRegistrationId(string regId, string imeimac, string username, string password) => Locked(() =>
+        public bool SaveGcmRegistrationId(string regId, string imeimac, string username, string password) => _s.Locked(_ =>
         {
             _s.Visible(username, password);
             _s.PushTokens[imeimac] = regId;
@@ -111,7 +103,7 @@ namespace Stubs.Servers
         });
 
         // Declined and completed routes are no longer the actual one.
-        public ExRoute GetActualRoute(string imeimac, string username, string password) => Locked(() =>
+        public ExRoute GetActualRoute(string imeimac, string username, string password) => _s.Locked(_ =>
         {
             _s.Visible(username, password);
             var route = _s.Data.Routes.FirstOrDefault(r => r.DeviceId == imeimac
@@ -120,10 +112,10 @@ namespace Stubs.Servers
         });
 
         public bool StartRoute(Guid routeId, string username, string password) =>
-            Locked(() => SetStatus(routeId, username, password, CarOnRouteStatuses.OnRoute) != null);
+            _s.Locked(_ => SetStatus(routeId, username, password, CarOnRouteStatuses.OnRoute) != null);
 
         /// <summary>Only a route that is under way can be ended.</summary>
-        public bool EndRoute(Guid routeId, string username, string password) => Locked(() =>
+        public bool EndRoute(Guid routeId, string username, string password) => _s.Locked(_ =>
         {
             var route = FindRoute(routeId, username, password);
             var wasOnRoute = route.Status == CarOnRouteStatuses.OnRoute;
@@ -131,7 +123,7 @@ namespace Stubs.Servers
             return wasOnRoute;
         });
 
-        public bool DeclineRoute(Guid routeId, string reason, string username, string password) => Locked(() =>
+        public bool DeclineRoute(Guid routeId, string reason, string username, string password) => _s.Locked(_ =>
         {
             SetStatus(routeId, username, password, CarOnRouteStatuses.DeclinedByDriver).DeclineReason = reason;
             return true;

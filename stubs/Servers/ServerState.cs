@@ -10,6 +10,7 @@ using System.ServiceModel;
 using System.Text.Json;
 using MelraVan.ValvaVo.Mobile.Client.Portable.ChatService;
 using MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService;
+using MelraVan.ValvaVo.Mobile.Client.Portable.Models;
 
 namespace Stubs.Servers
 {
@@ -93,7 +94,9 @@ namespace Stubs.Servers
     }
 
     /// <summary>
-    /// All state of the replacement servers; every member is used under <see cref="Lock"/>.
+    /// All state of the replacement servers. The services use it under <see cref="Lock"/> (see <see cref="Locked{T}"/>);
+    /// <see cref="AddPoint"/> and <see cref="SetSubscription"/> take the lock themselves, while the Wialon receiver's
+    /// <see cref="IsDevice"/> check and the tests' <see cref="PointsOf"/> reads go without it.
     /// </summary>
     public class ServerState
     {
@@ -114,6 +117,15 @@ namespace Stubs.Servers
 
         public static ServerState Load(string dataFile) =>
             new(JsonSerializer.Deserialize<ServerData>(File.ReadAllText(dataFile), new JsonSerializerOptions { PropertyNameCaseInsensitive = true }));
+
+        /// <summary>Runs <paramref name="use"/> on this state under <see cref="Lock"/> and returns its result.</summary>
+        public T Locked<T>(Func<ServerState, T> use)
+        {
+            lock (Lock)
+            {
+                return use(this);
+            }
+        }
 
         /// <summary>
         /// For tests only: gives a device a subscription, which no call of the app can do.
@@ -162,8 +174,8 @@ namespace Stubs.Servers
         /// <summary>The nearest named place within the radius, else the coordinates as text.</summary>
         public string AddressOf(double lat, double lon)
         {
-            var place = Data.Places.OrderBy(p => Meters(lat, lon, p.Lat, p.Lon)).FirstOrDefault();
-            return place != null && Meters(lat, lon, place.Lat, place.Lon) <= Data.PlaceRadiusMeters
+            var place = Data.Places.Select(p => new { p.Name, Meters = Meters(lat, lon, p.Lat, p.Lon) }).OrderBy(p => p.Meters).FirstOrDefault();
+            return place != null && place.Meters <= Data.PlaceRadiusMeters
                 ? place.Name
                 : string.Format(Inv, "{0:0.00000}, {1:0.00000}", lat, lon);
         }
@@ -171,12 +183,8 @@ namespace Stubs.Servers
         public string AddressOf(TrackPoint point) => point.HasFix ? AddressOf(point.Lat.Value, point.Lon.Value) : "";
 
         /// <summary>Great-circle distance in metres.</summary>
-        public static double Meters(double lat1, double lon1, double lat2, double lon2)
-        {
-            double R(double d) => d * Math.PI / 180;
-            var a = Math.Pow(Math.Sin(R(lat2 - lat1) / 2), 2) + Math.Cos(R(lat1)) * Math.Cos(R(lat2)) * Math.Pow(Math.Sin(R(lon2 - lon1) / 2), 2);
-            return 2 * 6371000 * Math.Asin(Math.Sqrt(a));
-        }
+        public static double Meters(double lat1, double lon1, double lat2, double lon2) =>
+            new NbCoordinates(lat2, lon2) - new NbCoordinates(lat1, lon1);
 
         /// <summary>Length in km of the path through the points that have a fix.</summary>
         public static double Km(IEnumerable<TrackPoint> points)
