@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
+using MelraVan.ValvaVo.Mobile.Client.Android.Classes;
 using MelraVan.ValvaVo.Mobile.Client.Portable.ChatService;
 using Stubs.Servers;
 using Xunit;
@@ -92,6 +93,18 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             Assert.Contains("Местоположение, Магазин №1", card);
             Assert.Contains("Последнее сообщение, " + time.ToLocalTime().ToString("dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture), card);
             Assert.Contains("VehicleCardView map: 1 markers [ГАЗель Next А123ВС77 55.7558,37.6373]", app.Execute("screen"));
+
+            // A shown date converts back to itself on a month-first device locale too.
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                Assert.Equal(new DateTime(2024, 3, 5, 10, 20, 30), ShownDate.RoundTrip(new DateTime(2024, 3, 5, 10, 20, 30)));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -125,11 +138,13 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             app.Execute("run Report.RefreshCommand");
             var report = app.Execute("screen Report");
             var statistics = app.Execute("screen Report.Statistics");
+            var ignitionHeader = app.Execute("screen Report.DigitalSensor1[0]");
 
             Assert.Contains("HtmlReport = <html>", report);
             Assert.Contains("[Пробег, км: , " + ServerState.Km(today).ToString("0.##", CultureInfo.InvariantCulture) + "]", statistics);
             Assert.Contains("[Количество точек: , 3]", statistics);
             Assert.Contains("TrackPoints = 3 ", report);
+            Assert.Contains("TimeStart = Время старта", ignitionHeader);
         }
 
         [Fact]
@@ -181,6 +196,18 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             Assert.Matches("Я на складе.*\n.*Выехал", app.Execute("screen Chat.Messages"));
             Assert.Equal(ChatMessageStatuses.HasBeenRead, Message(app, first).Status);
             Assert.Equal(ChatMessageStatuses.HasBeenRead, Message(app, second).Status);
+
+            // While a synchronisation waits for a slow server, the driver writes and the dispatcher
+            // answers: the driver's message it brings is shown before the later answer.
+            app.Locked(s =>
+            {
+                app.Execute("wait 11");
+                DriverWrites(app, "Стою в пробке");
+                app.Execute("set Chat.NewMessageBody Понял");
+                return app.Execute("run Chat.SendMessageCommand");
+            });
+            app.Execute("wait 11");
+            Assert.Matches("Выехал.*\n.*Стою в пробке.*\n.*Понял", app.Execute("screen Chat.Messages"));
         }
 
         [Fact]
@@ -208,6 +235,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             app.Execute("run Vehicles.SelectCarCommand Vehicles.FilteredCars[0]");
             app.Execute("tab 2");
             app.Locked(s => s.Data.Dispatcher.Password = "changed");
+            DriverWrites(app, "Стою в пробке");
             var queuedId = DispatcherSends(app, "Езжайте в магазин");
             var unsent = Message(app, queuedId);
             var meanwhile = DriverWrites(app, "Выехал");
@@ -221,6 +249,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             Assert.Equal(ChatMessageStatuses.HasBeenRead, Message(app, queuedId).Status);
             Assert.Single(Regex.Matches(messages, "Езжайте в магазин"));
             Assert.Contains("Выехал", messages);
+            Assert.Contains("Стою в пробке", messages);
             Assert.NotEqual(ChatMessageStatuses.New, Message(app, meanwhile).Status);
         }
 
@@ -261,5 +290,15 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
         }
 
         private static ChatMessage Message(AppHarness app, Guid id) => app.Locked(s => s.Messages.FirstOrDefault(m => m.Id == id));
+
+        /// <summary>The app's date converter: a date shown, then converted back as a binding does.</summary>
+        private sealed class ShownDate : DateConverter
+        {
+            public static DateTime RoundTrip(DateTime date)
+            {
+                var converter = new ShownDate();
+                return converter.TypedConvertBack(converter.Convert(date, typeof(string), null, null), typeof(DateTime), null, null);
+            }
+        }
     }
 }

@@ -27,8 +27,16 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             Assert.Equal(CarOnRouteStatuses.OnRoute, Route(app).Status);
             Assert.DoesNotContain("MRVM1", app.Execute("gps 55.7558 37.6373 12 120"));
 
+            // A finish the server fails at the end point reaches the driver as an alert, and the
+            // next fix there finishes the route.
+            ReceiverKnowsDevice(app, false);
+            Assert.Contains("(SA1)", app.Execute("gps 55.7514 37.6521 5 90"));
+            app.Execute("answer OK");
+            ReceiverKnowsDevice(app, true);
+
             Assert.Contains("[dialog] : Маршрут Склад — Магазин №2 пройден (MRVM1)", app.Execute("gps 55.7515 37.6520 5 90"));
             Assert.Equal(CarOnRouteStatuses.CompleteRoute, Route(app).Status);
+            Assert.Contains("Status = CompleteRoute\n", app.Execute("screen MyRoute"));
         }
 
         /// <summary>Job 20 (and 36, RouteAssigned with no route screen listening).</summary>
@@ -276,6 +284,19 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
 
             Assert.Contains("Заберите груз", app.Execute("screen Chat.Messages"));
             Assert.NotEqual(ChatMessageStatuses.New, app.Locked(s => message.Status));
+
+            // With a slow server at the start, the chat tab left before its chat is known starts no
+            // synchronisation; back on it, it synchronises.
+            app.Locked(s =>
+            {
+                app.Restart();
+                app.Execute("tab 2");
+                return app.Execute("tab 0");
+            });
+            app.Execute("wait 2");
+            Assert.DoesNotContain("Заберите груз", app.Execute("screen Chat.Messages"));
+            app.Execute("tab 2");
+            Assert.Contains("Заберите груз", app.Execute("screen Chat.Messages"));
         }
 
         [Fact]

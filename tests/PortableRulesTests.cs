@@ -1,5 +1,8 @@
 using System;
+using System.Collections.ObjectModel;
 using System.IO;
+using System.Threading.Tasks;
+using MelraVan.ValvaVo.Mobile.Client.Android.Classes;
 using MelraVan.ValvaVo.Mobile.Client.Portable;
 using MelraVan.ValvaVo.Mobile.Client.Portable.Classes;
 using MelraVan.ValvaVo.Mobile.Client.Portable.Exceptions;
@@ -7,10 +10,12 @@ using MelraVan.ValvaVo.Mobile.Client.Portable.Interfaces;
 using MelraVan.ValvaVo.Mobile.Client.Portable.MelraVanWebService;
 using MelraVan.ValvaVo.Mobile.Client.Portable.Models;
 using MelraVan.ValvaVo.Mobile.Client.Portable.Models.Enums;
+using MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels;
 using MvvmCross.Core.Navigation;
 using MvvmCross.Platform;
 using MvvmCross.Platform.IoC;
 using MvvmCross.Plugins.File;
+using MvvmCross.Plugins.Messenger;
 using Xunit;
 
 namespace MelraVan.ValvaVo.Mobile.Client.Tests
@@ -156,6 +161,19 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             manager.ApplyMigrations(typeof(MigrationTests).Assembly);
             Assert.Equal("2018 2019 rollback 2020", _storage.Get<string>(ProbeMigration.LogKey).Trim());
         }
+
+        [Fact]
+        public void TheMigratedChatStorageGivesOnlyTheAskedChatsQueuedMessages()
+        {
+            Mvx.RegisterSingleton<IMvxMessenger>(new MvxMessengerHub());
+            Mvx.Resolve<IMigrationManager>().ApplyMigrations();
+            var chats = Mvx.Resolve<IChatDbStorage>();
+            var queued = new ChatMessageModel { Id = Guid.NewGuid(), ChatId = Guid.NewGuid(), Body = "Еду" };
+            chats.EnqueueMessageToCreate(queued);
+
+            Assert.Empty(chats.GetQueuedMessages(Guid.NewGuid()));
+            Assert.Equal(queued, Assert.Single(chats.GetQueuedMessages(queued.ChatId)));
+        }
     }
 
     public abstract class ProbeMigration
@@ -196,6 +214,140 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
     public class A31122018ProbeMigration : ProbeMigration, IMigration
     {
         public A31122018ProbeMigration(IKeyValueStorage storage) : base(storage, "2018") { }
+    }
+
+    public class CarsContainerTests
+    {
+        /// <summary>
+        /// While a refresh waits for a slow reply, a timer tick that gives up waiting and a forced
+        /// refresh that returns at once leave it the only refresh running, and a selected-vehicle
+        /// refresh keeps a vehicle the user selected meanwhile.
+        /// </summary>
+        [Fact]
+        public async Task RefreshesNeverOverlapAndASelectionMadeMeanwhileIsKept()
+        {
+            var provider = new SlowCarProvider();
+            var storage = new InMemoryKeyValueStorage();
+            var container = new CarsContainer(provider, new DefaultTimerFactory(), new MvxMessengerHub(), new TestLog(),
+                new UserCredentials(storage) { IsLoggedIn = true }, new CarsConverter(), storage, new VehicleCardConverter(provider))
+            {
+                RefreshInterval = TimeSpan.FromMilliseconds(50),
+                RefreshSelectedInterval = TimeSpan.FromMilliseconds(50)
+            };
+
+            var slow = container.RefreshAsync();
+            var tick = container.RefreshAsync();
+            await Task.Delay(200);
+            var forced = container.ForceRefreshVehiclesAsync();
+            var next = container.RefreshAsync();
+            await Task.Delay(200);
+            provider.Reply.SetResult(true);
+            await Task.WhenAll(slow, tick, forced, next);
+            Assert.Equal(1, provider.MostWaiting);
+
+            var chosen = new VehicleViewModel { Id = Guid.NewGuid() };
+            container.SelectedVehicle = new VehicleViewModel { Id = Guid.NewGuid() };
+            provider.Reply = new TaskCompletionSource<bool>();
+            provider.MostWaiting = 0;
+            var slowSelected = container.RefreshSelectedAsync();
+            var tickSelected = container.RefreshSelectedAsync();
+            await Task.Delay(200);
+            var nextSelected = container.RefreshSelectedAsync();
+            container.SelectedVehicle = chosen;
+            await Task.Delay(200);
+            provider.Reply.SetResult(true);
+            await Task.WhenAll(slowSelected, tickSelected, nextSelected);
+            Assert.Equal(1, provider.MostWaiting);
+            Assert.Same(chosen, container.SelectedVehicle);
+        }
+    }
+
+    public class DataSenderTests
+    {
+        /// <summary>
+        /// A send whose reply takes longer than 30 seconds ends, its connection closed, before the
+        /// next send connects, and that send delivers the point.
+        /// </summary>
+        [Fact]
+        public async Task ASendThatTimesOutEndsBeforeTheNextSendConnects()
+        {
+            var receiver = new SlowReceiver();
+            var points = new InMemoryNbDataStorage();
+            points.SaveData(new NbData { Id = Guid.NewGuid() });
+            var sender = new DataSender(receiver, receiver, new InMemoryKeyValueStorage(), new TestLog(), points) { DataCountPerSending = 10 };
+
+            await Assert.ThrowsAsync<Exception>(sender.SendNextDataBatchAsync);
+            await sender.SendNextDataBatchAsync();
+            receiver.Reply.TrySetResult(NbDataResponse.Success);
+
+            Assert.False(receiver.Overlapped);
+            Assert.Equal(0, points.GetCount());
+        }
+    }
+
+    /// <summary>The vehicle service with every reply held until <see cref="Reply"/> is set; it counts the requests held at once.</summary>
+    internal class SlowCarProvider : ICarProvider
+    {
+        private int _waiting;
+
+        public TaskCompletionSource<bool> Reply { get; set; } = new TaskCompletionSource<bool>();
+
+        public int MostWaiting { get; set; }
+
+        public async Task<ObservableCollection<ExCarExt>> GetCarsWithStatusAsync()
+        {
+            await Wait();
+            return new ObservableCollection<ExCarExt>();
+        }
+
+        public async Task<ExCarExt> GetCarById(Guid carId)
+        {
+            await Wait();
+            return new ExCarExt { Id = carId, SensorsState = new ObservableCollection<ExSensorState>() };
+        }
+
+        public Task<string> GetAddressByLatLon(double? lon, double? lat) => Task.FromResult<string>(null);
+
+        private async Task Wait()
+        {
+            MostWaiting = Math.Max(MostWaiting, System.Threading.Interlocked.Increment(ref _waiting));
+            await Reply.Task;
+            System.Threading.Interlocked.Decrement(ref _waiting);
+        }
+    }
+
+    /// <summary>
+    /// The Wialon receiver with its first data reply held until <see cref="Reply"/> is set, which a
+    /// disconnect fails as a closed socket does; it notes a connection opened while another is open.
+    /// </summary>
+    internal class SlowReceiver : IWialonClient, IDeviceInfo
+    {
+        private bool _open;
+        private int _sends;
+
+        public TaskCompletionSource<NbDataResponse> Reply { get; } = new TaskCompletionSource<NbDataResponse>();
+
+        public bool Overlapped { get; private set; }
+
+        public Task ConnectAsync()
+        {
+            Overlapped |= _open;
+            _open = true;
+            return Task.CompletedTask;
+        }
+
+        public Task DisconnectAsync()
+        {
+            _open = false;
+            Reply.TrySetException(new IOException());
+            return Task.CompletedTask;
+        }
+
+        public Task<NbLoginResponse> LoginAsync(string deviceId) => Task.FromResult(NbLoginResponse.Success);
+
+        public Task<NbDataResponse> SendDataAsync(NbData data) => _sends++ == 0 ? Reply.Task : Task.FromResult(NbDataResponse.Success);
+
+        public Task<string> GetDeviceIdAsync() => Task.FromResult("359881234567890");
     }
 
     internal class TestLog : ILog

@@ -80,12 +80,18 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android
         }
 
         /// <summary>
+        /// Kept, because the messenger holds subscriptions weakly and would otherwise drop the
+        /// error handler.
+        /// </summary>
+        private static MvxSubscriptionToken _errorOccurredSubscription;
+
+        /// <summary>
         /// Alerts are shown on the main thread, since UI dialogs cannot be raised from the thread
         /// that published the error.
         /// </summary>
         private static void SubsribeForErrors()
         {
-            Mvx.Resolve<IMvxMessenger>()
+            _errorOccurredSubscription = Mvx.Resolve<IMvxMessenger>()
                 .SubscribeOnMainThread<ErrorOccurredMessage>(OnError);
         }
 

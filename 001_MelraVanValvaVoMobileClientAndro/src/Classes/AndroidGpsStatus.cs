@@ -21,6 +21,8 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
 
         private readonly GpsStatusListener _gpsStatusListener;
 
+        private readonly MvxSubscriptionToken _dataCollectorSwitchedSubscription;
+
         public bool? IsGpsEnabled
         {
             get => _isGpsEnabled;
@@ -48,8 +50,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
             _messenger = messenger;
             _gpsStatusListener = new GpsStatusListener(globals.ApplicationContext, this, collectDataPolicy, mainThreadDispatcher, log);
 
-            // The listener runs only while data collection is enabled.
-            messenger.Subscribe<DataCollectorSwitchedMessage>(m => SwitchGpsStatusListener(m.IsEnabled));
+            // The listener runs only while data collection is enabled. The token is kept, because
+            // the messenger holds subscriptions weakly and would otherwise drop this handler.
+            _dataCollectorSwitchedSubscription = messenger.Subscribe<DataCollectorSwitchedMessage>(m => SwitchGpsStatusListener(m.IsEnabled));
         }
 
         private void SwitchGpsStatusListener(bool isEnabled)

@@ -11,14 +11,14 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
     {
         protected override object Convert(DateTime value, Type targetType, object parameter, CultureInfo culture)
         {
-            return value.ToString("dd.MM.yyyy HH:mm:ss");
+            return value.ToString("dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
         protected override DateTime TypedConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Parsing uses the current culture, not the fixed display format, so round trips
-            // depend on the device locale.
-            return DateTime.Parse(value.ToString());
+            // Parsing uses the fixed display format, so round trips do not depend on the device
+            // locale.
+            return DateTime.ParseExact(value.ToString(), "dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture);
         }
     }
 }

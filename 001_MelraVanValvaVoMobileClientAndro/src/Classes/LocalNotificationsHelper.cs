@@ -76,15 +76,15 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
                 // The action marks the launch as coming from a notification click.
                 intent.SetAction(LocalNotificationsHelper.NotificationClickAction);
 
-                // Request code 0 and CancelCurrent mean each new notification replaces the pending
+                // Request code 0 and UpdateCurrent mean each new notification updates the pending
                 // intent of earlier ones, so every notification opens the most recent target.
-                return PendingIntent.GetActivity(Application.Context, 0, intent, PendingIntentFlags.CancelCurrent);
+                return PendingIntent.GetActivity(Application.Context, 0, intent, PendingIntentFlags.UpdateCurrent);
             }
           
             var notification = new NotificationCompat.Builder(Application.Context, LocalNotificationsHelper.PushNotificationChannelId)
                                                      .SetContentTitle(title)
                                                      .SetContentText(message)
-                                                     .SetLargeIcon(BitmapFactory.DecodeResource(Resources.System, Resource.Mipmap.appicon))
+                                                     .SetLargeIcon(BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Mipmap.appicon))
                                                      .SetSmallIcon(Resource.Mipmap.appicon)
                                                      .SetDefaults((int)NotificationDefaults.All)
                                                      .SetPriority(NotificationCompat.PriorityMax)

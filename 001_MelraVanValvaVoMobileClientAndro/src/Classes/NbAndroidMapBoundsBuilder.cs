@@ -142,6 +142,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
         {
             _map.Clear();
             _mapMarkers.Clear();
+            // The map's markers are gone, so the next location creates the current-location
+            // marker again.
+            _currentLocationMarker = null;
             // A fresh builder is needed because LatLngBounds.Builder has no reset, so old points
             // would otherwise keep widening the bounds.
             _boundsBuilder = new LatLngBounds.Builder ();

@@ -43,10 +43,12 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
         private Bitmap CreateMarkerImage(string iconPath, int scale)
         {
             // iconPath is relative to the app assets folder, and a missing file throws here.
-            var iconStream = Context.Assets.Open(iconPath);
-            var icon = BitmapFactory.DecodeStream(iconStream);
+            using (var iconStream = Context.Assets.Open(iconPath))
+            {
+                var icon = BitmapFactory.DecodeStream(iconStream);
 
-            return Bitmap.CreateScaledBitmap(icon, icon.Width * scale, icon.Height * scale, false);
+                return Bitmap.CreateScaledBitmap(icon, icon.Width * scale, icon.Height * scale, false);
+            }
         }
 
         public Bitmap CreateMarkerImage(string iconPath)

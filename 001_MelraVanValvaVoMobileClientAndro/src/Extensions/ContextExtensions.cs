@@ -64,8 +64,11 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Extensions
             if (Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
                 // Request code 0 and the same intent give the same pending intent that
-                // StopServiceWithAlarm builds, so Cancel can match it.
-                var pendingIntent = PendingIntent.GetService(context, 0, new Intent(context, typeof(TService)), 0);
+                // StopServiceWithAlarm builds, so Cancel can match it. From Oreo a service is
+                // started from the background only as a foreground service.
+                var pendingIntent = Build.VERSION.SdkInt >= BuildVersionCodes.O
+                    ? PendingIntent.GetForegroundService(context, 0, new Intent(context, typeof(TService)), 0)
+                    : PendingIntent.GetService(context, 0, new Intent(context, typeof(TService)), 0);
                 var alarmManager = (AlarmManager)context.GetSystemService(Context.AlarmService);
 
                 // Elapsed time since boot, first trigger at 0, repeating about every 10000 ms;
@@ -90,7 +93,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Extensions
             // Stop alarm.
             if (Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
-                var pendingIntent = PendingIntent.GetService(context, 0, new Intent(context, typeof(TService)), 0);
+                var pendingIntent = Build.VERSION.SdkInt >= BuildVersionCodes.O
+                    ? PendingIntent.GetForegroundService(context, 0, new Intent(context, typeof(TService)), 0)
+                    : PendingIntent.GetService(context, 0, new Intent(context, typeof(TService)), 0);
                 var alarmManager = (AlarmManager)context.GetSystemService(Context.AlarmService);
                 alarmManager.Cancel(pendingIntent);
             }

@@ -53,7 +53,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Services
                 }
                 catch (Exception ex)
                 {
-                    _log.Error(this, ex);
+                    _log?.Error(this, ex);
                 }
             }
             else
@@ -84,7 +84,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Services
                 }
                 catch (Exception ex)
                 {
-                    _log.Error(this, ex);
+                    _log?.Error(this, ex);
                 }
             }
             else
@@ -94,14 +94,17 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Services
         }
 
         /// <summary>
-        /// A new partial wake lock is acquired on every start command, keeping the CPU running
-        /// while the tracker works with the screen off.
+        /// A partial wake lock is acquired on the first start command and held until OnDestroy,
+        /// keeping the CPU running while the tracker works with the screen off.
         /// </summary>
         public override StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId)
         {
-            var powerManager = (PowerManager)GetSystemService(Context.PowerService);
-            _wakeLock = powerManager.NewWakeLock(WakeLockFlags.Partial, "WakeLock");
-            _wakeLock.Acquire();
+            if (_wakeLock == null)
+            {
+                var powerManager = (PowerManager)GetSystemService(Context.PowerService);
+                _wakeLock = powerManager.NewWakeLock(WakeLockFlags.Partial, "WakeLock");
+                _wakeLock.Acquire();
+            }
 
             EnsureInitialized();
             EnsureStarted();
@@ -142,9 +145,6 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Services
                 _log.Info(this, "StopService: Stopping.");
 
                 _tracker.Stop(nameof(OnDestroy));
-                // Releases the wake lock held in the field, which is the one from the latest start
-                // command.
-                _wakeLock.Release();
 
                 _log.Info(this, "StopService: Stopped.");
 
@@ -152,7 +152,13 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Services
             }
             catch (Exception ex)
             {
-                _log.Error(this, ex);
+                _log?.Error(this, ex);
+            }
+            finally
+            {
+                // Releases the wake lock held in the field, which is the one from the first start
+                // command, even when stopping the tracker failed.
+                _wakeLock?.Release();
             }
         }
     }

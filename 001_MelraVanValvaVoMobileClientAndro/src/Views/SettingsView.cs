@@ -218,7 +218,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
         {
             if (_hasInstruction1)
             {
-                var view = this.BindingInflate(Resource.Layout.view_settings, null);
+                var view = View;
                 Activity.OnWindowFocusChanged(true);
 
                 LinearLayout toggleLayout = view.FindViewById<LinearLayout>(Resource.Id.settings_toggle_layout);

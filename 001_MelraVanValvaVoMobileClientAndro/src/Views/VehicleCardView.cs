@@ -38,7 +38,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
 
             // The vehicle from the message is used before the view model's, so the map can follow
             // a selection change.
-            Mvx.Resolve<IMvxMessenger>().SubscribeOnMainThread<SelectedVehicleChangedMessage>((m =>
+            SubscribeOnMainThread<SelectedVehicleChangedMessage>((m =>
             {
                 InvalidateVehicle(m.SelectedVehicle);
             }));
@@ -69,6 +69,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
 
             if (_needInvalidate)
             {
+                _needInvalidate = false;
                 InvalidateVehicle();
             }
         }

@@ -133,11 +133,13 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
 
         public async Task RefreshAsync()
         {
+            var entered = false;
             try
             {
                 // Waits at most one refresh interval for a running refresh; if that refresh is
                 // still busy, this tick is skipped instead of queuing up.
-                if (!await _refreshSlim.WaitAsync(RefreshInterval))
+                entered = await _refreshSlim.WaitAsync(RefreshInterval);
+                if (!entered)
                     return;
 
                 await RefreshAsyncInternal();
@@ -148,27 +150,22 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
             }
             finally
             {
-                // Release also runs when the wait timed out, so the semaphore can already be at
-                // its maximum count; the empty catch swallows the SemaphoreFullException that
-                // Release then throws.
-                try
-                {
+                // Only a wait that entered releases; a skipped tick must not free the running
+                // refresh's hold.
+                if (entered)
                     _refreshSlim.Release();
-                }
-                // ReSharper disable once EmptyGeneralCatchClause
-                catch
-                {
-                }
             }
         }
 
         public async Task ForceRefreshVehiclesAsync()
         {
+            var entered = false;
             try
             {
                 // A zero timeout makes a forced refresh return at once, without refreshing, when
                 // another refresh holds the semaphore.
-                if (!await _refreshSlim.WaitAsync(0))
+                entered = await _refreshSlim.WaitAsync(0);
+                if (!entered)
                     return;
 
                 await RefreshAsyncInternal();
@@ -182,9 +179,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
             }
             finally
             {
-                // Release also runs after a zero-timeout wait that returned false, so it can throw
-                // SemaphoreFullException here.
-                _refreshSlim.Release();
+                // A forced refresh that returned at once leaves the other refresh's hold alone.
+                if (entered)
+                    _refreshSlim.Release();
             }
         }
 
@@ -209,11 +206,13 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
 
         public async Task RefreshSelectedAsync()
         {
+            var entered = false;
             try
             {
-                // This wait uses the list interval, RefreshInterval, as its timeout, not
-                // RefreshSelectedInterval.
-                if (!await _refreshSelectedSlim.WaitAsync(RefreshInterval))
+                // Waits at most one selected-vehicle interval for a running refresh; if that
+                // refresh is still busy, this tick is skipped instead of queuing up.
+                entered = await _refreshSelectedSlim.WaitAsync(RefreshSelectedInterval);
+                if (!entered)
                     return;
 
                 await RefreshSelectedAsyncInternal();
@@ -224,14 +223,8 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
             }
             finally
             {
-                try
-                {
+                if (entered)
                     _refreshSelectedSlim.Release();
-                }
-                // ReSharper disable once EmptyGeneralCatchClause
-                catch
-                {
-                }
             }
         }
 
@@ -243,10 +236,17 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
             if (!_userCredentials.IsLoggedIn)
                 return;
 
+            var selectedVehicle = SelectedVehicle;
             // Получение и анализ транспортного средства
-            var selecteVehicleEx = await _carProvider.GetCarById(SelectedVehicle.Id).ConfigureAwait(true);
+            var selecteVehicleEx = await _carProvider.GetCarById(selectedVehicle.Id).ConfigureAwait(true);
             // Получение карточки транспортного средства
-            SelectedVehicleCard = await _vehicleCardConverter.ToVehicleCard(selecteVehicleEx);
+            var selectedVehicleCard = await _vehicleCardConverter.ToVehicleCard(selecteVehicleEx);
+            // A vehicle the user selected while this refresh waited is kept; the next tick
+            // refreshes it.
+            if (SelectedVehicle != selectedVehicle)
+                return;
+
+            SelectedVehicleCard = selectedVehicleCard;
             // Установка вьюх для карточки транспортного средства
             SelectedVehicle = _carsConverter.ToViewModel(selecteVehicleEx);
         }

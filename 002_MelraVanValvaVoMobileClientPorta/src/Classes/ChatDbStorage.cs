@@ -53,8 +53,10 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
 		{
 			using (var connection = GetConnection())
 			{
+				// A message queued here is not yet on the server, so its local time does not mark
+				// what was received.
 				return connection.Table<ChatMessageModel>()
-					.Where(c => c.ChatId == chatId)
+					.Where(c => c.ChatId == chatId && !c.WillBeCreated)
 					.OrderByDescending(m => m.CreatedAt)
 					.FirstOrDefault()?.CreatedAt;
 			}
@@ -89,8 +91,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
 		{
 			using (var connection = GetConnection())
 			{
-				// Returns queued messages from every chat: chatId is never applied in the filter.
-				return connection.Table<ChatMessageModel>().Where(m => m.WillBeCreated || m.WillBeRead).ToList();
+				return connection.Table<ChatMessageModel>().Where(m => m.ChatId == chatId && (m.WillBeCreated || m.WillBeRead)).ToList();
 			}
 		}
 

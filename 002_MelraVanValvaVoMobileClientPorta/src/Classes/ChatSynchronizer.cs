@@ -23,6 +23,8 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
         private MvxSubscriptionToken _newChatMessageSubscription;
         private MvxSubscriptionToken _newSpecificChatMessageSubscription;
         private MvxSubscriptionToken _allSpecificChatMessageHasBeenReadSubscription;
+        private readonly MvxSubscriptionToken _chatMessageWillBeCreatedSubscription;
+        private readonly MvxSubscriptionToken _chatMessagesWillBeReadSubscription;
         private readonly NbTimer _syncChatsTimer;
         private readonly NbTimer _syncChatTimer;
         public TimeSpan SyncInterval = TimeSpan.FromSeconds(10);
@@ -40,8 +42,8 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
             _sendMessageSlim = new SemaphoreSlim(1, 1);
             _sendMessageAsReadSlim = new SemaphoreSlim(1, 1);
             _receiveMessagesSlim = new SemaphoreSlim(1, 1);
-            messenger.Subscribe<ChatMessageWillBeCreatedMessage>(OnChatMessageWillBeCreatedMessage);
-            messenger.Subscribe<ChatMessagesWillBeReadMessage>(OnChatMessagesWillBeReadMessage);
+            _chatMessageWillBeCreatedSubscription = messenger.Subscribe<ChatMessageWillBeCreatedMessage>(OnChatMessageWillBeCreatedMessage);
+            _chatMessagesWillBeReadSubscription = messenger.Subscribe<ChatMessagesWillBeReadMessage>(OnChatMessagesWillBeReadMessage);
         }
 
         private async void OnChatMessageWillBeCreatedMessage(ChatMessageWillBeCreatedMessage message)

@@ -66,6 +66,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
                 if (!loginResult.IsSuccess)
                 {
                     _log.Info(this, $"Login failed due: {loginResult}");
+                    await _client.DisconnectAsync().ConfigureAwait(false);
                     return;
                 }
 
@@ -98,6 +99,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
             catch (Exception e)
             {
                 _innerThreadException = e.Message;
+                await _client.DisconnectAsync().ConfigureAwait(false);
             }
         }
 
@@ -124,6 +126,11 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
 	            }
 	            else
 	            {
+		            // Closing the connection cancels the send; it is awaited, and its late error
+		            // dropped, so the semaphore is released only once it has ended.
+		            await _client.DisconnectAsync().ConfigureAwait(false);
+		            await task.ConfigureAwait(false);
+		            _innerThreadException = string.Empty;
 					throw new Exception("Sending data task was canceled by timeout 30 seconds");
 				}
 			}

@@ -10,11 +10,12 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
         private TcpClient _tcpClient;
 
         /// <summary>
-        /// Reconnecting drops any open connection first, so only one socket is held at a time.
+        /// Reconnecting closes the previous client first, connected or not, so only one socket is
+        /// held at a time.
         /// </summary>
         public async Task ConnectAsync(string host, int port)
         {
-            if (_tcpClient != null && _tcpClient.Connected)
+            if (_tcpClient != null)
             {
                 await DisconnectAsync();
             }

@@ -124,8 +124,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
         }
 
         /// <summary>
-        /// Header row first; in the header TimeEnd carries the start caption and TimeStart the stop
-        /// caption, while data rows take TimeStart from DateStart.
+        /// Header row first; TimeStart carries the start caption and takes DateStart in the data rows.
         /// </summary>
         private List<DigitalSensorsViewModel> ToDigitalSensorViewModels(IEnumerable<DigitalSensorData> digitalSensor)
         {
@@ -139,8 +138,8 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
                          Mileage = "Расстояние",
                          PlaceOFF = "Место остановки",
                          PlaceON = "Место старта",
-                         TimeEnd = "Время старта",
-                         TimeStart = "Время остановки"
+                         TimeEnd = "Время остановки",
+                         TimeStart = "Время старта"
                      },
                }.Concat(digitalSensor.Select(c => new DigitalSensorsViewModel()
                {

@@ -13,7 +13,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
     public class VehicleReportHtmlRenderer : IVehicleReportHtmlRenderer
     {
         //language=CSS
-        private const string TableCssStyle = ".tabs,<style>.tab label{position:relative}.content,.tabs{background:#fff}.tabs{min-height:200px;clear:both;white-space:nowrap;overflow-x:auto;overflow-y:hidden;width:100%}.tab{display:inline-block}.tab label{padding:10px;border-bottom:1px solid #ccc;margin-left:-1px;left:1px;-webkit-transition:background-color .17s linear}[type=radio]:checked~label{background:#fff;border-bottom:3px solid red;z-index:2}.content{position:absolute;top:40px}.tab [type=radio]{display:none}table{border-collapse:collapse}.active{z-index:1;opacity:1}table,td,th{border:1px solid #bbb}";
+        private const string TableCssStyle = ".tabs,.tab label{position:relative}.content,.tabs{background:#fff}.tabs{min-height:200px;clear:both;white-space:nowrap;overflow-x:auto;overflow-y:hidden;width:100%}.tab{display:inline-block}.tab label{padding:10px;border-bottom:1px solid #ccc;margin-left:-1px;left:1px;-webkit-transition:background-color .17s linear}[type=radio]:checked~label{background:#fff;border-bottom:3px solid red;z-index:2}.content{position:absolute;top:40px}.tab [type=radio]{display:none}table{border-collapse:collapse}.active{z-index:1;opacity:1}table,td,th{border:1px solid #bbb}";
 
         //language=CSS
         private const string ContentCssStyle = ".content{overflow:auto; width:96%;}";

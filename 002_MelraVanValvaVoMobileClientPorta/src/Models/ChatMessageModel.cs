@@ -71,11 +71,11 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Models
         }
 
         /// <summary>
-        /// The cast throws InvalidCastException when obj is another type; null gives false.
+        /// Another type or null gives false.
         /// </summary>
         public override bool Equals(object obj)
         {
-            return Equals((ChatMessageModel)obj);
+            return Equals(obj as ChatMessageModel);
         }
 
         /// <summary>

@@ -57,8 +57,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Models
 
         public override bool Equals(object obj)
         {
-            // The cast throws InvalidCastException when obj is another type; null gives false.
-            return Equals((ChatModel)obj);
+            return Equals(obj as ChatModel);
         }
 
         public override int GetHashCode()

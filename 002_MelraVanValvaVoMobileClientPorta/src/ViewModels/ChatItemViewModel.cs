@@ -50,8 +50,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
         }
 
         /// <summary>
-        /// Computed from LastMessage and never raised on its own; bindings to it do not refresh
-        /// when LastMessage changes.
+        /// Computed from LastMessage; the LastMessage setter raises its change too.
         /// </summary>
         public bool HasMessages => LastMessage != null;
 
@@ -62,6 +61,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
             {
                 _lastMessage = value;
                 RaisePropertyChanged(() => LastMessage);
+                RaisePropertyChanged(() => HasMessages);
             }
         }
 

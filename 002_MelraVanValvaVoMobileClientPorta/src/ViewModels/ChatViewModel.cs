@@ -104,6 +104,12 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
 
 	    private MvxSubscriptionToken _chatUpdatedSubscription;
 
+	    /// <summary>
+	    /// Counts up on every Resume and Pause, so a Resume whose chat id resolves after a later
+	    /// Pause starts nothing.
+	    /// </summary>
+	    private int _activation;
+
 	    public ChatViewModel(IChatSynchronizer chatSynchronizer,
 		    IChatConverter chatConverter, ILog log,
 		    INbUserInteraction userInteraction, IMvxMessenger messenger, IBillingSettings billingSettings, IChatDbStorage dbStorage, IUserCredentials userCredentials, IKeyValueStorage keyValueStorage, ICarsContainer carsContainer, IYandexMetrica yandexMetrica, IVersionService versionService, IWialonEndPoint wialonEndPoint, IPermissions permissions) : base(permissions, log, messenger, userInteraction, yandexMetrica, versionService, wialonEndPoint)
@@ -126,8 +132,8 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
 	    }
 
 	    /// <summary>
-	    /// Places a message next to the existing one closest in CreatedAt. If that neighbour is the
-	    /// last item, or the list is empty, it is appended.
+	    /// Places a message next to the existing one closest in CreatedAt: before it when the
+	    /// neighbour is later, after it when it is earlier. If the list is empty, it is appended.
 	    /// </summary>
 	    private void InsertMessage(ChatMessageViewModel message)
 	    {
@@ -135,16 +141,16 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
 					.Select((m, i) => new MessageTimeDiff(i, m, message))
 					.OrderBy(m => m.TimeAbs)
 					.FirstOrDefault();
-		    if (messageAfter == null || messageAfter.Position >= Messages.Count - 1)
+		    if (messageAfter == null)
 		    {
 				Messages.Add(message);
 				return;
 		    }
 
 		    // TimeSign is +1 when the neighbour is later than the new message. Example: neighbour
-		    // at index 3, 2 s later, gives index 4. Math.Max keeps the index from going below
-		    // zero.
-		    var indexToInsert = Math.Max(0, messageAfter.Position + messageAfter.TimeSign);
+		    // at index 3, 2 s later, gives index 3; 2 s earlier gives index 4, which appends after
+		    // a last neighbour.
+		    var indexToInsert = messageAfter.TimeSign < 0 ? messageAfter.Position + 1 : messageAfter.Position;
 
 			Messages.Insert(indexToInsert, message);
 	    }
@@ -269,9 +275,11 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
 		    try
 		    {
 			    YandexMetrica.ReportEvent("Пользователь на экране Чат");
+			    var activation = ++_activation;
 				var chatId = await ChatIdAsync.Task.ConfigureAwait(false);
-				// Guid.Empty means the driver has no chat, so no subscription or sync is started.
-				if (chatId != Guid.Empty)
+				// Guid.Empty means the driver has no chat, and a changed activation means the screen
+				// was paused meanwhile; in both cases no subscription or sync is started.
+				if (chatId != Guid.Empty && activation == _activation)
 				{
 				    _chatUpdatedSubscription = Messenger.SubscribeOnMainThread<ChatUpdatedMessage>((m) => OnChatUpdated(m,chatId));
 					 _chatSynchronizer.StartSynchronizeChat(chatId);
@@ -288,6 +296,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
 		{
 			try
 			{
+				_activation++;
 				// Without a subscription the sync was never started either, so there is nothing to
 				// stop.
 				if (_chatUpdatedSubscription == null) return;

@@ -43,6 +43,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
         private readonly IRouteProvider _routeProvider;
         private readonly IDeviceInfo _deviceInfo;
         private IDisposable _newRouteNotificationSubscription;
+        private bool _isFinishing;
 
         public Guid RouteId
         {
@@ -238,11 +239,18 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
 
         /// <summary>
         /// Every location change checks for arrival at the end point; async void, so an exception
-        /// in the finish call is not caught here.
+        /// in the finish call is handled here.
         /// </summary>
         private async void OnCurrentLocationChanged(object sender, PropertyChangedEventArgs propertyChangedEventArgs)
         {
-            await TryFinishAsync();
+            try
+            {
+                await TryFinishAsync();
+            }
+            catch (Exception ex)
+            {
+                HandleError(this, ex);
+            }
         }
 
         /// <summary>
@@ -317,15 +325,25 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
         }
 
         /// <summary>
-        /// Succeeds only on an active route with a known position. Example: with BufferRadius 100,
-        /// a distance of 100 or less finishes the route. EndPoint must be set once Status is
-        /// OnRoute.
+        /// Succeeds only on an active route with a known position and no finish already awaited.
+        /// Example: with BufferRadius 100, a distance of 100 or less finishes the route. EndPoint
+        /// must be set once Status is OnRoute.
         /// </summary>
         private async Task<bool> TryFinishAsync()
         {
-            if (Status == CarOnRouteStatuses.OnRoute && _locationWatcher.CurrentLocation != null && EndPoint.Location - _locationWatcher.CurrentLocation <= BufferRadius)
+            if (!_isFinishing && Status == CarOnRouteStatuses.OnRoute && _locationWatcher.CurrentLocation != null && EndPoint.Location - _locationWatcher.CurrentLocation <= BufferRadius)
             {
-                await FinishAsync();
+                // Location updates that arrive while the server call is awaited send no second
+                // finish; a failed call lets a later update try again.
+                _isFinishing = true;
+                try
+                {
+                    await FinishAsync();
+                }
+                finally
+                {
+                    _isFinishing = false;
+                }
                 return true;
             }
             return false;
@@ -333,10 +351,11 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
 
         private async Task FinishAsync()
         {
-            // The alert and the clear message follow only a successful server finish; otherwise
-            // the route stays in its current state.
+            // The status, the alert and the clear message follow only a successful server finish;
+            // otherwise the route stays in its current state.
             if (await _routeProvider.FinishRoute(RouteId))
             {
+                Status = CarOnRouteStatuses.CompleteRoute;
                 _userInteraction.Alert("Маршрут " + Name + " пройден (MRVM1)");
                 Messenger.Publish(new ClearMyRouteMessage(this));
             }

@@ -320,11 +320,18 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
         }
 
         /// <summary>
-        /// async void: an exception from the refresh is not caught here.
+        /// async void: an exception from the refresh is handled here.
         /// </summary>
         private async void OnNewSettingsNotificationMessage(NewSettingsAppliedMessage message)
         {
-            await RefreshSettingsAsync().ConfigureAwait(true);
+            try
+            {
+                await RefreshSettingsAsync().ConfigureAwait(true);
+            }
+            catch (Exception e)
+            {
+                HandleError(this, e);
+            }
         }
         public async Task TryRefreshSettingsAsync()
         {

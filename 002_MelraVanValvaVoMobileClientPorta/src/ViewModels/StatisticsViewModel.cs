@@ -55,6 +55,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
         private readonly INbDataDbStorage _nbDataDbStorage;
         private readonly IConnectivity _connectivity;
         private readonly IEmailSender _emailSender;
+        private readonly MvxSubscriptionToken _dataUpdatedSubscription;
 
         public StatisticsViewModel(ILog log,
                                    IGpsStatus gpsStatus,
@@ -81,13 +82,13 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
             BillingSettings = billingSettings;
             GpsStatus = gpsStatus;
             // Subscriptions to the event and the messenger are never removed. The messenger token
-            // is discarded, so with MvvmCross's default weak subscription this handler may stop
-            // firing once it is collected.
+            // is kept in a field, because MvvmCross's default weak subscription lives only as
+            // long as its token.
             connectivity.ConnectivityChanged += OnConnectivityChanged;
 
             // Called from whatever thread publishes the message. Refresh raises property changes
             // from that thread.
-            messenger.Subscribe<DataUpdatedMessage>(m => { Refresh(); });
+            _dataUpdatedSubscription = messenger.Subscribe<DataUpdatedMessage>(m => { Refresh(); });
         }
 
         private void OnConnectivityChanged(object sender, ConnectivityChangedEventArgs e)

@@ -63,8 +63,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
 					break;
 			}
 			// Writes the pair back to storage so the dismissal is kept; indexes other than 0 and 1
-			// change nothing before this.
-			HasInstructions = new[] { HasInstruction0, HasInstruction1 };
+			// change nothing before this. The second value is the stored one, not HasInstruction1,
+			// which reads false while the first instruction is pending.
+			HasInstructions = new[] { HasInstruction0, HasInstructions[1] };
 		}
 
 		#endregion

@@ -299,6 +299,10 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
         private readonly ICarsContainer _carsContainer;
         private readonly IVehicleReportHtmlRenderer _renderer;
         private readonly IVehicleReportConverter _reportConverter;
+        /// <summary>
+        /// The vehicle the last built report belongs to; null until a report is built.
+        /// </summary>
+        private VehicleViewModel _reportVehicle;
 
         /// <summary>
         /// Read live from the container, so it changes when another screen selects a different
@@ -349,10 +353,13 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
                     UserInteraction.Alert("Для выбранного ТС отчет не найден (VRVM1)");
                     return;
                 }
-                var pin = _carsContainer.SelectedVehicle?.Pin;
-                // Called with the From and To in effect when Refresh starts; the fuel request
-                // later reads them again.
-                DetailReport report = await _carReportProvider.GetDetailReportAsync(pin, From, To);
+                var vehicle = _carsContainer.SelectedVehicle;
+                var pin = vehicle?.Pin;
+                // Both requests use the From and To in effect when Refresh starts, so the fuel
+                // charts cover the period of the detail report even if the dates change meanwhile.
+                var from = From;
+                var to = To;
+                DetailReport report = await _carReportProvider.GetDetailReportAsync(pin, from, to);
                 if (report == null)
                 {
                     throw new NullVehicleReportException();
@@ -365,7 +372,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
                 SetAnalogSensorsCharts(report, ref charts);
 
                 // Set Fuel charts
-                var fuelReport = await _carReportProvider.GetFuelReportAsync(pin, From, To);
+                var fuelReport = await _carReportProvider.GetFuelReportAsync(pin, from, to);
                 // A null fuel report adds no charts, and the rest of the report is still built.
                 SetFuelCharts(fuelReport, ref charts);
 
@@ -379,6 +386,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
                 // the lists the converter sets on this instance.
                 _reportConverter.FillViewModel(this, report);
                 HtmlReport = _renderer.RenderAsHtml(this);
+                _reportVehicle = vehicle;
                 DrawReport();
             }
             catch (NullVehicleReportException ex)
@@ -498,8 +506,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
 
         public void DrawReport()
         {
-            // Only the map data is sent; the subscribers to DrawReportMessage do the drawing.
-            Messenger.Publish(new DrawReportMessage(this, Charges, DisCharges, Parking, TrackPoints, SelectedVehicle));
+            // Only the map data is sent; the subscribers to DrawReportMessage do the drawing. The
+            // vehicle is the one the report was built for, or the selected one before any report.
+            Messenger.Publish(new DrawReportMessage(this, Charges, DisCharges, Parking, TrackPoints, _reportVehicle ?? SelectedVehicle));
         }
 
     }

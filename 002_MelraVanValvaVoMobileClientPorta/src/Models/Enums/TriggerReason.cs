@@ -11,7 +11,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Models.Enums
 		/// <summary>
 		/// Причин нет.
 		/// </summary>
-		None = 0b_0000_0001,
+		None = 0b_0000_0000,
 
 		/// <summary>
 		/// Положение транспортного средства изменилось.
