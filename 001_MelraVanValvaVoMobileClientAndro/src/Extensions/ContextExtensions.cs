@@ -63,12 +63,8 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Extensions
             // Schedule alarm.
             if (Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
-                // Request code 0 and the same intent give the same pending intent that
-                // StopServiceWithAlarm builds, so Cancel can match it. From Oreo a service is
-                // started from the background only as a foreground service.
-                var pendingIntent = Build.VERSION.SdkInt >= BuildVersionCodes.O
-                    ? PendingIntent.GetForegroundService(context, 0, new Intent(context, typeof(TService)), 0)
-                    : PendingIntent.GetService(context, 0, new Intent(context, typeof(TService)), 0);
+                // The same pending intent that StopServiceWithAlarm builds, so Cancel can match it.
+                var pendingIntent = AlarmIntent<TService>(context);
                 var alarmManager = (AlarmManager)context.GetSystemService(Context.AlarmService);
 
                 // Elapsed time since boot, first trigger at 0, repeating about every 10000 ms;
@@ -93,12 +89,22 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Extensions
             // Stop alarm.
             if (Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
-                var pendingIntent = Build.VERSION.SdkInt >= BuildVersionCodes.O
-                    ? PendingIntent.GetForegroundService(context, 0, new Intent(context, typeof(TService)), 0)
-                    : PendingIntent.GetService(context, 0, new Intent(context, typeof(TService)), 0);
+                var pendingIntent = AlarmIntent<TService>(context);
                 var alarmManager = (AlarmManager)context.GetSystemService(Context.AlarmService);
                 alarmManager.Cancel(pendingIntent);
             }
+        }
+
+        /// <summary>
+        /// Request code 0 and the same intent, so start and stop get the same pending intent. From
+        /// Oreo a service is started from the background only as a foreground service.
+        /// </summary>
+        private static PendingIntent AlarmIntent<TService>(Context context)
+            where TService : Service
+        {
+            return Build.VERSION.SdkInt >= BuildVersionCodes.O
+                ? PendingIntent.GetForegroundService(context, 0, new Intent(context, typeof(TService)), 0)
+                : PendingIntent.GetService(context, 0, new Intent(context, typeof(TService)), 0);
         }
     }
 }
