@@ -1146,7 +1146,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ChatService {
             if ((endpointConfiguration == EndpointConfiguration.BasicHttpBinding_IChatService)) {
                 System.ServiceModel.BasicHttpBinding result = new System.ServiceModel.BasicHttpBinding();
                 result.MaxBufferSize = int.MaxValue;
-                result.MaxReceivedMessageSize = 2147483647;
+                result.MaxReceivedMessageSize = int.MaxValue;
                 return result;
             }
             throw new System.InvalidOperationException(string.Format("Could not find endpoint with name \'{0}\'.", endpointConfiguration));
