@@ -17,13 +17,13 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Extensions
         /// </summary>
         public static void MoveWithDefault<T>(this IKeyValueStorage keyValueStorage, string fromKey, T defaultValue, string toKey)
         {
-            var o1 = keyValueStorage.Get<T>(fromKey);
-            if (Equals(o1, default(T)))
+            var value = keyValueStorage.Get<T>(fromKey);
+            if (Equals(value, default(T)))
             {
-                o1 = defaultValue;
+                value = defaultValue;
             }
 
-            keyValueStorage.Set(toKey, o1);
+            keyValueStorage.Set(toKey, value);
             keyValueStorage.Remove(fromKey);
         }
 
@@ -33,10 +33,10 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Extensions
         /// </summary>
         public static void Copy<T>(this IKeyValueStorage keyValueStorage, string fromKey, string toKey)
         {
-            var o1 = keyValueStorage.Get<T>(fromKey);
-            if (!Equals(o1, default(T)))
+            var value = keyValueStorage.Get<T>(fromKey);
+            if (!Equals(value, default(T)))
             {
-                keyValueStorage.Set(toKey, o1);
+                keyValueStorage.Set(toKey, value);
             }
         }
 
