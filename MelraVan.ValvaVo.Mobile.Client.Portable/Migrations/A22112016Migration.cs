@@ -25,9 +25,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Migrations
                 {
                     // The role was stored as a JSON string and is re-stored as the typed UserRole
                     // enum; if parsing fails, the error is logged and the old value is kept.
-                    var o1 = KeyValueStorage.Get<string>("UserCredentials.Role");
-                    var o2 = JsonConvert.DeserializeObject<UserRole>(o1);
-                    KeyValueStorage.Set("UserCredentials.Role", o2);
+                    var roleJson = KeyValueStorage.Get<string>("UserCredentials.Role");
+                    var role = JsonConvert.DeserializeObject<UserRole>(roleJson);
+                    KeyValueStorage.Set("UserCredentials.Role", role);
                 }
                 catch (Exception e)
                 {
@@ -41,9 +41,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Migrations
             try
             {
                 // This reverses Apply by turning the typed role back into a JSON string.
-                var o1 = KeyValueStorage.Get<UserRole>("UserCredentials.Role");
-                var o2 = JsonConvert.SerializeObject(o1);
-                KeyValueStorage.Set("UserCredentials.Role", o2);
+                var role = KeyValueStorage.Get<UserRole>("UserCredentials.Role");
+                var roleJson = JsonConvert.SerializeObject(role);
+                KeyValueStorage.Set("UserCredentials.Role", roleJson);
             }
             catch (Exception e)
             {
