@@ -114,7 +114,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Extensions
 
         internal static void AppendReportTableCell<T>(this StringBuilder htmlBuilder, IEnumerable<T> objs, string attributes = null)
         {
-            htmlBuilder.AppendTableCell(h1 => h1.AppendTable(h2 => h2.AppendObjects(objs), attributes));
+            htmlBuilder.AppendTableCell(cell => cell.AppendTable(table => table.AppendObjects(objs), attributes));
         }
 
         internal static void AppendTab(this StringBuilder htmlBuilder, string header, int index, string attributes = null)
@@ -144,7 +144,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Extensions
 
         internal static void AppendReportTabContent<T>(this StringBuilder htmlBuilder, IEnumerable<T> objs, int index)
         {
-            htmlBuilder.AppendTabContent(h1 => h1.AppendTable(h2 => h2.AppendObjects(objs)), index);
+            htmlBuilder.AppendTabContent(content => content.AppendTable(table => table.AppendObjects(objs)), index);
         }
     }
 }
