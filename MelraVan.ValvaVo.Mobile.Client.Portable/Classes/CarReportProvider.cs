@@ -24,7 +24,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
         }
 
         /// <inheritdoc />
-        public Task<DriveReport> GetDriveReporttAsync(Guid groupId, Guid carId, DateTime from, DateTime to)
+        public Task<DriveReport> GetDriveReportAsync(Guid groupId, Guid carId, DateTime from, DateTime to)
         {
             return _serviceClientContainer.ExecuteWithUserCredentialsAsync<DriveReport, GetDriveReportCompletedEventArgs>(
                 "GetDriveReport", UserCredentialsMethodPosition.LastArguments, new object[] { groupId, carId, from, to });

@@ -10,7 +10,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Interfaces
     {
         Task<MelraVanWebService.DetailReport> GetDetailReportAsync(string pin, DateTime from, DateTime to);
 
-        Task<MelraVanWebService.DriveReport> GetDriveReporttAsync(Guid groupId, Guid carId, DateTime from, DateTime to);
+        Task<MelraVanWebService.DriveReport> GetDriveReportAsync(Guid groupId, Guid carId, DateTime from, DateTime to);
 
         Task<MelraVanWebService.FuelReport> GetFuelReportAsync(string pin, DateTime from, DateTime to);
     }
