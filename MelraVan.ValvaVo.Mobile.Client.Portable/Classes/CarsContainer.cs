@@ -238,9 +238,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
 
             var selectedVehicle = SelectedVehicle;
             // Получение и анализ транспортного средства
-            var selecteVehicleEx = await _carProvider.GetCarById(selectedVehicle.Id).ConfigureAwait(true);
+            var selectedCar = await _carProvider.GetCarById(selectedVehicle.Id).ConfigureAwait(true);
             // Получение карточки транспортного средства
-            var selectedVehicleCard = await _vehicleCardConverter.ToVehicleCard(selecteVehicleEx);
+            var selectedVehicleCard = await _vehicleCardConverter.ToVehicleCard(selectedCar);
             // A vehicle the user selected while this refresh waited is kept; the next tick
             // refreshes it.
             if (SelectedVehicle != selectedVehicle)
@@ -248,7 +248,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
 
             SelectedVehicleCard = selectedVehicleCard;
             // Установка вьюх для карточки транспортного средства
-            SelectedVehicle = _carsConverter.ToViewModel(selecteVehicleEx);
+            SelectedVehicle = _carsConverter.ToViewModel(selectedCar);
         }
 
         public void StopRefreshingSelectedVehicle()
