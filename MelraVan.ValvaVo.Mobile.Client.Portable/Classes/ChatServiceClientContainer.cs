@@ -14,8 +14,8 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
         public override ChatServiceClient CreateClient()
         {
             var uri = new UriBuilder("http", Host, -1, "chat/chatservice.svc").Uri;
-            var myBinding = new BasicHttpBinding { ReceiveTimeout = ReceiveTimeout, SendTimeout = SendTimeout };
-            return new ChatServiceClient(myBinding, new EndpointAddress(uri));
+            var binding = new BasicHttpBinding { ReceiveTimeout = ReceiveTimeout, SendTimeout = SendTimeout };
+            return new ChatServiceClient(binding, new EndpointAddress(uri));
         }
     }
 }
