@@ -40,10 +40,10 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
 
             // A single read of at most 512 bytes is taken as the whole reply; longer or split
             // replies are cut at whatever arrived.
-            var readedBytes = new byte[512];
+            var receivedBytes = new byte[512];
 
-            var length = _tcpClient.GetStream().Read(readedBytes, 0, readedBytes.Length);
-            var response = Encoding.UTF8.GetString(readedBytes, 0, length)
+            var length = _tcpClient.GetStream().Read(receivedBytes, 0, receivedBytes.Length);
+            var response = Encoding.UTF8.GetString(receivedBytes, 0, length)
                 .Replace("\n", "")
                 .Replace("\r", "");
 
