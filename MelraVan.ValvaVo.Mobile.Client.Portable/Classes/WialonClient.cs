@@ -40,8 +40,8 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
         /// </summary>
         public async Task<NbLoginResponse> LoginAsync(string deviceId)
         {
-            var buffer=_credentialsSerializer.SerializeRequest(deviceId);
-            var response = await _tcpMessageClient.SendAsync(buffer);
+            var request=_credentialsSerializer.SerializeRequest(deviceId);
+            var response = await _tcpMessageClient.SendAsync(request);
             return _credentialsSerializer.DeserializeResponse(response);
         }
 
@@ -51,8 +51,8 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
         /// </summary>
         public async Task<NbDataResponse> SendDataAsync(NbData data)
         {
-           var buffer = _nbDataSerializer.SerializeRequest(data);
-           var response = await _tcpMessageClient.SendAsync(buffer);
+           var request = _nbDataSerializer.SerializeRequest(data);
+           var response = await _tcpMessageClient.SendAsync(request);
            return _nbDataSerializer.DeserializeResponse(response);
         }
     }
