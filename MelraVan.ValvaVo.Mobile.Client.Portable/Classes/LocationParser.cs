@@ -19,14 +19,14 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
         {
             if (string.IsNullOrEmpty(location)) return null;
 
-            var array = location.Split(' ');
-            if (array.Length != 2) return null;
+            var parts = location.Split(' ');
+            if (parts.Length != 2) return null;
             double latitude;
-            bool latitudeResult = double.TryParse(array[0], NumberStyles.Number, CultureInfo.InvariantCulture, out latitude);
+            bool latitudeResult = double.TryParse(parts[0], NumberStyles.Number, CultureInfo.InvariantCulture, out latitude);
             if (!latitudeResult) return null;
 
             double longitude;
-            bool longitudeResult = double.TryParse(array[1], NumberStyles.Number, CultureInfo.InvariantCulture, out longitude);
+            bool longitudeResult = double.TryParse(parts[1], NumberStyles.Number, CultureInfo.InvariantCulture, out longitude);
             if (!longitudeResult) return null;
 
             return new NbCoordinates(latitude, longitude);
