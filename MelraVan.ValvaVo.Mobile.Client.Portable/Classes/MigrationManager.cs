@@ -44,14 +44,14 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
             assembly = assembly ?? typeof(MigrationManager).GetTypeInfo().Assembly;
             // Every matching type is constructed before any runs, so constructor failures stop the
             // whole pass.
-            var types = assembly
+            var migrations = assembly
                 .GetTypes()
                 .Inherits<IMigration>()
                 .Where(m => m != typeof(IMigration))
                 .Select(Mvx.IocConstruct)
                 .Cast<IMigration>()
                 .OrderBy(GetDate);
-            foreach (var migration in types)
+            foreach (var migration in migrations)
             {
                 var name = migration.GetType().Name ?? "";
                 // The stored key is the type name, so renaming a migration type makes it run
