@@ -19,9 +19,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
         /// <summary>
         /// Keeps the newest Limit lines; older ones are dropped.
         /// </summary>
-        public void Enqueue(string obj)
+        public void Enqueue(string line)
         {
-            _logQueue.Enqueue(obj);
+            _logQueue.Enqueue(line);
             while (_logQueue.Count > Limit && _logQueue.TryDequeue(out _))
             {
             }
