@@ -20,7 +20,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
             return $"{{{nameof(DataCountPerSending)}: {DataCountPerSending}}}";
         }
 
-        private string _innerThreadException;
+        private string _sendErrorMessage;
         private readonly IWialonClient _client;
         private readonly IDeviceInfo _deviceInfo;
         private readonly IKeyValueStorage _keyValueStorage;
@@ -50,7 +50,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
 
         /// <summary>
         /// Errors are not thrown to the caller. Instead their message is left in
-        /// _innerThreadException, which SendNextDataBatchAsync reads and clears.
+        /// _sendErrorMessage, which SendNextDataBatchAsync reads and clears.
         /// </summary>
         private async Task SendDataBatchAsync(IEnumerable<NbData> dataBatch)
         {
@@ -98,7 +98,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
             }
             catch (Exception e)
             {
-                _innerThreadException = e.Message;
+                _sendErrorMessage = e.Message;
                 await _client.DisconnectAsync().ConfigureAwait(false);
             }
         }
@@ -117,11 +117,11 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
 	            // The send gets 30000 ms. If the delay wins, the caller gets a timeout exception.
 	            if (await Task.WhenAny(task, Task.Delay(30000)).ConfigureAwait(false) == task)
 	            {
-		            if (!string.IsNullOrEmpty(_innerThreadException))
+		            if (!string.IsNullOrEmpty(_sendErrorMessage))
 					{
-						var innerThreadException = _innerThreadException;
-						_innerThreadException = string.Empty;
-						throw new Exception($"Sending data task was completed with error: {innerThreadException}");
+						var sendErrorMessage = _sendErrorMessage;
+						_sendErrorMessage = string.Empty;
+						throw new Exception($"Sending data task was completed with error: {sendErrorMessage}");
 		            }
 	            }
 	            else
@@ -130,7 +130,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
 		            // dropped, so the semaphore is released only once it has ended.
 		            await _client.DisconnectAsync().ConfigureAwait(false);
 		            await task.ConfigureAwait(false);
-		            _innerThreadException = string.Empty;
+		            _sendErrorMessage = string.Empty;
 					throw new Exception("Sending data task was canceled by timeout 30 seconds");
 				}
 			}
