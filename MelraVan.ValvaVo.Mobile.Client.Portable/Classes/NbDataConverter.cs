@@ -27,7 +27,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
         /// </summary>
         public NbData ToNbData(NbData baseData, Position position)
         {
-            var result = new NbData(baseData)
+            return new NbData(baseData)
             {
                 Coordinates = _coordinatesConverter.ToCoordinates(position),
                 Speed = (int?)_speedConverter.ConvertSpeedToKmpH(position.Speed),
@@ -37,7 +37,6 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
                 Altitude = (int)position.Altitude,
                 GpsStatus = true
             };
-            return result;
         }
 
         public NbData ToNbDataFromNow(NbData baseData)
@@ -51,11 +50,10 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
         /// </summary>
         public NbData ToNbData(NbData baseData, DateTimeOffset newTimeStamp)
         {
-            var result = new NbData(baseData)
+            return new NbData(baseData)
             {
                 Timestamp = newTimeStamp
             };
-            return result;
         }
 
         /// <summary>
@@ -64,12 +62,11 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
         /// </summary>
         public NbData ToNbData(NbData baseData, BatteryChangedEventArgs e)
         {
-            var result = new NbData(baseData)
+            return new NbData(baseData)
             {
                 Battery = e.RemainingChargePercent,
                 Power = e.PowerSource != PowerSource.Battery
             };
-            return result;
         }
     }
 }
