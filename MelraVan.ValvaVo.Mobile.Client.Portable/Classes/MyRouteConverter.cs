@@ -51,8 +51,8 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
                 ExpectedArrivalDate = routePoint.PlanArrivalTime,
                 Location = new NbCoordinates
                 {
-                    Latitude = (double?)routePoint.Lat,
-                    Longitude = (double?)routePoint.Lon,
+                    Latitude = routePoint.Lat,
+                    Longitude = routePoint.Lon,
                 },
                 ControlParameters = routePoint.SensorConditions != null ? string.Join(", ", routePoint.SensorConditions.Select(ToControlParameter)) : null,
                 Comment = routePoint.Comment
@@ -73,8 +73,8 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
             {
                 Location = new NbCoordinates
                 {
-                    Latitude = (double?)routePoint.Lat,
-                    Longitude = (double?)routePoint.Lon,
+                    Latitude = routePoint.Lat,
+                    Longitude = routePoint.Lon,
                 },
             };
         }
