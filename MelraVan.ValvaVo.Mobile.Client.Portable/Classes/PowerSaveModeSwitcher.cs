@@ -79,8 +79,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
         {
             if (IsAutoPowerSaveModeEnabled)
             {
-                var usePowerSaveMode = powerSource == PowerSource.Battery;
-                UsePowerSaveMode = usePowerSaveMode;
+                UsePowerSaveMode = powerSource == PowerSource.Battery;
             }
         }
 
