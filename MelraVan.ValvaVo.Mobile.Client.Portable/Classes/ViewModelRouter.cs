@@ -85,8 +85,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
                 }
                 // Throws for roles other than driver and dispatcher, after navigation has already
                 // happened.
-                var reportEvent = GetLoginEventNameForUserRole(); 
-                YandexMetrica.Implementation.ReportEvent(reportEvent);
+                YandexMetrica.Implementation.ReportEvent(GetLoginEventNameForUserRole());
                 
             }
         }
