@@ -26,7 +26,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
         public const int NormalModeInterval = 3000;
         public const int PowerSaveModeRequestTimeout = 180000;
         public const int FirstLocationRequestTimeout = 10000;
-        public const int SingleLocationRequestAccurracy = 50;
+        public const int SingleLocationRequestAccuracy = 50;
 
         public NbLocationWatcher(ITimerFactory timerFactory,
                                  ILog log,
@@ -108,7 +108,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.Classes
         {
             try
             {
-                _geolocator.DesiredAccuracy = SingleLocationRequestAccurracy;
+                _geolocator.DesiredAccuracy = SingleLocationRequestAccuracy;
 
                 var position = await _geolocator.GetPositionAsync(TimeSpan.FromMilliseconds(timeout),
                         includeHeading: false)
