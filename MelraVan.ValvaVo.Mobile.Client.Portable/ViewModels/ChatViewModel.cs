@@ -137,11 +137,11 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
 	    /// </summary>
 	    private void InsertMessage(ChatMessageViewModel message)
 	    {
-			var messageAfter = Messages
+			var closestMessage = Messages
 					.Select((m, i) => new MessageTimeDiff(i, m, message))
 					.OrderBy(m => m.TimeAbs)
 					.FirstOrDefault();
-		    if (messageAfter == null)
+		    if (closestMessage == null)
 		    {
 				Messages.Add(message);
 				return;
@@ -150,7 +150,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
 		    // TimeSign is +1 when the neighbour is later than the new message. Example: neighbour
 		    // at index 3, 2 s later, gives index 3; 2 s earlier gives index 4, which appends after
 		    // a last neighbour.
-		    var indexToInsert = messageAfter.TimeSign < 0 ? messageAfter.Position + 1 : messageAfter.Position;
+		    var indexToInsert = closestMessage.TimeSign < 0 ? closestMessage.Position + 1 : closestMessage.Position;
 
 			Messages.Insert(indexToInsert, message);
 	    }
