@@ -163,9 +163,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
 				// Positive when left is later than right; equal times give sign 0, so the insert
 				// lands at the neighbour's index.
 				var timeSpan = left.CreatedAt - right.CreatedAt;
-				var dblDiff = timeSpan.TotalMilliseconds;
-				TimeAbs = Math.Abs(dblDiff);
-				TimeSign = Math.Sign(dblDiff);
+				var millisecondsDiff = timeSpan.TotalMilliseconds;
+				TimeAbs = Math.Abs(millisecondsDiff);
+				TimeSign = Math.Sign(millisecondsDiff);
 			}
 
 			public int Position { get; }
