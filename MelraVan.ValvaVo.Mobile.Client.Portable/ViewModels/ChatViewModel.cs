@@ -162,8 +162,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
 				Position = position;
 				// Positive when left is later than right; equal times give sign 0, so the insert
 				// lands at the neighbour's index.
-				var timeSpan = left.CreatedAt - right.CreatedAt;
-				var millisecondsDiff = timeSpan.TotalMilliseconds;
+				var millisecondsDiff = (left.CreatedAt - right.CreatedAt).TotalMilliseconds;
 				TimeAbs = Math.Abs(millisecondsDiff);
 				TimeSign = Math.Sign(millisecondsDiff);
 			}
