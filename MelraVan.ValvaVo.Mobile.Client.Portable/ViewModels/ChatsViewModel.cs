@@ -198,7 +198,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
             OpenMainMenuEvent?.Invoke(null, EventArgs.Empty);
         }
 
-        private async void ShowVehicleChat(ChatItemViewModel obj)
+        private async void ShowVehicleChat(ChatItemViewModel chat)
         {
             try
             {
@@ -209,7 +209,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
                     await _carsContainer.ForceRefreshVehiclesAsync().ConfigureAwait(true);
                 }
                 // If no vehicle has the chat's Id, SelectedVehicle is set to null before navigating.
-                var vehicle = _carsContainer.Vehicles.FirstOrDefault(x => x.Id == obj.Id);
+                var vehicle = _carsContainer.Vehicles.FirstOrDefault(x => x.Id == chat.Id);
                 _carsContainer.SelectedVehicle = vehicle;
                 ShowViewModel<VehicleDetailsViewModel>(new { isChatOpened = true });
             }
