@@ -157,17 +157,17 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
                 }
                 else
                 {
-                    foreach (var model in newChats)
+                    foreach (var chat in newChats)
                     {
                         // Each new chat goes to index 0, so a batch lands at the top in reverse
                         // order. For example, newChats [A, B] on top of [C] gives B, A, C.
-                        OriginalChats.Insert(0, model);
+                        OriginalChats.Insert(0, chat);
                     }
 
-                    foreach (var messageToUpdate in existingChats)
+                    foreach (var chatToUpdate in existingChats)
                     {
-                        var newVersion = chats.FirstOrDefault(m => m.Equals(messageToUpdate));
-                        var currentVersion = OriginalChats.FirstOrDefault(m => m.Equals(messageToUpdate));
+                        var newVersion = chats.FirstOrDefault(m => m.Equals(chatToUpdate));
+                        var currentVersion = OriginalChats.FirstOrDefault(m => m.Equals(chatToUpdate));
 
                         if (currentVersion != null && newVersion != null)
                         {
@@ -177,9 +177,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
                         }
                     }
 
-                    foreach (var model in chatsForRemoving)
+                    foreach (var chat in chatsForRemoving)
                     {
-                        OriginalChats.Remove(model);
+                        OriginalChats.Remove(chat);
                     }
                 }
 
