@@ -450,20 +450,20 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
         {
             try
             {
-                var res = await UserInteraction.NumberInputAsync("Период отправки пакета (сек)", "Введите период отправки пакета (сек)", cancelText: "Отмена", okText: "OK", text: NormalModeInterval.ToString()).ConfigureAwait(true);
-                if (res.Ok)
+                var input = await UserInteraction.NumberInputAsync("Период отправки пакета (сек)", "Введите период отправки пакета (сек)", cancelText: "Отмена", okText: "OK", text: NormalModeInterval.ToString()).ConfigureAwait(true);
+                if (input.Ok)
                 {
-                    if (!int.TryParse(res.Text, out int result))
+                    if (!int.TryParse(input.Text, out int value))
                     {
                         UserInteraction.Alert("Неверное числовое значение. (SVM2)");
                         return;
                     }
-                    if (result < MinNormalModeInterval)
+                    if (value < MinNormalModeInterval)
                     {
                         UserInteraction.Alert("Неверное значение для периода отправки пакета. Минимальное значение: 60 (сек). (SVM3)");
                         return;
                     }
-                    NormalModeInterval = result;
+                    NormalModeInterval = value;
                 }
             }
             catch (Exception e)
@@ -499,20 +499,20 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
         {
             try
             {
-                var res = await UserInteraction.NumberInputAsync("Пройденное расстояние для отправки пакета (м)", "Введите пройденное расстояние для отправки пакета (м)", cancelText: "Отмена", okText: "OK", text: MovementThresholdInM.ToString()).ConfigureAwait(true);
-                if (res.Ok)
+                var input = await UserInteraction.NumberInputAsync("Пройденное расстояние для отправки пакета (м)", "Введите пройденное расстояние для отправки пакета (м)", cancelText: "Отмена", okText: "OK", text: MovementThresholdInM.ToString()).ConfigureAwait(true);
+                if (input.Ok)
                 {
-                    if (!int.TryParse(res.Text, out int result))
+                    if (!int.TryParse(input.Text, out int value))
                     {
                         UserInteraction.Alert("Неверное числовое значение. (SVM4)");
                         return;
                     }
-                    if (result < MinMovementThresholdInM)
+                    if (value < MinMovementThresholdInM)
                     {
                         UserInteraction.Alert("Неверное значение для пройденного расстояния. Минимальное значение: 300 (м). (SVM5)");
                         return;
                     }
-                    MovementThresholdInM = result;
+                    MovementThresholdInM = value;
                 }
             }
             catch (Exception e)
@@ -577,20 +577,20 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
         {
             try
             {
-                var res = await UserInteraction.NumberInputAsync("Период отправки пакета в режиме энергосбережения (сек)", "Введите период отправки пакета в режиме энергосбережения (сек)", cancelText: "Отмена", okText: "OK", text: PowerSaveModeInterval.ToString()).ConfigureAwait(true);
-                if (res.Ok)
+                var input = await UserInteraction.NumberInputAsync("Период отправки пакета в режиме энергосбережения (сек)", "Введите период отправки пакета в режиме энергосбережения (сек)", cancelText: "Отмена", okText: "OK", text: PowerSaveModeInterval.ToString()).ConfigureAwait(true);
+                if (input.Ok)
                 {
-                    if (!int.TryParse(res.Text, out int result))
+                    if (!int.TryParse(input.Text, out int value))
                     {
                         UserInteraction.Alert("Неверное числовое значение. (SVM6)");
                         return;
                     }
-                    if (result < MinPowerSaveModeInterval)
+                    if (value < MinPowerSaveModeInterval)
                     {
                         UserInteraction.Alert("Неверное значение для периода отправки пакета в режиме энергосбережения. Минимальное значение: 60 (сек). (SVM7)");
                         return;
                     }
-                    PowerSaveModeInterval = result;
+                    PowerSaveModeInterval = value;
                 }
             }
             catch (Exception e)
@@ -622,22 +622,22 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
         {
             try
             {
-                var res = await UserInteraction.NumberInputAsync("Изменение азимута для отправки пакета (град)", "Введите изменение азимута для отправки пакета (град)", cancelText: "Отмена", okText: "OK", text: HeadingDiff.ToString()).ConfigureAwait(true);
-                if (res.Ok)
+                var input = await UserInteraction.NumberInputAsync("Изменение азимута для отправки пакета (град)", "Введите изменение азимута для отправки пакета (град)", cancelText: "Отмена", okText: "OK", text: HeadingDiff.ToString()).ConfigureAwait(true);
+                if (input.Ok)
                 {
-                    if (!int.TryParse(res.Text, out int result))
+                    if (!int.TryParse(input.Text, out int value))
                     {
                         UserInteraction.Alert("Неверное числовое значение. (SVM8)");
                         return;
                     }
                     // Accepts 10 through 359. The alert text says "to 360", but 360 itself is
                     // rejected.
-                    if (result < MinHeadingDiff || result >= MaxHeadingDiff)
+                    if (value < MinHeadingDiff || value >= MaxHeadingDiff)
                     {
                         UserInteraction.Alert("Неверное значение изменения азимута. Введите значение в интервале от 10 до 360 (град). (SVM9)");
                         return;
                     }
-                    HeadingDiff = result;
+                    HeadingDiff = value;
                 }
             }
             catch (Exception e)
