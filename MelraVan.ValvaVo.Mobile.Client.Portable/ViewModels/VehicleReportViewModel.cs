@@ -324,12 +324,12 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
             RefreshCommand = new MvxCommand(Refresh);
             // Read once, so both bounds come from the same day even if midnight passes between
             // them.
-            var tmp = System.DateTime.Now;
+            var now = System.DateTime.Now;
             // Start of today plus one minute: at 14:30 this gives 00:01 of the same day.
-            From = tmp - tmp.TimeOfDay + TimeSpan.FromMinutes(1);
+            From = now - now.TimeOfDay + TimeSpan.FromMinutes(1);
             // End of today minus one minute, i.e. 23:59, so the range never reaches into the next
             // day.
-            To = tmp.Date.AddDays(1) - TimeSpan.FromMinutes(1);
+            To = now.Date.AddDays(1) - TimeSpan.FromMinutes(1);
         }
 
 
