@@ -380,7 +380,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
                 // notification.
                 ChartData = charts; // set data sources
 
-                IgnitionChartData = SetIgnitionChartData(report);
+                IgnitionChartData = CreateIgnitionChartData(report);
                 YandexMetrica.ReportEvent("Построение отчета");
                 // The figures have to be filled first, because the renderer and DrawReport read
                 // the lists the converter sets on this instance.
@@ -409,7 +409,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Portable.ViewModels
         /// vertical edges. An interval from 08:00 to 09:30 gives (08:00,0) (08:00,1) (09:30,1)
         /// (09:30,0).
         /// </summary>
-        private static ChartData SetIgnitionChartData(DetailReport detailReport)
+        private static ChartData CreateIgnitionChartData(DetailReport detailReport)
         {
             ChartData ignitionChart = null;
             // Trim lets the name match even with surrounding spaces, but the match is exact and
