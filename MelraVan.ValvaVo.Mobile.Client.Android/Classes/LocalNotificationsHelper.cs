@@ -56,15 +56,15 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
                 {
                     // This key is built from type and property names, so renaming either one
                     // changes which stored role is read.
-                    const string unreadCountKey = nameof(Portable.Classes.UserCredentials) +
-                                                  "." +
-                                                  nameof(Portable.Classes.UserCredentials.Role);
+                    const string roleKey = nameof(Portable.Classes.UserCredentials) +
+                                           "." +
+                                           nameof(Portable.Classes.UserCredentials.Role);
               
                     var activityType = typeof(Views.DriverDashboardActivity);
               
                     // Any stored role other than Dispatcher, including a missing value, opens the
                     // driver dashboard.
-                    if (AndroidKeyValueStorage.GetKeyOrDefault<Portable.Enums.UserRole>(Application.Context, unreadCountKey) == Portable.Enums.UserRole.Dispatcher)
+                    if (AndroidKeyValueStorage.GetKeyOrDefault<Portable.Enums.UserRole>(Application.Context, roleKey) == Portable.Enums.UserRole.Dispatcher)
                     {
                        activityType = typeof(Views.DispatcherDashboardActivity);
                     }
