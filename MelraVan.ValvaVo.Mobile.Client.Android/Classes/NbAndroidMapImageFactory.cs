@@ -33,11 +33,11 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
                 (int)(icon.Height * 1.3 * 1.43),
                 false);
                 
-            var cropedIcon = OverlayImage(backdropResized, icon);
+            var iconOnBackdrop = OverlayImage(backdropResized, icon);
 
             var numberBitmap  = TextToImage(number, 20, 6);
 
-            return CombineMarker(cropedIcon, numberBitmap);
+            return CombineMarker(iconOnBackdrop, numberBitmap);
         }
 
         private Bitmap CreateMarkerImage(string iconPath, int scale)
@@ -83,27 +83,27 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
             const int offset = 5;
             // The canvas has the same size as bmp1, so these reduce to 5. bmp2 is drawn 5 px in
             // from the top-left corner.
-            var to = canvas.Width - bmp1.Width + offset;
-            var from = canvas.Height - bmp1.Height + offset;
+            var left = canvas.Width - bmp1.Width + offset;
+            var top = canvas.Height - bmp1.Height + offset;
 
             canvas.DrawBitmap(bmp1, new Matrix(), null);
-            canvas.DrawBitmap(bmp2, to, from, null);
+            canvas.DrawBitmap(bmp2, left, top, null);
 
             return bmOverlay;
         }
 
         private Bitmap TextToImage(string text, float textSize, int textColor)
         {
-            var tPaint = new Paint(PaintFlags.AntiAlias)
+            var textPaint = new Paint(PaintFlags.AntiAlias)
             {
                 TextSize = textSize,
                 Color = Color.Rgb(255, 0, 0),
                 TextAlign = Paint.Align.Left
             };
-            var baseline = (float)Math.Abs(tPaint.Ascent());
+            var baseline = (float)Math.Abs(textPaint.Ascent());
             // Text width and height are rounded to the nearest pixel.
-            var width = (int)(tPaint.MeasureText(text) + 0.5f); // round
-            var height = (int)(baseline + tPaint.Descent() + 0.5f);
+            var width = (int)(textPaint.MeasureText(text) + 0.5f); // round
+            var height = (int)(baseline + textPaint.Descent() + 0.5f);
 
             // Minimum width / height
             width = Math.Max(width,  40);
@@ -123,7 +123,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
             };
 
             strokePaint.SetStyle(Paint.Style.Fill);
-            withStrokeCanvas.DrawText(text, 0, baseline, tPaint);
+            withStrokeCanvas.DrawText(text, 0, baseline, textPaint);
 
             return strokeBitmap;
         }
