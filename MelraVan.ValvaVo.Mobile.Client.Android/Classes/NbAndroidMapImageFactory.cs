@@ -100,7 +100,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
                 Color = Color.Rgb(255, 0, 0),
                 TextAlign = Paint.Align.Left
             };
-            var baseline = (float)Math.Abs(textPaint.Ascent());
+            var baseline = Math.Abs(textPaint.Ascent());
             // Text width and height are rounded to the nearest pixel.
             var width = (int)(textPaint.MeasureText(text) + 0.5f); // round
             var height = (int)(baseline + textPaint.Descent() + 0.5f);
