@@ -196,16 +196,16 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
             return AddMarker(icon, mapMarker);
         }
 
-        public NbAndroidMapBoundsBuilder AddPath<TPoint>(IEnumerable<TPoint> mapMarkers)
+        public NbAndroidMapBoundsBuilder AddPath<TPoint>(IEnumerable<TPoint> mapPoints)
             where TPoint : IMapPoint
         { 
             // A null sequence draws nothing. Path points do not extend the bounds.
-            if (mapMarkers != null)
+            if (mapPoints != null)
             {
                 var polylineOptions = new PolylineOptions().InvokeColor(Color.Blue).InvokeWidth(8);
-                foreach (var mapMarker in mapMarkers)
+                foreach (var mapPoint in mapPoints)
                 {
-                    var point = mapMarker.Location.ToMapCoordinate();
+                    var point = mapPoint.Location.ToMapCoordinate();
                     polylineOptions.Add(point);
                 }
 
