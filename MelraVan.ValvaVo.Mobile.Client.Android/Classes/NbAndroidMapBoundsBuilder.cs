@@ -115,16 +115,16 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
         {
             // The camera target is the bounds in a 300x400 box with no padding. The builder throws
             // if nothing was included.
-            var cu = CameraUpdateFactory.NewLatLngBounds(_boundsBuilder.Build(), 300, 400, 0);
+            var cameraUpdate = CameraUpdateFactory.NewLatLngBounds(_boundsBuilder.Build(), 300, 400, 0);
             // The very first fit always jumps without animation, and later fits animate only if
             // asked to.
             if (_shouldAnimate & animated)
             {
-                _map.AnimateCamera(cu);
+                _map.AnimateCamera(cameraUpdate);
             }
             else
             {
-                _map.MoveCamera(cu);
+                _map.MoveCamera(cameraUpdate);
             }
 
             _shouldAnimate = true;
