@@ -13,8 +13,8 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
         protected override string Convert(ExCarStatuses value, Type targetType, object parameter, CultureInfo culture)
         {
             // Values without a named member map to res:unknown.
-            var str = Enum.GetName(typeof(ExCarStatuses), value) ?? "unknown";
-            return $"res:{str.ToLower()}";
+            var statusName = Enum.GetName(typeof(ExCarStatuses), value) ?? "unknown";
+            return $"res:{statusName.ToLower()}";
         }
     }
 }
