@@ -16,7 +16,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
         public void Send(string message)
         {
             // The chooser result code is not handled in the code shown here.
-            const int iChooser = 10;
+            const int chooserRequestCode = 10;
 
             Intent intent = new Intent(Intent.ActionSend);
 
@@ -28,7 +28,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
             // The chooser starts from whatever activity is currently on top, so this needs a
             // foreground activity to exist.
             _androidCurrentTopActivity.Activity.StartActivityForResult(
-                Intent.CreateChooser(intent, "ValvaVo"), iChooser);
+                Intent.CreateChooser(intent, "ValvaVo"), chooserRequestCode);
         }
     }
 }
