@@ -62,7 +62,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
             else if (typeof(T) == typeof(TimeSpan))
             {
                 // TimeSpans are stored as whole seconds, so 90.7 s reads back as 90 s.
-                return (T)(object)TimeSpan.FromSeconds((int)Convert.ChangeType(sharedPreferences.GetInt(key, 0), typeof(int)));
+                return (T)(object)TimeSpan.FromSeconds(sharedPreferences.GetInt(key, 0));
             }
             else if (typeof(T) == typeof(DateTime))
             {
@@ -76,7 +76,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
             else if (typeof(T) == typeof(Guid))
             {
                 // A missing or unparsable value reads as Guid.Empty.
-                Guid.TryParse((string)Convert.ChangeType(sharedPreferences.GetString(key, null), typeof(string)), out var guid);
+                Guid.TryParse(sharedPreferences.GetString(key, null), out var guid);
                 result = (T)(object)guid;
             }
             else
