@@ -83,10 +83,9 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
             {
                 var value = sharedPreferences.GetString(key, null);
                 // Empty or missing reads as default(T).
-                var jsonConvertResult = string.IsNullOrEmpty(value)
+                result = string.IsNullOrEmpty(value)
                     ? default
                     : JsonConvert.DeserializeObject<T>(value);
-                result = jsonConvertResult;
             }
 
             return result;
