@@ -27,7 +27,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
     [Register("melravan.valvavo.mobile.client.android.views.ChatView")]
     public class ChatView : ViewPagerFragment<ChatViewModel>
     {
-        MvxRecyclerView _recylerView;
+        MvxRecyclerView _recyclerView;
         MvxSubscriptionToken _chatMessageSentSubscription;
         MvxSubscriptionToken _chatMessageAddedSubscription;
         IMvxMessenger _messenger;
@@ -47,10 +47,10 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
         {
             base.OnCreateView(inflater, container, savedInstanceState);
             View view = this.BindingInflate(Resource.Layout.view_chat, null);
-            _recylerView = view.FindViewById<MvxRecyclerView>(Resource.Id.ChatMessagesList);
+            _recyclerView = view.FindViewById<MvxRecyclerView>(Resource.Id.ChatMessagesList);
             // The adapter gets the fragment's binding context so item layouts bind against each
             // ChatMessageViewModel.
-            _recylerView.Adapter = new ChatMessagesAdapter((IMvxAndroidBindingContext)BindingContext);
+            _recyclerView.Adapter = new ChatMessagesAdapter((IMvxAndroidBindingContext)BindingContext);
 
             var set = this.CreateBindingSet<ChatView, ChatViewModel>();
             set.Bind(this).For(x => x.Messages).To(x => x.Messages);
@@ -70,7 +70,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
                 _messages = value;
                 if (_messages != null && _messages.Count > 0)
                 {
-                    _recylerView.SmoothScrollToPosition(_messages.Count - 1);
+                    _recyclerView.SmoothScrollToPosition(_messages.Count - 1);
                 }
             }
         }
@@ -86,17 +86,17 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
            {
                CloseKeyboard();
                // MessagesCount is the total after sending, so the last index is MessagesCount - 1.
-               _recylerView.SmoothScrollToPosition(m.MessagesCount - 1);
+               _recyclerView.SmoothScrollToPosition(m.MessagesCount - 1);
            });
             _chatMessageAddedSubscription = _messenger.SubscribeOnMainThread<ChatMessageAddedMessage>(m =>
             {
-                var layoutManager = _recylerView.GetLayoutManager() as LinearLayoutManager;
+                var layoutManager = _recyclerView.GetLayoutManager() as LinearLayoutManager;
                 // Scrolls only if the user was at the old bottom: with 10 messages after adding 3,
                 // the old last index is 10 - 3 - 1 = 6. A user reading older messages is not
                 // pulled down.
                 if (layoutManager != null && layoutManager.FindLastVisibleItemPosition() == m.MessagesCount - m.Count - 1)
                 {
-                    _recylerView.SmoothScrollToPosition(m.MessagesCount - 1);
+                    _recyclerView.SmoothScrollToPosition(m.MessagesCount - 1);
                 }
             });
         }
