@@ -63,8 +63,8 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Services
                     // Push обновлений.
                     if (message.Data.ContainsKey("action"))
                     {
-                        var d = message.Data.ToDictionary(x => x.Key, x => x.Value.ToString());
-                        Mvx.Resolve<IPushNotificationHandler>().HandlePushNotification(d);
+                        var data = message.Data.ToDictionary(x => x.Key, x => x.Value.ToString());
+                        Mvx.Resolve<IPushNotificationHandler>().HandlePushNotification(data);
                     }
                 }
             }
