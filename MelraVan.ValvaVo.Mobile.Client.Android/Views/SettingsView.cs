@@ -222,10 +222,10 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
                 Activity.OnWindowFocusChanged(true);
 
                 LinearLayout toggleLayout = view.FindViewById<LinearLayout>(Resource.Id.settings_toggle_layout);
-                int[] loc1 = new int[2];
-                toggleLayout.GetLocationOnScreen(loc1);
+                int[] toggleLocation = new int[2];
+                toggleLayout.GetLocationOnScreen(toggleLocation);
                 ImageView instructionPointer = view.FindViewById<ImageView>(Resource.Id.settings_instruction2_pointer);
-                instructionPointer.SetY(loc1[1] - instructionPointer.Height - toggleLayout.Height);
+                instructionPointer.SetY(toggleLocation[1] - instructionPointer.Height - toggleLayout.Height);
             }
         }
     }
