@@ -38,10 +38,10 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Views
 
             // The vehicle from the message is used before the view model's, so the map can follow
             // a selection change.
-            SubscribeOnMainThread<SelectedVehicleChangedMessage>((m =>
+            SubscribeOnMainThread<SelectedVehicleChangedMessage>(m =>
             {
                 InvalidateVehicle(m.SelectedVehicle);
-            }));
+            });
 
             var button = view.FindViewById<Button>(Resource.Id.RefreshButton);
             button.Click += (sender, args) =>
