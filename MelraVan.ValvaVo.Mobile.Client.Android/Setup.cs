@@ -89,7 +89,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android
         /// Alerts are shown on the main thread, since UI dialogs cannot be raised from the thread
         /// that published the error.
         /// </summary>
-        private static void SubsribeForErrors()
+        private static void SubscribeForErrors()
         {
             _errorOccurredSubscription = Mvx.Resolve<IMvxMessenger>()
                 .SubscribeOnMainThread<ErrorOccurredMessage>(OnError);
@@ -178,7 +178,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android
 
             // Subscribing here, after all other setup, guarantees the messenger and
             // INbUserInteraction can be resolved.
-            SubsribeForErrors();
+            SubscribeForErrors();
         }
 
         protected override IMvxAndroidViewPresenter CreateViewPresenter()
