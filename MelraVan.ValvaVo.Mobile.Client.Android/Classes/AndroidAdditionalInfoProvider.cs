@@ -26,7 +26,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
         /// </summary>
         public void SetAdditionalInfo(NbData data)
         {
-            var cellularState = GetCelularState();
+            var cellularState = GetCellularState();
 
             data.Cid = cellularState.Cid;
             data.Lac = cellularState.Lac;
@@ -66,10 +66,10 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
         /// NetworkOperator holds the MCC in its first three digits and the MNC after them, e.g.
         /// 25001 gives MNC 1.
         /// </summary>
-        private CelularState GetCelularState()
+        private CellularState GetCellularState()
         {
             var networkOperator = _telephonyManager.NetworkOperator;
-            var state = new CelularState();
+            var state = new CellularState();
 
             if (!string.IsNullOrEmpty(networkOperator)
                 && networkOperator.Length > 3
@@ -89,7 +89,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Android.Classes
             return state;
         }
 
-        private class CelularState
+        private class CellularState
         {
             public int? Cid { get; set; }
             public int? Lac { get; set; }
