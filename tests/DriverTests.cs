@@ -219,6 +219,7 @@ namespace MelraVan.ValvaVo.Mobile.Client.Tests
             Assert.Equal("0", Points(app).Last().Params["pow_save"]);
 
             app.Restart();
+            app.Execute("wait 2");
             app.Execute("battery 40 battery");
             app.Execute("gps 55.7558 37.6373 12 120");
             Assert.Equal("1", Points(app).Last().Params["pow_save"]);
